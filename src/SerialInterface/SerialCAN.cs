@@ -1,0 +1,9 @@
+namespace ServiceTool.SerialInterface
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class SerialCAN
+    {
+    }
+}
