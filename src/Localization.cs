@@ -29,6 +29,33 @@ namespace ServiceTool
         /// ignored.
         /// </summary>
         private enum ArrayEnum : byte { ENone, ELanguage, EApplication, EIr455, EIr33, EError };
+
+        /// <summary>
+        /// [application] text ids of the software update dialog.
+        /// </summary>
+        public enum TextID : uint
+        {
+            CANCEL = 600,
+            CHECK = 601,
+            CLOSE = 602,
+            SOFTWARE_UPDATE_IRSTICK = 603,
+            STLT_ERROR = 604,
+            UPDATE_IR_STICK = 605,
+            UPDATE_SELECTED = 606,
+            UPDATE_VERSION_DIFFERENCE = 607,
+            BOOTLOADER_IR_STICK = 608
+        }
+
+        /// <summary>
+        /// [application] text ids of the wait dialog.
+        /// </summary>
+        public enum AppLanguageID : uint
+        {
+            Cancel = 620,
+            RemainigTimeString = 621,
+            OperationAbort = 622,
+            Seconds = 623
+        }
         /// <summary>
         /// Filled only by ProcessApplicationNew, keyed by the first column.
         /// </summary>

@@ -7,10 +7,4 @@ namespace ServiceTool.Core
     {
         ID_STRING, BRAND_CODE, PUMP_TYPE_CODE, SW_VERSION, LOCATION, FUNCTION,
     };
-
-    public enum Access
-    {
-        Read,
-        Write
-    }
 }

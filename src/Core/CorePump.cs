@@ -446,7 +446,7 @@ namespace ServiceTool.Core
             Boolean ergebnis = false;
 
             // Open loop is true when either view says so, the CAN mode or the IrLow mode.
-            if (CANRegelart == PumpEnums.CANControlMode.OpenLoop ||
+            if (CANRegelart == PumpEnums.CANControlMode.Steller ||
                 IrLowControlMode == PumpEnums.ControlMode.Steller)
             {
                 ergebnis = true;

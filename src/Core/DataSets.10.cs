@@ -93,7 +93,7 @@ namespace ServiceTool.Core
 		private bool isOpenLoop()
 		{
 			bool RetVal = false;
-			if (CANRegelart == PumpEnums.CANControlMode.OpenLoop)
+			if (CANRegelart == PumpEnums.CANControlMode.Steller)
 			{
 				RetVal = true;
 			}

@@ -110,7 +110,7 @@ namespace ServiceTool.Core
 
             // The local-operation row only makes sense when a module is fitted. With KeinModul it
             // is left out and the following rows move up one index.
-            if (corePump.InterfaceModule != PumpEnums.InterfaceModule.KeinModul)
+            if (corePump.InterfaceModule != PumpEnums.InterfaceModule.None)
             {
                 AddItem(new object[] {
 					null,

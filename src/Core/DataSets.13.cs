@@ -1479,7 +1479,7 @@ namespace ServiceTool.Core
             // The two setpoint status rows are added only when the pump has a setpoint signal
             // type. The CAN block further down adds rows with the same register and slot values
             // again.
-            if (this.corePump.PumpSetpointSignalType != PumpEnums.SetpointSignalType.None)
+            if (this.corePump.PumpSetpointSignalType != PumpEnums.SetpointSignalType.Off)
             {
                 this.AddItem(new object[]
                 {
@@ -4115,7 +4115,7 @@ namespace ServiceTool.Core
             // The text key is chosen from the control mode stored at the error, not from the
             // current control mode.
             string yaux8;
-            if (this.corePump.CANFehlerRegelart == PumpEnums.CANFehlerControlMode.DruckKonstant)
+            if (this.corePump.CANFehlerRegelart == PumpEnums.CANControlMode.DruckKonstant)
             {
                 yaux8 = "86";
             }

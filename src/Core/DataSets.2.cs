@@ -1,5 +1,4 @@
 using System;
-using ServiceTool.Devices;
 using ServiceTool.Util;
 
 namespace ServiceTool.Core {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Lorrobex.GetPortInfoNET;
 using ServiceTool.Util;
 using WeifenLuo.WinFormsUI.Docking;
 #if FTDBUS

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WSCData;
 
 namespace ServiceTool.Core
 {
@@ -207,7 +206,7 @@ namespace ServiceTool.Core
                 string CustomPumpName = "";
                 // The custom name of the setpoint row depends on the recorded control mode: one
                 // name for constant-speed mode, another for every other mode.
-                if (corePump.CANFehlerRegelart == PumpEnums.PumpenRegelart.Konstantdrehzahlbetrieb)
+                if (corePump.CANFehlerRegelart == PumpEnums.CANControlMode.Steller)
                 {
                     CustomPumpName = "86";
                 }
@@ -247,7 +246,7 @@ namespace ServiceTool.Core
             AddItem(null, 22, 1, 8411, 0, 255, 0, 0, 1, 2, 2, 2, "Lokalbetrieb", "125", 2, 44, Zeile++, 4, 0, 0, 0, 0, 0, "", 0, 0);//Bits Lokalbetrieb
             // Rows that depend on the interface module are inserted between local mode and
             // internal control; an unknown module adds none of them.
-            if (InterfaceModule != PumpEnums.InterfaceModule.UnKnown)
+            if (InterfaceModule != PumpEnums.InterfaceModule.None)
             {
                 AddItem(null, 22, 1, 8411, 0, 255, 0, 0, 1, 2, 2, 2, "Pumpenklemmen", "130", 2, 44, Zeile++, 5, 0, 0, 0, 0, 0, "", 0, 0);//Bits Pumpenklemmen
             }

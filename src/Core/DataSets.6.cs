@@ -79,7 +79,7 @@ namespace ServiceTool.Core
             #region Motor 1
             // If Pumpentyp is neither Onepump nor Doublepump, no motor rows are added and the
             // status rows below start at index 0.
-            if (Pumpentyp == PumpEnums.Pumptype.Onepump)
+            if (Pumpentyp == PumpEnums.Pumptype.Singlepump)
             {
                 str = "85";
 

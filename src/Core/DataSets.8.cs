@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using FTD2XX_NET;
-using ServiceTool.Helper;
 using ServiceTool.UI;
-using ServiceTool.Views;
 using WeifenLuo.WinFormsUI.Docking;
-using XModem;
 using ZedGraph;
 namespace ServiceTool.Core
 {

@@ -116,7 +116,7 @@ namespace ServiceTool.Core
             // Both branches pick only one error display for folder 15, so each pump variant gets a
             // single error view. A single pump or a normal pump gets the all-devices view, and
             // every other variant gets the pump error view.
-            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp == PumpEnums.Pumptype.Normalpumpe)
+            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp == PumpEnums.Pumptype.Singlepump)
             {
                 data = "x_65248"; // Alle CAN-Geräte
             }
@@ -139,7 +139,7 @@ namespace ServiceTool.Core
             data = "";
             // This uses the same variant test as folder 15, so folders 15 and 17 always switch
             // together.
-            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp == PumpEnums.Pumptype.Normalpumpe)
+            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp == PumpEnums.Pumptype.Singlepump)
             {
                 data = "x_65300"; // MFA
             }

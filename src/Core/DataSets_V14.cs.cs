@@ -78,7 +78,7 @@ namespace ServiceTool.Core
             AddRelations();
         }
 
-        private void AddItem(object[] aObj)
+        private void AddItem(params object[] aObj)
         {
             row = anzeigen.NewRow();
             // ItemArray is matched by position, so the object array must follow the column order
@@ -252,7 +252,7 @@ namespace ServiceTool.Core
 
             // For single pumps, rows marked EP_DP other than 0 are excluded, so double-pump
             // entries never reach the list; either enum reporting single is enough.
-            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp== PumpEnums.Pumptype.Single)
+            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp== PumpEnums.Pumptype.Singlepump)
             {
                 filter = "EP_DP = 0 AND " + filter;
             }
@@ -347,7 +347,7 @@ namespace ServiceTool.Core
                 filter = "irRightsService > 0";
             }
 
-            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp ==PumpEnums.Pumptype.Single)
+            if (CANPumptype == PumpEnums.CANPumptype.SinglePumpe || Pumpentyp ==PumpEnums.Pumptype.Singlepump)
             {
                 filter = "EP_DP = 0 AND " + filter;
             }

@@ -201,23 +201,23 @@ namespace ServiceTool.Core
             }
             InitializeWorkbook();
             
-            HSSFSheet sheet1 = _hssfworkbook.CreateSheet("IR-Stick-Report");
+            HSSFSheet sheet1 = (HSSFSheet)_hssfworkbook.CreateSheet("IR-Stick-Report");
             sheet1.SetColumnWidth(0, 15*256);
             sheet1.SetColumnWidth(1, 15*256);
 
             AddReport(sheet1, value);
 
-            HSSFPatriarch patriarch = sheet1.CreateDrawingPatriarch();
+            HSSFPatriarch patriarch = (HSSFPatriarch)sheet1.CreateDrawingPatriarch();
 
             HSSFClientAnchor anchor1 = new HSSFClientAnchor(0, 0, 0, 255, 5, 1, 7, 3);
-            anchor1.AnchorType = 2;
+            anchor1.AnchorType = AnchorType.MoveDontResize;
             HSSFPicture pict1 = (HSSFPicture)patriarch.CreatePicture(anchor1, LoadImageLogo(_hssfworkbook));
-            pict1.LineStyle = HSSFPicture.LINESTYLE_NONE;
+            pict1.LineStyle = LineStyle.None;
 
             HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 3);
-            anchor.AnchorType = 2;           
+            anchor.AnchorType = AnchorType.MoveDontResize;           
             HSSFPicture pict = (HSSFPicture)patriarch.CreatePicture(anchor, LoadImage(_hssfworkbook,imageStream));
-            pict.LineStyle = HSSFPicture.LINESTYLE_DASHDOTGEL;
+            pict.LineStyle = LineStyle.DashDotGel;
             pict.Resize();
 
             //Save To File
@@ -234,14 +234,14 @@ namespace ServiceTool.Core
             bytes = stream.GetBuffer();
             stream.Close();
             stream.Dispose();
-            return wb.AddPicture(bytes, HSSFWorkbook.PICTURE_TYPE_JPEG);
+            return wb.AddPicture(bytes, PictureType.JPEG);
         }
 
         public static int LoadImage(HSSFWorkbook wb,System.IO.MemoryStream ms)
         {
             byte[] bytes = new byte[ms.Length];
             bytes = ms.GetBuffer();                       
-            return wb.AddPicture(bytes, HSSFWorkbook.PICTURE_TYPE_JPEG);            
+            return wb.AddPicture(bytes, PictureType.JPEG);            
         }
 
         #endregion
@@ -254,23 +254,23 @@ namespace ServiceTool.Core
         {
             HSSFCellStyle style = (HSSFCellStyle)_hssfworkbook.CreateCellStyle();
             style.FillForegroundColor = colorIndex;
-            style.FillPattern = HSSFCellStyle.SOLID_FOREGROUND;
+            style.FillPattern = FillPattern.SolidForeground;
             if (useBorder)
             {                
-                style.BorderBottom = HSSFCellStyle.BORDER_THIN;
-                style.BottomBorderColor = HSSFColor.BLACK.index;
-                style.BorderLeft = HSSFCellStyle.BORDER_THIN;
-                style.LeftBorderColor = HSSFColor.BLACK.index;
-                style.BorderRight = HSSFCellStyle.BORDER_THIN;
-                style.RightBorderColor = HSSFColor.BLACK.index;
-                style.BorderTop = HSSFCellStyle.BORDER_THIN;
-                style.TopBorderColor = HSSFColor.BLACK.index;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BottomBorderColor = HSSFColor.Black.Index;
+                style.BorderLeft = BorderStyle.Thin;
+                style.LeftBorderColor = HSSFColor.Black.Index;
+                style.BorderRight = BorderStyle.Thin;
+                style.RightBorderColor = HSSFColor.Black.Index;
+                style.BorderTop = BorderStyle.Thin;
+                style.TopBorderColor = HSSFColor.Black.Index;
             }
             style.SetFont(font);
             return style;
         }
 
-        private static HSSFFont CreateFont(short colorIndex, bool useItalic, byte underline, short fontHeigt,short boldWeight)
+        private static HSSFFont CreateFont(short colorIndex, bool useItalic, FontUnderlineType underline, short fontHeigt,short boldWeight)
         {
             HSSFFont font = (HSSFFont)_hssfworkbook.CreateFont();
             font.Color = colorIndex;
@@ -324,11 +324,11 @@ namespace ServiceTool.Core
 
             //Header
             CreateCell(12, 0, sheet1,
-                CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10,HSSFFont.BOLDWEIGHT_BOLD)),                
+                CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, FontUnderlineType.None, 10,(short)FontBoldWeight.Bold)),                
                 Localization.GetAppLocalString((int) AppStrings.PopUpName));
 
             CreateCell(12, 1, sheet1,
-                CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_BOLD)),                
+                CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, FontUnderlineType.None, 10, (short)FontBoldWeight.Bold)),                
                 Localization.GetAppLocalString((int) AppStrings.PopUpValue));
 
             int i = 0;
@@ -339,7 +339,7 @@ namespace ServiceTool.Core
                 if (!cells[0].Equals(""))
                 {
                     bool useitalic = false;
-                    short boldweigth = HSSFFont.BOLDWEIGHT_BOLD;
+                    short boldweigth = (short)FontBoldWeight.Bold;
 
                     //Needed to check values for italic and bold
                     for (int j = 0; j < 2; j++)
@@ -350,7 +350,7 @@ namespace ServiceTool.Core
 
                         CreateCell(i + 13, j, sheet1,
                             CreateStyle(colorIndex, true,
-                            CreateFont(HSSFColor.BLACK.index, useitalic, HSSFFont.U_NONE, 10, boldweigth)),
+                            CreateFont(HSSFColor.Black.Index, useitalic, FontUnderlineType.None, 10, boldweigth)),
                             xx);
                     }
                 }
@@ -359,7 +359,7 @@ namespace ServiceTool.Core
                     short colorIndex = DoSetBackColor(i);    
                     CreateCell(i + 13, 1, sheet1,
                         CreateStyle(colorIndex, true,
-                        CreateFont(HSSFColor.BLACK.index, false, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_NORMAL)), 
+                        CreateFont(HSSFColor.Black.Index, false, FontUnderlineType.None, 10, (short)FontBoldWeight.Normal)), 
                         "");
                 }                
             }
@@ -375,13 +375,13 @@ namespace ServiceTool.Core
             if ((data.IndexOf(@"\i") > 0) || (data.IndexOf(@"\I") > 0))
             {
                 useitalic = true;
-                BoldWidth = HSSFFont.BOLDWEIGHT_BOLD;
+                BoldWidth = (short)FontBoldWeight.Bold;
                 data = data.Remove(data.Length - 2);
             }
             else
             {
                 useitalic = false;
-                BoldWidth = HSSFFont.BOLDWEIGHT_NORMAL;
+                BoldWidth = (short)FontBoldWeight.Normal;
             }
             return data;
         }
@@ -389,8 +389,8 @@ namespace ServiceTool.Core
         private static short DoSetBackColor(int row)
         {
             if (row % 2 == 0)            
-                return HSSFColor.GREY_25_PERCENT.index;                            
-            return HSSFColor.WHITE.index;
+                return HSSFColor.Grey25Percent.Index;                            
+            return HSSFColor.White.Index;
         }
         #endregion
 

@@ -1,9 +1,8 @@
 namespace ServiceTool.Core
 {
-    using ServiceTool.Data;
-    using ServiceTool.Data.SerialCom;
     using ServiceTool.Properties;
     using ServiceTool.SerialInterface;
+    using ServiceTool.UI.Controls.ConnectControl;
     using ServiceTool.UI.Controls.ListViewEx;
     using ServiceTool.UI.Controls.WaitControl;
     using ServiceTool.UI.Forms;
@@ -20,7 +19,7 @@ namespace ServiceTool.Core
     /// and units, and fills list views and CSV logs. Across this class a value of -255 is the
     /// shared "read failed" result.
     /// </summary>
-    public class GetData
+    public class DataManager
     {
         /// <summary>
         /// Colours for alternating rows. The constructor replaces the row colours for the BtDorvitix
@@ -132,7 +131,41 @@ namespace ServiceTool.Core
         /// CANcomm is accepted but not stored. The brand check must run after the field
         /// initializers so that it can override the default row colours.
         /// </summary>
-        public GetData(FastIRSerial irfast, SlowIRSerial irslow, CorePump pump, SerialCAN CANcomm)
+        public ConnectControl connectControl;
+
+        /// <summary>
+        /// The main window's form: it owns the dialogs, and both IR links serve the connect
+        /// scan's reads through PumpDataMediator.
+        /// </summary>
+        public DataManager(Form parentForm, FastIRSerial irfast, SlowIRSerial irslow, CorePump pump)
+            : this(irfast, irslow, pump, null)
+        {
+            this.ParentForm = parentForm;
+            PumpDataMediator.Instance.SetConnectionProvider(CommunicationInterface.IrFast, irfast);
+            PumpDataMediator.Instance.SetConnectionProvider(CommunicationInterface.IrLow, irslow);
+        }
+
+        public string GetPumpFunctionValue()
+        {
+            return PumpDataMediator.Instance.ReadPumpData(Encoding.ASCII, (byte)this.corePump.InfraRedAddress, this.corePump.CommunicationInterface, CommandEnum.FUNCTION);
+        }
+
+        public string GetPumpLocationValue()
+        {
+            return PumpDataMediator.Instance.ReadPumpData(Encoding.ASCII, (byte)this.corePump.InfraRedAddress, this.corePump.CommunicationInterface, CommandEnum.LOCATION);
+        }
+
+        public int GetPumpBrandValue()
+        {
+            return PumpDataMediator.Instance.ReadPumpData((byte)this.corePump.InfraRedAddress, this.corePump.CommunicationInterface, CommandEnum.BRAND_CODE);
+        }
+
+        public string GetPumpIdValue()
+        {
+            return PumpDataMediator.Instance.ReadPumpData(Encoding.ASCII, (byte)this.corePump.InfraRedAddress, this.corePump.CommunicationInterface, CommandEnum.ID_STRING);
+        }
+
+        public DataManager(FastIRSerial irfast, SlowIRSerial irslow, CorePump pump, SerialCAN CANcomm)
         {
             this.irFast = irfast;
             this.irSlow = irslow;
@@ -215,14 +248,14 @@ namespace ServiceTool.Core
         /// </summary>
         public void DoSwitch2Low()
         {
-            this.irSlow.Switch2Slow();
-            this.irSlow.SerialPortInitializing();
+            this.irSlow.Switch();
+            this.irSlow.InitializeCommChannel();
         }
 
         public void DoSwitch2Fast()
         {
-            this.irFast.Switch2Fast();
-            this.irFast.SerialPortInitializing();
+            this.irFast.Switch();
+            this.irFast.InitializeCommChannel();
         }
 
         public FastIRSerial getIrFast()
@@ -254,10 +287,10 @@ namespace ServiceTool.Core
             string text2 = "";
             byte[] buffer = new byte[0];
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     // Kept so a later relay-test (0x26f2) read error can say which relay state was
                     // expected.
                     this.RelaisTestSubindex = ssm_value;
@@ -370,7 +403,7 @@ namespace ServiceTool.Core
                     }
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     buffer = new byte[] { 0xe1, 0, 160, 1, 0, 0xef };
                     // The start command is a write, so the address byte is built without the read
                     // flag.
@@ -481,10 +514,10 @@ namespace ServiceTool.Core
             bool flag;
             string Err = "";
             float num2 = 0f;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         // The fast link clears the histogram ranges one by one with subindices 1
                         // to 5, and stops at the first failed write.
@@ -507,7 +540,7 @@ namespace ServiceTool.Core
                         }
                         return true;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         // The slow link clears all histograms with a single write, so the address
                         // byte has no read flag.
@@ -618,7 +651,7 @@ namespace ServiceTool.Core
                     {
                         float num3 = 1f;
                         int num4 = 0;
-                        if (this.corePump.IrLowRegelart != PumpEnums.Regelarten.Steller)
+                        if (this.corePump.IrLowControlMode != PumpEnums.ControlMode.Steller)
                         {
                             num3 = 0.1f;
                         }
@@ -641,7 +674,7 @@ namespace ServiceTool.Core
         private float DoCheckReceiveError(int parameter, uint parametervalue, ref string errorDescription, int errorvalue, string parameterklartext, int canerrorvalue, ref int ErrorValue)
         {
             float a = 0f;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 if (errorvalue < 0)
                 {
@@ -754,7 +787,7 @@ namespace ServiceTool.Core
         private int DoCreateParameter(byte[] invalue)
         {
             int a = 0;
-            a = (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow) ? ((int)invalue[2]) : Utils.cnvInt((int)invalue[4], (int)invalue[3]);
+            a = (this.corePump.CommunicationInterface == CommunicationInterface.IrLow) ? ((int)invalue[2]) : Utils.cnvInt((int)invalue[4], (int)invalue[3]);
             return a;
         }
 
@@ -815,7 +848,7 @@ namespace ServiceTool.Core
                 GetDataHelpers.CountUpProgressBar(progressbar);
                 // On CAN, requests are only sent here. Replies arrive through canComm_DataThere,
                 // which adds the rows.
-                if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.CAN)
+                if (this.corePump.CommunicationInterface == CommunicationInterface.CAN)
                 {
                     message = this.GetInfraredCommand(prm);
                     this.GetPumpValue(message, prm.Resolution, prm.Klartext, ref errorValue, prm.CanParameter, ref errorValue2, prm.VarType);
@@ -1107,19 +1140,19 @@ namespace ServiceTool.Core
             byte[] errorString = new byte[0x12];
             uint errorvalue = 0;
             int num2 = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
-                    num2 = this.irSlow.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue, this.corePump.IrLowRegelart);
+                case CommunicationInterface.IrLow:
+                    num2 = this.irSlow.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue, this.corePump.IrLowControlMode);
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue);
                     break;
 
                 // With no interface chosen yet, the fast driver is used for the stick query.
-                case PumpEnums.CommunicationsInterfaces.None:
+                case CommunicationInterface.None:
                     num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue);
                     break;
             }
@@ -1142,11 +1175,11 @@ namespace ServiceTool.Core
             uint ergebnisFastIR = 0;
             switch (this.corePump.CommunicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
-                    this.irSlow.ReadValue(invalue, ref dataIR, ref errorvalueIR, this.corePump.IrLowRegelart);
+                case CommunicationInterface.IrLow:
+                    this.irSlow.ReadValue(invalue, ref dataIR, ref errorvalueIR, this.corePump.IrLowControlMode);
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     this.irFast.ReadValue(invalue, ref dataIR, ref ergebnisFastIR);
                     break;
             }
@@ -1329,7 +1362,7 @@ namespace ServiceTool.Core
                 case 0x20d1:
                     // The control mode reported in error context is stored for OnCmdSollwert's
                     // 0x20dc branch.
-                    this.corePump.CANFehlerRegelart = (PumpEnums.CANRegelarten)((int)res);
+                    this.corePump.CANFehlerRegelart = (PumpEnums.CANControlMode)((int)res);
                     break;
 
                 case 0x2052:
@@ -1557,7 +1590,7 @@ namespace ServiceTool.Core
             int size = -1;
             result.errValue = WConstants.eError.ERR_COMMON;
             result.result = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 size = this.irFast.ReadValue(this.CreateFastIrDataRd(cmd, subindex), ref buffer, ref errorvalue);
                 // The receive-check result is cast straight to the error enum, so its codes (0,
@@ -1589,11 +1622,11 @@ namespace ServiceTool.Core
             int result = 0;
             double num6 = 0.0;
             int size = -1;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
-                    size = this.irSlow.ReadValue(invalue, ref dataIR, ref errorvalueIR, this.corePump.IrLowRegelart);
+                case CommunicationInterface.IrLow:
+                    size = this.irSlow.ReadValue(invalue, ref dataIR, ref errorvalueIR, this.corePump.IrLowControlMode);
                     num = this.DoCheckReceiveError(Parameter, errorvalueIR, ref ErrorValue, size, Parametertext, 0, ref ErrorValue2);
                     if (num == 0.0)
                     {
@@ -1607,7 +1640,7 @@ namespace ServiceTool.Core
                     }
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     size = this.irFast.ReadValue(invalue, ref dataIR, ref ergebnisFastIR);
                     num = this.DoCheckReceiveError(Parameter, ergebnisFastIR, ref ErrorValue, size, Parametertext, dataIR[2], ref ErrorValue2);
                     // 0xffffff is not decoded. Its raw value is returned, and ErrorValue2 receives
@@ -1630,7 +1663,7 @@ namespace ServiceTool.Core
         /// Same as GetPumpValue, but it uses the given control mode for the slow link and does not
         /// store the 0x6d min/max range in corePump.
         /// </summary>
-        public double GetPumpValue2(byte[] invalue, double ValueResolution, string Parametertext, ref string ErrorValue, int Parameter, ref int ErrorValue2, int VarType, PumpEnums.Regelarten irLowRegelart)
+        public double GetPumpValue2(byte[] invalue, double ValueResolution, string Parametertext, ref string ErrorValue, int Parameter, ref int ErrorValue2, int VarType, PumpEnums.ControlMode irLowRegelart)
         {
             double num = -255.0;
             byte[] dataIR = new byte[0x24];
@@ -1639,10 +1672,10 @@ namespace ServiceTool.Core
             int result = 0;
             double num6 = 0.0;
             int size = -1;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     size = this.irSlow.ReadValue(invalue, ref dataIR, ref errorvalueIR, irLowRegelart);
                     num = this.DoCheckReceiveError(Parameter, errorvalueIR, ref ErrorValue, size, Parametertext, 0, ref ErrorValue2);
                     if (num == 0.0)
@@ -1655,7 +1688,7 @@ namespace ServiceTool.Core
                     }
                     return num;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     size = this.irFast.ReadValue(invalue, ref dataIR, ref ergebnisFastIR);
                     num = this.DoCheckReceiveError(Parameter, ergebnisFastIR, ref ErrorValue, size, Parametertext, dataIR[2], ref ErrorValue2);
                     if ((num == 0.0) && (Parameter != 0xffffff))
@@ -1685,15 +1718,15 @@ namespace ServiceTool.Core
             float num3 = 0f;
             string errorValue = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     size = this.irSlow.ReadDatenfeldValue(message, ref dataIR, ref ergebnisLow, ref a, ref b, ref c, ref q);
                     num3 = this.DoCheckReceiveError(this.DoCreateParameter(message), ergebnisLow, ref errorValue, size, Parametertext, 0, ref ZeilenZaeler);
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     size = (int)this.irFast.ReadValue2(message, ref dataIR, ref dataIRFast, resolution);
                     num3 = this.DoCheckReceiveError(this.DoCreateParameter(message), (uint)dataIRFast, ref errorValue, size, Parametertext, dataIR[2], ref ZeilenZaeler);
                     if (num3 == 0f)
@@ -1716,7 +1749,7 @@ namespace ServiceTool.Core
             float num3 = 0f;
             string errorValue = "";
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 size = this.irSlow.ReadHistogramValue(message, ref dataIR, ref ergebnisLow, ref a, ref b, ref c, ref d, ref e, ref q);
                 num3 = this.DoCheckReceiveError(this.DoCreateParameter(message), ergebnisLow, ref errorValue, size, Parametertext, 0, ref ZeilenZaeler);
@@ -1735,10 +1768,10 @@ namespace ServiceTool.Core
             byte[] errorString = new byte[0x40];
             uint errorvalueIR = 0;
             uint num3 = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     num = this.irSlow.ReadPumpenString(Pumpenadresse, ref errorString, ref errorvalueIR, ref loveTLSerial);
                     if (num >= 0)
                     {
@@ -1751,7 +1784,7 @@ namespace ServiceTool.Core
                     }
                     break;
 
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     num = this.irFast.ReadPumpenString(Pumpenadresse, ref errorString, ref num3, ref loveTLSerial);
                     if (num < 0)
                     {
@@ -1829,10 +1862,10 @@ namespace ServiceTool.Core
             int num = -1;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x22, 0x29, 0, 0xef };
                         buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -1860,7 +1893,7 @@ namespace ServiceTool.Core
                         this.corePump.AutoNight = num4 & 1;
                         return ZeilenZaeler;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer5 = new byte[] { 0xe1, 0, 0x51, 1, 10, 0xef };
                         byte pumpAddressByte = this.GetPumpAddressByte(true);
@@ -1898,17 +1931,17 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         float num = this.GetPumpMaximumValue(this.corePump.InfraRedAddress);
                         float minimumValue = this.GetPumpMinimumValue(this.corePump.InfraRedAddress);
                         // Right after connecting, min or max can read as 0. The read is repeated
                         // up to 4 more times, 100 ms apart. PID and constant-pressure modes are
                         // skipped because their minimum is always 0.
-                        if (((num == 0) || (minimumValue == 0)) && ((this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid) && (this.corePump.CANRegelart != PumpEnums.CANRegelarten.DruckKonstant)))
+                        if (((num == 0) || (minimumValue == 0)) && ((this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid) && (this.corePump.CANRegelart != PumpEnums.CANControlMode.DruckKonstant)))
                         {
                             int num3 = 0;
                             while (num3 < 4)
@@ -1929,7 +1962,7 @@ namespace ServiceTool.Core
                         }
                         if ((minimumValue == -255) || (minimumValue == 0))
                         {
-                            if ((this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid) && (this.corePump.CANRegelart != PumpEnums.CANRegelarten.DruckKonstant))
+                            if ((this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid) && (this.corePump.CANRegelart != PumpEnums.CANControlMode.DruckKonstant))
                             {
                                 return false;
                             }
@@ -1941,7 +1974,7 @@ namespace ServiceTool.Core
                         double num4 = this.GetPumpValue(message, 0.01, "Sollwert", ref Err, 0x2048, ref ZeilenZaeler, 4);
                         if (num4 != -255.0)
                         {
-                            if (this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid)
+                            if (this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid)
                             {
                                 if (this.corePump.isOpenLoop())
                                 {
@@ -1987,14 +2020,14 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte pumpAddressByte = this.GetPumpAddressByte(true);
                         byte num8 = 0x10;
                         float num9 = 0.1f;
                         // The slow link uses a different set-value parameter and scale in Steller
                         // mode: 0x16 with scale 1 instead of 0x10 with 0.1.
-                        if (this.corePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
+                        if (this.corePump.IrLowControlMode == PumpEnums.ControlMode.Steller)
                         {
                             num8 = 0x16;
                             num9 = 1f;
@@ -2008,7 +2041,7 @@ namespace ServiceTool.Core
                         // The reply is already converted to feet in US mode, so it is turned back
                         // to metres before it is stored. A failed read (-255) is converted too, so
                         // in US mode the -255 check that follows compares the converted value.
-                        if ((Globals.ProgramUnits == Globals.ConversionUnits.American) && (this.corePump.IrLowRegelart != PumpEnums.Regelarten.Steller))
+                        if ((Globals.ProgramUnits == Globals.ConversionUnits.American) && (this.corePump.IrLowControlMode != PumpEnums.ControlMode.Steller))
                         {
                             num10 = UnitConversion.Feet2Meter(num10);
                         }
@@ -2039,7 +2072,7 @@ namespace ServiceTool.Core
                         if (num11 != -255)
                         {
                             float num13 = 0.1f;
-                            if (this.corePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
+                            if (this.corePump.IrLowControlMode == PumpEnums.ControlMode.Steller)
                             {
                                 num13 = 1f;
                             }
@@ -2047,7 +2080,7 @@ namespace ServiceTool.Core
                             this.corePump.MinimumValue = ((int)num11 & 0xffff) * num13;
                             // A minimum of 0 is replaced with a fixed floor: 2000 in Steller mode,
                             // 2 otherwise.
-                            if (this.corePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
+                            if (this.corePump.IrLowControlMode == PumpEnums.ControlMode.Steller)
                             {
                                 if (0f == this.corePump.MinimumValue)
                                 {
@@ -2083,23 +2116,23 @@ namespace ServiceTool.Core
             double num3 = 0.0;
             switch (this.corePump.CANRegelart)
             {
-                case PumpEnums.CANRegelarten.Steller:
+                case PumpEnums.CANControlMode.Steller:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 0xa1, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
 
-                case PumpEnums.CANRegelarten.DpKonstant:
-                case PumpEnums.CANRegelarten.DpTemperatur:
+                case PumpEnums.CANControlMode.DpKonstant:
+                case PumpEnums.CANControlMode.DpTemperatur:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 0xad, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
 
-                case PumpEnums.CANRegelarten.DpVariabel:
+                case PumpEnums.CANControlMode.DpVariabel:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 0xa5, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
 
-                case PumpEnums.CANRegelarten.DruckKonstant:
+                case PumpEnums.CANControlMode.DruckKonstant:
                     message = new byte[] { 0xe0, 0, 1, 0x22, 0x38, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
@@ -2107,7 +2140,7 @@ namespace ServiceTool.Core
             num3 = 0.0;
             // The PID case returns 100 without a read. Modes without a case above leave the
             // request empty, and the read is sent anyway.
-            if (this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid)
+            if (this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid)
             {
                 num3 = this.GetPumpValue(message, 1.0, "Maximim", ref Err, 0x21a1, ref ZeilenZaeler, 3);
             }
@@ -2122,11 +2155,11 @@ namespace ServiceTool.Core
                 {
                     return (float)num3;
                 }
-                if (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DruckKonstant)
+                if (this.corePump.CANRegelart == PumpEnums.CANControlMode.DruckKonstant)
                 {
                     return (((float)num3) / 1000f);
                 }
-                if (this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid)
+                if (this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid)
                 {
                     return UnitConversion.Pascal2Meter(((float)num3) / ((float)num5));
                 }
@@ -2147,24 +2180,24 @@ namespace ServiceTool.Core
             double num3 = 0.0;
             switch (this.corePump.CANRegelart)
             {
-                case PumpEnums.CANRegelarten.Steller:
+                case PumpEnums.CANControlMode.Steller:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 160, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
 
-                case PumpEnums.CANRegelarten.DpKonstant:
-                case PumpEnums.CANRegelarten.DpTemperatur:
+                case PumpEnums.CANControlMode.DpKonstant:
+                case PumpEnums.CANControlMode.DpTemperatur:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 0xac, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
 
-                case PumpEnums.CANRegelarten.DpVariabel:
+                case PumpEnums.CANControlMode.DpVariabel:
                     message = new byte[] { 0xe0, 0, 1, 0x21, 0xa4, 0, 0xef };
                     message[1] = (byte)irPumpAdress;
                     break;
             }
             num3 = 0.0;
-            if ((this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid) && (this.corePump.CANRegelart != PumpEnums.CANRegelarten.DruckKonstant))
+            if ((this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid) && (this.corePump.CANRegelart != PumpEnums.CANControlMode.DruckKonstant))
             {
                 num3 = this.GetPumpValue(message, 1.0, "Minimum", ref Err, 0x21a0, ref ZeilenZaeler, 3);
             }
@@ -2179,7 +2212,7 @@ namespace ServiceTool.Core
                 {
                     return (float)num3;
                 }
-                if ((this.corePump.CANRegelart != PumpEnums.CANRegelarten.Pid) && (this.corePump.CANRegelart != PumpEnums.CANRegelarten.DruckKonstant))
+                if ((this.corePump.CANRegelart != PumpEnums.CANControlMode.Pid) && (this.corePump.CANRegelart != PumpEnums.CANControlMode.DruckKonstant))
                 {
                     return UnitConversion.Pascal2Meter(((float)num3) / ((float)num5));
                 }
@@ -2208,7 +2241,7 @@ namespace ServiceTool.Core
             return (int)num2;
         }
 
-        public int GetPumpMinMaxValue2(PumpEnums.Regelarten irLowRegelart)
+        public int GetPumpMinMaxValue2(PumpEnums.ControlMode irLowRegelart)
         {
             string Err = "";
             int ZeilenZaeler = 0;
@@ -2256,10 +2289,10 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer = new byte[] { 0xe0, 0, 1, 0x20, 0x42, 0, 0xef };
                         buffer[1] = (byte)this.corePump.InfraRedAddress;
@@ -2277,7 +2310,7 @@ namespace ServiceTool.Core
                         this.corePump.OverrideStatus = -1;
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer3 = new byte[] { 0xe1, 0, 0x51, 1, 0, 0xef };
                         buffer3[1] = this.GetPumpAddressByte(true);
@@ -2298,10 +2331,10 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         float actualHeadValue;
                         // Stratos uses 0x208b. Other fast-link pumps report head only in the
@@ -2313,7 +2346,7 @@ namespace ServiceTool.Core
                             buffer2[1] = (byte)this.corePump.InfraRedAddress;
                             actualHeadValue = (float)this.GetPumpValue(buffer2, 0.1, "H ist", ref Err, 0x208b, ref ZeilenZaeler, 2);
                         }
-                        else if ((this.corePump.CANRegelart == PumpEnums.CANRegelarten.DpKonstant) || (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DruckKonstant) || ((this.corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe) && (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DpVariabel)))
+                        else if ((this.corePump.CANRegelart == PumpEnums.CANControlMode.DpKonstant) || (this.corePump.CANRegelart == PumpEnums.CANControlMode.DruckKonstant) || ((this.corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe) && (this.corePump.CANRegelart == PumpEnums.CANControlMode.DpVariabel)))
                         {
                             byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x20, 0x8a, 0, 0xef };
                             buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -2330,7 +2363,7 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer4 = new byte[] { 0xe1, 0, 0xfe, 0, 0xef };
                         buffer4[1] = this.GetPumpAddressByte(true);
@@ -2360,14 +2393,14 @@ namespace ServiceTool.Core
             int ZeilenZaeler = 0;
             byte pending = 0xac;
             byte num5 = 0xad;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
-                        PumpEnums.CANRegelarten cANRegelart = this.corePump.CANRegelart;
+                        PumpEnums.CANControlMode cANRegelart = this.corePump.CANRegelart;
                         // Variable differential-pressure mode uses its own min/max parameters.
-                        if (cANRegelart == PumpEnums.CANRegelarten.DpVariabel)
+                        if (cANRegelart == PumpEnums.CANControlMode.DpVariabel)
                         {
                             pending = 0xa4;
                             num5 = 0xa5;
@@ -2389,7 +2422,7 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         int num6 = this.GetPumpMinMaxValue();
                         if (num6 != -255)
@@ -2422,10 +2455,10 @@ namespace ServiceTool.Core
             float num4 = 0f;
             uint ergebnisLow = 0;
             float dataIRFast = 0f;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x21, 0xd1, 4, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -2438,7 +2471,7 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte num6 = 0x69;
                         // Double pumps in addition mode read the combined curve 0x6a instead of
@@ -2471,8 +2504,8 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
-            if (communicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
+            if (communicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] message = new byte[] { 0xe0, 0, 1, 0x21, 0xa6, 0, 0xef };
                 message[1] = (byte)this.corePump.InfraRedAddress;
@@ -2495,7 +2528,7 @@ namespace ServiceTool.Core
             float errValue = -1f;
             string Err = "";
             GetDataResult result;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 result = this.GetPumpValueIrFast(WConstants.eCan.MaxFlow, 0, 0.1, "Q max", ref Err, VarType.VariableType.UNSIGNED16);
                 if (result.errValue != WConstants.eError.ERR_COMMON)
@@ -2546,7 +2579,7 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 this.corePump.OverrideStatus = -1;
                 int num2 = 0;
@@ -2644,10 +2677,10 @@ namespace ServiceTool.Core
             int num = -1;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x23, 0x23, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -2660,7 +2693,7 @@ namespace ServiceTool.Core
                         num = -1;
                         return num;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     return num;
             }
             return num;
@@ -2671,10 +2704,10 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x23, 0x15, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -2688,7 +2721,7 @@ namespace ServiceTool.Core
                         flag = false;
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer3 = new byte[] { 0xe1, 0, 0x53, 1, 0, 0xef };
                         buffer3[1] = this.GetPumpAddressByte(true);
@@ -2719,10 +2752,10 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x20, 110, 0, 0xef };
                         buffer2[1] = address;
@@ -2738,7 +2771,7 @@ namespace ServiceTool.Core
                         }
                         break;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         // Slow-link address: the read flag 0x40 is added to addresses below 0x40,
                         // and addresses that already carry it are used as they are.
@@ -2778,17 +2811,17 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x20, 0x41, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
                         double num = this.GetPumpValue(buffer2, 1.0, "Regelart", ref Err, 0x2041, ref ZeilenZaeler, 1);
                         if (num != -255)
                         {
-                            this.corePump.CANRegelart = (PumpEnums.CANRegelarten)((int)num);
+                            this.corePump.CANRegelart = (PumpEnums.CANControlMode)((int)num);
                             flag = true;
                         }
                         else
@@ -2797,14 +2830,14 @@ namespace ServiceTool.Core
                         }
                         break;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer3 = new byte[] { 0xe1, 0, 80, 0, 0xef };
                         buffer3[1] = this.GetPumpAddressByte(true);
                         double num2 = this.GetPumpValue(buffer3, 1.0, "Regelart", ref Err, 80, ref ZeilenZaeler, 1);
                         if (num2 != -255)
                         {
-                            this.corePump.IrLowRegelart = (PumpEnums.Regelarten)((int)num2);
+                            this.corePump.IrLowControlMode = (PumpEnums.ControlMode)((int)num2);
                             flag = true;
                         }
                         else
@@ -2828,7 +2861,7 @@ namespace ServiceTool.Core
             bool flag = false;
             string Err = "";
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 double a;
                 // A double pump's slow-link mains power is the sum of master and slave power.
@@ -2848,7 +2881,7 @@ namespace ServiceTool.Core
                     flag = true;
                 }
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 double num2;
                 double num3;
@@ -2875,7 +2908,7 @@ namespace ServiceTool.Core
             string Err = "";
             int ZeilenZaeler = 0;
             double num2;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte[] buffer2 = new byte[] { 0xe1, 0, 0x3b, 1, 0, 0xef };
                 buffer2[1] = this.GetPumpAddressByte(true);
@@ -2886,7 +2919,7 @@ namespace ServiceTool.Core
                     flag = true;
                 }
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x20, 0x92, 1, 0xef };
                 buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -2906,7 +2939,7 @@ namespace ServiceTool.Core
             string Err = "";
             int ZeilenZaeler = 0;
             double num2;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte[] buffer2 = new byte[] { 0xe1, 0, 0x22, 1, 0, 0xef };
                 buffer2[1] = this.GetPumpAddressByte(true);
@@ -2917,7 +2950,7 @@ namespace ServiceTool.Core
                     flag = true;
                 }
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x20, 0x83, 1, 0xef };
                 buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -2937,7 +2970,7 @@ namespace ServiceTool.Core
             string Err = "";
             int ZeilenZaeler = 0;
             double num2;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte[] buffer2 = new byte[] { 0xe1, 0, 0x23, 1, 0, 0xef };
                 buffer2[1] = this.GetPumpAddressByte(true);
@@ -2948,7 +2981,7 @@ namespace ServiceTool.Core
                     flag = true;
                 }
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x20, 0x83, 2, 0xef };
                 buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -3079,10 +3112,10 @@ namespace ServiceTool.Core
         {
             string Err = "";
             bool flag = false;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x22, 0x35, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3096,7 +3129,7 @@ namespace ServiceTool.Core
                         flag = false;
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte pumpAddressByte = this.GetPumpAddressByte(true);
                         byte[] buffer3 = new byte[] { 0xe1, 0, 0x51, 1, 9, 0xef };
@@ -3128,7 +3161,7 @@ namespace ServiceTool.Core
         {
             string Err = "";
             bool flag = false;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x20, 0x56, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3152,10 +3185,10 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x22, 0x5b, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3171,7 +3204,7 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer3 = new byte[] { 0xe1, 0, 0x51, 1, 6, 0xef };
                         buffer3[1] = this.GetPumpAddressByte(true);
@@ -3197,7 +3230,7 @@ namespace ServiceTool.Core
             bool flag = false;
             int ZeilenZaeler = 0;
             double num3;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x22, 7, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3226,8 +3259,8 @@ namespace ServiceTool.Core
             int ZeilenZaeler = 0;
             byte[] invalue = new byte[] { 0xe0, 0, 3, 0x26, 4, 0, 0x6f, 0x6d, 0x65, 100, 0xef };
             invalue[1] = (byte)this.corePump.InfraRedAddress;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
-            if (communicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
+            if (communicationInterface == CommunicationInterface.IrFast)
             {
                 double num2;
                 if (reset)
@@ -3293,14 +3326,14 @@ namespace ServiceTool.Core
                 SlowIRSerial irSlow = this.irSlow;
                 byte[] message = new byte[] { 0xe1, 0, 0x76, 0, 0xef };
                 message[1] = this.GetPumpAddressByte(true);
-                num2 = irSlow.ReadErrorHistory(ref errorString, message, ref errorvalue, ref bufferLength);
+                num2 = irSlow.ReadErrorHistory(message, ref errorString, ref errorvalue, ref bufferLength);
             }
             else
             {
                 SlowIRSerial serial2 = this.irSlow;
                 byte[] buffer3 = new byte[] { 0xe1, 0, 0x77, 0, 0xef };
                 buffer3[1] = this.GetPumpAddressByte(true);
-                num2 = serial2.ReadErrorHistory(ref errorString, buffer3, ref errorvalue, ref bufferLength);
+                num2 = serial2.ReadErrorHistory(buffer3, ref errorString, ref errorvalue, ref bufferLength);
             }
             if ((num2 <= 6) || (num2 == -1))
             {
@@ -3324,10 +3357,10 @@ namespace ServiceTool.Core
             double buffer = -255.0;
             double num2 = -255.0;
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte num3 = 0xc1;
                         byte num4 = 0;
@@ -3395,7 +3428,7 @@ namespace ServiceTool.Core
                         flag = true;
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer5 = new byte[] { 0xe1, 0, 0x70, 0, 0xef };
                         buffer5[1] = this.GetPumpAddressByte(true);
@@ -3438,10 +3471,10 @@ namespace ServiceTool.Core
             bool flag = false;
             double errvalueIR = -255.0;
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] message = new byte[] { 0xe0, 0, 1, 0x20, 0xc2, 2, 0xef };
                         message[1] = (byte)this.corePump.InfraRedAddress;
@@ -3463,7 +3496,7 @@ namespace ServiceTool.Core
                         }
                         return flag;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         byte[] buffer2 = new byte[] { 0xe1, 0, 0x71, 0, 0xef };
                         buffer2[1] = this.GetPumpAddressByte(true);
@@ -3501,10 +3534,10 @@ namespace ServiceTool.Core
             Color errorColor = this.normalColor;
             int counter = 0;
             lv.Items.Clear();
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] message = new byte[] { 0xe0, 0, 1, 0x20, 0xf9, 0, 0xef };
                         message[1] = (byte)this.corePump.InfraRedAddress;
@@ -3564,7 +3597,7 @@ namespace ServiceTool.Core
                         }
                         return true;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         if ((progressbar != null) && (param.GUIFolderID != 0x19))
                         {
@@ -3628,7 +3661,7 @@ namespace ServiceTool.Core
             bool flag = false;
             int ZeilenZaeler = 0;
             double num3;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 // Profile revision: high byte is the major part and low byte the hundredths. For
                 // example, 0x0102 gives 1.02.
@@ -3655,7 +3688,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x22, 0x35, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3679,7 +3712,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x22, 0x37, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3704,10 +3737,10 @@ namespace ServiceTool.Core
             bool flag = false;
             int ZeilenZaeler = 0;
             double num3;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
-                case PumpEnums.CommunicationsInterfaces.IrFast:
+                case CommunicationInterface.IrFast:
                     {
                         byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x21, 0xa1, 0, 0xef };
                         buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3719,11 +3752,11 @@ namespace ServiceTool.Core
                         }
                         break;
                     }
-                case PumpEnums.CommunicationsInterfaces.IrLow:
+                case CommunicationInterface.IrLow:
                     {
                         // The slow link takes max speed from the upper half of the 0x6d word and
                         // always uses Steller scaling. flag stays false on this path.
-                        int num = this.GetPumpMinMaxValue2(PumpEnums.Regelarten.Steller);
+                        int num = this.GetPumpMinMaxValue2(PumpEnums.ControlMode.Steller);
                         if (num != -255)
                         {
                             this.corePump.PumpMaxSpeed = ((int)num) >> 0x10;
@@ -3739,8 +3772,8 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            PumpEnums.CommunicationsInterfaces communicationInterface = this.corePump.CommunicationInterface;
-            if (communicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
+            if (communicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] message = new byte[] { 0xe0, 0, 1, 0x21, 160, 0, 0xef };
                 message[1] = (byte)this.corePump.InfraRedAddress;
@@ -3759,7 +3792,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x20, 0x52, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3783,7 +3816,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x21, 0x8a, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3809,7 +3842,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x24, 0x1a, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3857,7 +3890,7 @@ namespace ServiceTool.Core
             double num3;
             double num4;
             double num5;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 num3 = 0.0;
                 num4 = 0.0;
@@ -3880,7 +3913,7 @@ namespace ServiceTool.Core
                 }
                 return flag;
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte[] buffer5 = new byte[] { 0xe1, 0, 0x3d, 0, 0xef };
                 buffer5[1] = this.GetPumpAddressByte(true);
@@ -3906,7 +3939,7 @@ namespace ServiceTool.Core
             string Err = "";
             bool flag = false;
             int ZeilenZaeler = 0;
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x21, 1, 0, 0xef };
                 buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -3919,7 +3952,7 @@ namespace ServiceTool.Core
                     flag = true;
                 }
             }
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte[] buffer3 = new byte[] { 0xe1, 0, 50, 0, 0xef };
                 buffer3[1] = this.GetPumpAddressByte(true);
@@ -3955,10 +3988,10 @@ namespace ServiceTool.Core
                 cmd = this.DoCreateParameter(invalue);
                 switch (this.corePump.CommunicationInterface)
                 {
-                    case PumpEnums.CommunicationsInterfaces.IrLow:
+                    case CommunicationInterface.IrLow:
                         // The slow link has no separate write call; writes go through the same
                         // ReadValue exchange.
-                        size = this.irSlow.ReadValue(invalue, ref dataIRLow, ref errorvalueIR, this.corePump.IrLowRegelart);
+                        size = this.irSlow.ReadValue(invalue, ref dataIRLow, ref errorvalueIR, this.corePump.IrLowControlMode);
                         errValue = (int)this.DoCheckReceiveError(cmd, errorvalueIR, ref ErrorDescription, size, Parametertext, 0, ref errorvalue);
                         if (errValue == 0)
                         {
@@ -3966,7 +3999,7 @@ namespace ServiceTool.Core
                         }
                         break;
 
-                    case PumpEnums.CommunicationsInterfaces.IrFast:
+                    case CommunicationInterface.IrFast:
                         size = this.irFast.WriteValue(invalue, ref dataIRLow, ref ergebnisFastIR);
                         errValue = (int)this.DoCheckReceiveError(cmd, ergebnisFastIR, ref ErrorDescription, size, Parametertext, dataIRLow[2], ref errorvalue);
                         if (errValue == 0)
@@ -4059,7 +4092,7 @@ namespace ServiceTool.Core
                     item.Text = "MA " + VisibleUnits.GetUnitKlartext(VisibleUnits.TextUnits.TestResult, ErgMaster, 0, this.corePump) + ". " + TestergebnisMA + ", SL " + VisibleUnits.GetUnitKlartext(VisibleUnits.TextUnits.TestResult, ErgSlave, 0, this.corePump) + ". " + TestergenisSL;
                 }
             }
-            else if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            else if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 item.Text = ((int)(PLRresult & 0xff)).ToString() + " " + Localization.GetAppLocalString(0x19c) + " " + ((int)((PLRresult >> 8) & 0xff)).ToString() + " " + Localization.GetAppLocalString(0x19d);
             }
@@ -4077,7 +4110,7 @@ namespace ServiceTool.Core
         private byte[] GetInfraredCommand(Parameter prm)
         {
             byte[] buffer = new byte[0];
-            if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+            if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
             {
                 if (prm.CanParameter == 0xffffff)
                 {
@@ -4088,7 +4121,7 @@ namespace ServiceTool.Core
                     buffer = new byte[] { 0xe0, (byte)this.corePump.InfraRedAddress, prm.CMD, (byte)((prm.CanParameter >> 8) & 0xff), (byte)(prm.CanParameter & 0xff), prm.Subindexnumber, 0xef };
                 }
             }
-            else if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+            else if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
             {
                 byte num = 4;
                 num = (byte)(num << 4);
@@ -4108,7 +4141,7 @@ namespace ServiceTool.Core
                     buffer = new byte[] { 0xe1, num, (byte)prm.CanParameter, prm.Subindexnumber, 0xef };
                 }
             }
-            else if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.CAN)
+            else if (this.corePump.CommunicationInterface == CommunicationInterface.CAN)
             {
                 // CAN upload request: command 0x40, parameter low byte then high byte, then
                 // subindex. The remaining bytes are left at 0.
@@ -4136,7 +4169,7 @@ namespace ServiceTool.Core
             int _errorvalue = 0;
             int ROUND = 1;
             int MULTIPLIER = 100;
-            if (this.corePump.CommunicationInterface != PumpEnums.CommunicationsInterfaces.CAN)
+            if (this.corePump.CommunicationInterface != CommunicationInterface.CAN)
             {
                 if ((parameter.CanParameter == 0x2048) || (parameter.CanParameter == 0x20d0))
                 {
@@ -4155,7 +4188,7 @@ namespace ServiceTool.Core
                     else
                     {
                         parameter.ParameterEinheit = 1;
-                        if ((this.corePump.CANRegelart == PumpEnums.CANRegelarten.DpKonstant) || (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DpTemperatur))
+                        if ((this.corePump.CANRegelart == PumpEnums.CANControlMode.DpKonstant) || (this.corePump.CANRegelart == PumpEnums.CANControlMode.DpTemperatur))
                         {
                             byte[] buffer2 = new byte[] { 0xe0, 0, 1, 0x21, 0xad, 0, 0xef };
                             buffer2[1] = (byte)this.corePump.InfraRedAddress;
@@ -4166,7 +4199,7 @@ namespace ServiceTool.Core
                                 result = UnitConversion.Meter2Feet(result);
                             }
                         }
-                        else if (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DpVariabel)
+                        else if (this.corePump.CANRegelart == PumpEnums.CANControlMode.DpVariabel)
                         {
                             byte[] buffer3 = new byte[] { 0xe0, 0, 1, 0x21, 0xa5, 0, 0xef };
                             buffer3[1] = (byte)this.corePump.InfraRedAddress;
@@ -4177,7 +4210,7 @@ namespace ServiceTool.Core
                                 result = UnitConversion.Meter2Feet(result);
                             }
                         }
-                        else if (this.corePump.CANRegelart == PumpEnums.CANRegelarten.Pid)
+                        else if (this.corePump.CANRegelart == PumpEnums.CANControlMode.Pid)
                         {
                             // PID set values are already a percentage, so they are shown as they
                             // are (MULTIPLIER 1, unit 4).
@@ -4185,7 +4218,7 @@ namespace ServiceTool.Core
                             parameter.ParameterEinheit = 4;
                             MULTIPLIER = 1;
                         }
-                        else if (this.corePump.CANRegelart == PumpEnums.CANRegelarten.DruckKonstant)
+                        else if (this.corePump.CANRegelart == PumpEnums.CANControlMode.DruckKonstant)
                         {
                             parameter.ParameterEinheit = 2;
                             byte[] buffer4 = new byte[] { 0xe0, 0, 1, 0x22, 0x38, 0, 0xef };
@@ -4254,7 +4287,7 @@ namespace ServiceTool.Core
                 {
                     switch (this.corePump.CANFehlerRegelart)
                     {
-                        case PumpEnums.CANRegelarten.DpKonstant:
+                        case PumpEnums.CANControlMode.DpKonstant:
                             {
                                 parameter.ParameterEinheit = 1;
                                 byte[] buffer8 = new byte[] { 0xe0, 0, 1, 0x21, 0xad, 0, 0xef };
@@ -4267,7 +4300,7 @@ namespace ServiceTool.Core
                                 }
                                 break;
                             }
-                        case PumpEnums.CANRegelarten.DpTemperatur:
+                        case PumpEnums.CANControlMode.DpTemperatur:
                             {
                                 parameter.ParameterEinheit = 1;
                                 byte[] buffer9 = new byte[] { 0xe0, 0, 1, 0x21, 0xad, 0, 0xef };
@@ -4280,7 +4313,7 @@ namespace ServiceTool.Core
                                 }
                                 break;
                             }
-                        case PumpEnums.CANRegelarten.DpVariabel:
+                        case PumpEnums.CANControlMode.DpVariabel:
                             {
                                 parameter.ParameterEinheit = 1;
                                 byte[] buffer10 = new byte[] { 0xe0, 0, 1, 0x21, 0xa5, 0, 0xef };
@@ -4293,7 +4326,7 @@ namespace ServiceTool.Core
                                 }
                                 break;
                             }
-                        case PumpEnums.CANRegelarten.DruckKonstant:
+                        case PumpEnums.CANControlMode.DruckKonstant:
                             {
                                 parameter.ParameterEinheit = 2;
                                 byte[] buffer11 = new byte[] { 0xe0, 0, 1, 0x22, 0x38, 0, 0xef };
@@ -4301,13 +4334,13 @@ namespace ServiceTool.Core
                                 result = (float)Math.Ceiling(this.GetPumpValue(buffer11, 1.0, "Sollwert Max p-C", ref errorValue, 0x2238, ref _errorvalue, 3));
                                 break;
                             }
-                        case PumpEnums.CANRegelarten.Pid:
+                        case PumpEnums.CANControlMode.Pid:
                             result = 1.0;
                             parameter.ParameterEinheit = 4;
                             MULTIPLIER = 1;
                             break;
 
-                        case PumpEnums.CANRegelarten.Steller:
+                        case PumpEnums.CANControlMode.Steller:
                             {
                                 byte[] buffer12 = new byte[] { 0xe0, 0, 1, 0x21, 0xa1, 0, 0xef };
                                 buffer12[1] = (byte)this.corePump.InfraRedAddress;
@@ -4318,7 +4351,7 @@ namespace ServiceTool.Core
                             }
                     }
                     string str2 = "";
-                    if (this.corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.Steller)
+                    if (this.corePump.CANFehlerRegelart == PumpEnums.CANControlMode.Steller)
                     {
                         float num6 = (float)Math.Round((float)Math.Round(percentValue, 1) / MULTIPLIER * result, ROUND);
                         int num7 = ((int)num6) % 10;
@@ -4376,7 +4409,7 @@ namespace ServiceTool.Core
                 {
                     double num10 = 0.0;
                     double num11 = 0.0;
-                    if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+                    if (this.corePump.CommunicationInterface == CommunicationInterface.IrFast)
                     {
                         if (parameter.CanParameter != 0x20d5)
                         {
@@ -4397,7 +4430,7 @@ namespace ServiceTool.Core
                             num11 = this.GetPumpValue(buffer17, 0.1, "Q bis", ref errorValue, 0x20d6, ref _errorvalue, 3);
                         }
                     }
-                    else if (this.corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrLow)
+                    else if (this.corePump.CommunicationInterface == CommunicationInterface.IrLow)
                     {
                         // On the slow link both range ends come from the one packed reading: the
                         // upper 16 bits are the start and the lower 16 bits the end, in 0.1 steps.

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using ServiceTool.Helpers;
+using ServiceTool.SerialInterface;
 
 namespace ServiceTool.Core
 {
@@ -18,7 +18,7 @@ namespace ServiceTool.Core
                 // folder is checked.
                 if (parameters[0].GUIFolderID == 25)
                 {
-                    if (corePump.CommunicationInterface == PumpEnums.CommunicationsInterfaces.IrFast)
+                    if (corePump.CommunicationInterface == CommunicationInterface.IrFast)
                     {
                         if (corePump.CANPumptype == PumpEnums.CANPumptype.Doublepump)
                         {

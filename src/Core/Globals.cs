@@ -3,10 +3,8 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Reflection;
-using ServiceTool.ServiceToolWs;
 using ServiceTool.UI.Controls.ListViewEx;
 using System.Windows.Forms;
-using ServiceTool.IRComm;
 
 
 namespace ServiceTool.Core
@@ -22,6 +20,14 @@ namespace ServiceTool.Core
         {
             Si,
             American
+        }
+
+        /// <summary>
+        /// [application] text ids of captions; Error is the same text as Localization.TextID.STLT_ERROR.
+        /// </summary>
+        public enum rStr : uint
+        {
+            Error = Localization.TextID.STLT_ERROR
         }
 
         public enum EnBrandTypes
@@ -172,7 +178,7 @@ namespace ServiceTool.Core
             get { return Color.FromArgb(185, 172, 168); }
         }
 
-        public static void ShowHint(string ErrorDescription, string Application, string ModuleName)
+        public static void ShowHint(string ErrorDescription, string Application, string ModuleName = "")
         {
             // Throws if ModuleName is null. When ModuleName is empty, only the description and a
             // line break are shown.
@@ -182,7 +188,7 @@ namespace ServiceTool.Core
                 MessageBox.Show(ErrorDescription + "\r\n" + ModuleName, Application);
         }
 
-        public static DialogResult ShowHint2(string ErrorDescription, string Application, string ModuleName)
+        public static DialogResult ShowHint2(string ErrorDescription, string Application, string ModuleName = "")
         {
             DialogResult result;
             if (!ModuleName.Equals(String.Empty))

@@ -127,7 +127,18 @@ namespace ServiceTool.Core
             CAN = 2,
             Analog = 3,
             BaCnet = 4,
-            Modbus = 5
+            Modbus = 5,
+            Ir = 6,
+            Bms = 7
+        }
+
+        /// <summary>
+        /// Auto night mode as the pump reports it in CorePump.AutoNight
+        /// </summary>
+        public enum AutonightMode
+        {
+            Off = 0,
+            On = 1
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using System.Text;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
-using ServiceTool.Data.Helper;
+using NPOI.SS.UserModel;
 using ServiceTool.Properties;
 
 namespace ServiceTool.Core
@@ -20,7 +20,7 @@ namespace ServiceTool.Core
     public class Save2File
     {
         // ReSharper disable once InconsistentNaming
-        private static readonly string Path = HelperMethods.GetImageDirectory();
+        private static readonly string Path = GlobalHelper.GetImageDirectory();
         /// <summary>
         /// Loaded once when the type is first used; if the logo file is missing, the type
         /// initializer fails and every member of this class becomes unusable.
@@ -48,16 +48,16 @@ namespace ServiceTool.Core
 
 
                 var info = new StringBuilder();
-                info.Append(HelperMethods.Firma + ";\r\n");
-                info.Append(HelperMethods.Strasse + " " + HelperMethods.HausNummer + ";\r\n");
-                info.Append(HelperMethods.Plz + " " + HelperMethods.Ort + ";\r\n");
-                info.Append(HelperMethods.Web + ";\r\n");
+                info.Append(GlobalHelper.Firma + ";\r\n");
+                info.Append(GlobalHelper.Strasse + " " + GlobalHelper.HausNummer + ";\r\n");
+                info.Append(GlobalHelper.Plz + " " + GlobalHelper.Ort + ";\r\n");
+                info.Append(GlobalHelper.Web + ";\r\n");
                 info.Append("\r\n\r\n");
                 info.Append(Localization.GetAppLocalString(65) + ";" + Globals.EquipmentNumber + "\r\n");
-                info.Append(Localization.GetAppLocalString(447) + ";" + Globals.AuftragsNummer + "\r\n");
+                info.Append(Localization.GetAppLocalString(447) + ";" + Globals.OrderNumber + "\r\n");
                 info.Append(Localization.GetAppLocalString(64) + ";" + Globals.Name + "\r\n");
-                info.Append(Localization.GetAppLocalString(66) + ";" + Globals.Einbaustelle + "\r\n");
-                info.Append(Localization.GetAppLocalString(12) + ";" + Globals.Beschreibung + "\r\n");
+                info.Append(Localization.GetAppLocalString(66) + ";" + Globals.Place + "\r\n");
+                info.Append(Localization.GetAppLocalString(12) + ";" + Globals.Description + "\r\n");
 
                 info.Append("\r\n\r\n");
 
@@ -193,7 +193,7 @@ namespace ServiceTool.Core
             _hssfworkbook = new HSSFWorkbook();
 
             var dsi = PropertySetFactory.CreateDocumentSummaryInformation();
-            dsi.Company = HelperMethods.Firma;
+            dsi.Company = GlobalHelper.Firma;
             _hssfworkbook.DocumentSummaryInformation = dsi;
 
 
@@ -216,7 +216,7 @@ namespace ServiceTool.Core
 
             InitializeWorkbook();
 
-            var sheet1 = _hssfworkbook.CreateSheet("IR-Stick-Report");
+            var sheet1 = (HSSFSheet)_hssfworkbook.CreateSheet("IR-Stick-Report");
 
             // Column width is given in 1/256 of a character, so 256 * 15 is 15 characters.
             sheet1.SetColumnWidth(0, 256 * 15);
@@ -233,20 +233,20 @@ namespace ServiceTool.Core
             //load  the picture and get the picture index in the workbook
             var anchor = new HSSFClientAnchor(0, 0, 0, 255, 5, 1, 7, 3)
             {
-                AnchorType = 2
+                AnchorType = AnchorType.MoveDontResize
             };
             var pic = patriarch.CreatePicture(anchor, LoadImageLogo(_hssfworkbook));
 
-            pic.LineStyle = HSSFShape.LINESTYLE_NONE;
+            pic.LineStyle = LineStyle.None;
 
             var anchor1 = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 3)
             {
-                AnchorType = 2
+                AnchorType = AnchorType.MoveDontResize
             };
 
             var pic1 = patriarch.CreatePicture(anchor1, LoadImage(_hssfworkbook, imageStream));
 
-            pic1.LineStyle = HSSFShape.LINESTYLE_DASHDOTGEL;
+            pic1.LineStyle = LineStyle.DashDotGel;
 
 
             // Resize sets the chart picture to its native size, so the end cell given in anchor1
@@ -274,7 +274,7 @@ namespace ServiceTool.Core
             ms.Dispose();
 
             // Add a picture to the Wookbook.
-            return wb.AddPicture(bytes, HSSFWorkbook.PICTURE_TYPE_JPEG);
+            return wb.AddPicture(bytes, PictureType.JPEG);
         }
 
         public static int LoadImage(HSSFWorkbook wb, MemoryStream ms)
@@ -284,32 +284,32 @@ namespace ServiceTool.Core
             var bytes = new byte[ms.Length];
             bytes = ms.GetBuffer();
             // Add a picture to the Wookbook.
-            return wb.AddPicture(bytes, HSSFWorkbook.PICTURE_TYPE_JPEG);
+            return wb.AddPicture(bytes, PictureType.JPEG);
         }
 
         private static HSSFCellStyle CreateStyle(short colorIndex, bool useBorder, HSSFFont font)
         {
-            var style = _hssfworkbook.CreateCellStyle();
+            var style = (HSSFCellStyle)_hssfworkbook.CreateCellStyle();
             style.FillForegroundColor = colorIndex;
-            style.FillPattern = FillPatternType.SOLID_FOREGROUND;
+            style.FillPattern = FillPattern.SolidForeground;
             if (useBorder)
             {
-                style.BorderBottom = HSSFCellStyle.BORDER_THIN;
-                style.BottomBorderColor = HSSFColor.BLACK.index;
-                style.BorderLeft = HSSFCellStyle.BORDER_THIN;
-                style.LeftBorderColor = HSSFColor.BLACK.index;
-                style.BorderRight = HSSFCellStyle.BORDER_THIN;
-                style.RightBorderColor = HSSFColor.BLACK.index;
-                style.BorderTop = HSSFCellStyle.BORDER_THIN;
-                style.TopBorderColor = HSSFColor.BLACK.index;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BottomBorderColor = HSSFColor.Black.Index;
+                style.BorderLeft = BorderStyle.Thin;
+                style.LeftBorderColor = HSSFColor.Black.Index;
+                style.BorderRight = BorderStyle.Thin;
+                style.RightBorderColor = HSSFColor.Black.Index;
+                style.BorderTop = BorderStyle.Thin;
+                style.TopBorderColor = HSSFColor.Black.Index;
             }
             style.SetFont(font);
             return style;
         }
 
-        private static HSSFFont CreateFont(short colorIndex, bool useItalic, byte underline, short fontHeigt, short boldWeight)
+        private static HSSFFont CreateFont(short colorIndex, bool useItalic, FontUnderlineType underline, short fontHeigt, short boldWeight)
         {
-            var font = _hssfworkbook.CreateFont();
+            var font = (HSSFFont)_hssfworkbook.CreateFont();
             font.Color = colorIndex;
             font.IsItalic = useItalic;
             font.Underline = underline;
@@ -337,10 +337,10 @@ namespace ServiceTool.Core
 
         private static void AddReport(HSSFSheet sheet1, StringBuilder data)
         {
-            sheet1.CreateRow(1).CreateCell(0).SetCellValue(HelperMethods.Firma);
-            sheet1.CreateRow(2).CreateCell(0).SetCellValue(HelperMethods.Strasse + " " + HelperMethods.HausNummer);
-            sheet1.CreateRow(3).CreateCell(0).SetCellValue(HelperMethods.Land + " " + HelperMethods.Plz + " " + HelperMethods.Ort);
-            sheet1.CreateRow(4).CreateCell(0).SetCellValue(HelperMethods.Web);
+            sheet1.CreateRow(1).CreateCell(0).SetCellValue(GlobalHelper.Firma);
+            sheet1.CreateRow(2).CreateCell(0).SetCellValue(GlobalHelper.Strasse + " " + GlobalHelper.HausNummer);
+            sheet1.CreateRow(3).CreateCell(0).SetCellValue(GlobalHelper.Land + " " + GlobalHelper.Plz + " " + GlobalHelper.Ort);
+            sheet1.CreateRow(4).CreateCell(0).SetCellValue(GlobalHelper.Web);
 
             // Each second CreateRow on the same index recreates the row, so only column 1 survives
             // in rows 6-10.
@@ -348,24 +348,24 @@ namespace ServiceTool.Core
             sheet1.CreateRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
 
             sheet1.CreateRow(7).CreateCell(0).SetCellValue(Localization.GetAppLocalString(447));
-            sheet1.CreateRow(7).CreateCell(1).SetCellValue(Globals.AuftragsNummer);
+            sheet1.CreateRow(7).CreateCell(1).SetCellValue(Globals.OrderNumber);
 
             sheet1.CreateRow(8).CreateCell(0).SetCellValue(Localization.GetAppLocalString(64));
             sheet1.CreateRow(8).CreateCell(1).SetCellValue(Globals.Name);
 
 
             sheet1.CreateRow(9).CreateCell(0).SetCellValue(Localization.GetAppLocalString(66));
-            sheet1.CreateRow(9).CreateCell(1).SetCellValue(Globals.Einbaustelle);
+            sheet1.CreateRow(9).CreateCell(1).SetCellValue(Globals.Place);
 
             sheet1.CreateRow(10).CreateCell(0).SetCellValue(Localization.GetAppLocalString(12));
-            sheet1.CreateRow(10).CreateCell(1).SetCellValue(Globals.Beschreibung);
+            sheet1.CreateRow(10).CreateCell(1).SetCellValue(Globals.Description);
 
 
 
             var data1 = data.ToString().Split(new[] { "\r\n" }, StringSplitOptions.None);
-            CreateCell(12, 0, sheet1, CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_BOLD)), Localization.GetAppLocalString(8)); //Parametername
+            CreateCell(12, 0, sheet1, CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, FontUnderlineType.None, 10, (short)FontBoldWeight.Bold)), Localization.GetAppLocalString(8)); //Parametername
 
-            CreateCell(12, 1, sheet1, CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_BOLD)), Localization.GetAppLocalString(9)); //Parameterwert
+            CreateCell(12, 1, sheet1, CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, FontUnderlineType.None, 10, (short)FontBoldWeight.Bold)), Localization.GetAppLocalString(9)); //Parameterwert
 
             int i;
             // The last split element is skipped, assuming the data ends with "\r\n". Each line is
@@ -376,18 +376,18 @@ namespace ServiceTool.Core
                 if (headerData[0].Equals("") == false)
                 {
                     var useitalic = false;
-                    var BoldWidth = HSSFFont.BOLDWEIGHT_BOLD;
+                    var BoldWidth = (short)FontBoldWeight.Bold;
                     for (var j = 0; j < 2; j++)
                     {
                         var back = DoSetBackColor(i);
                         var cell = DoCheckCellText(headerData[j], ref useitalic, ref BoldWidth);
-                        CreateCell(i + 13, j, sheet1, CreateStyle(back, true, CreateFont(HSSFColor.BLACK.index, useitalic, HSSFFont.U_NONE, 10, BoldWidth)), cell);
+                        CreateCell(i + 13, j, sheet1, CreateStyle(back, true, CreateFont(HSSFColor.Black.Index, useitalic, FontUnderlineType.None, 10, BoldWidth)), cell);
                     }
                 }
                 else
                 {
                     var back = DoSetBackColor(i);
-                    CreateCell(i + 13, 1, sheet1, CreateStyle(back, true, CreateFont(HSSFColor.BLACK.index, false, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_NORMAL)), "");
+                    CreateCell(i + 13, 1, sheet1, CreateStyle(back, true, CreateFont(HSSFColor.Black.Index, false, FontUnderlineType.None, 10, (short)FontBoldWeight.Normal)), "");
                 }
             }
 
@@ -406,13 +406,13 @@ namespace ServiceTool.Core
             if (data.IndexOf(@"\i") > 0 || data.IndexOf(@"\I") > 0)
             {
                 useitalic = true;
-                BoldWidth = HSSFFont.BOLDWEIGHT_BOLD;
+                BoldWidth = (short)FontBoldWeight.Bold;
                 data = data.Remove(data.Length - 2);
             }
             else
             {
                 useitalic = false;
-                BoldWidth = HSSFFont.BOLDWEIGHT_NORMAL;
+                BoldWidth = (short)FontBoldWeight.Normal;
             }
             return data;
         }
@@ -424,9 +424,9 @@ namespace ServiceTool.Core
         {
             if (row % 2 == 0)
             {
-                return HSSFColor.GREY_25_PERCENT.index;
+                return HSSFColor.Grey25Percent.Index;
             }
-            return HSSFColor.WHITE.index;
+            return HSSFColor.White.Index;
         }
 
         // try to start excel to show generated.xls 

@@ -90,11 +90,11 @@ namespace ServiceTool.Core
             }
             catch (FormatException fe)
             {
-                Globals.ShowHint(fe.Message, Core.Localization.GetAppLocalString(0u), Core.Localization.GetAppLocalString(1u));
+                Globals.ShowHint(fe.Message, Localization.GetAppLocalString(0u), Localization.GetAppLocalString(1u));
             }
             catch (OverflowException oe)
             {
-                Globals.ShowHint(oe.Message, Core.Localization.GetAppLocalString(0u), Core.Localization.GetAppLocalString(1u));
+                Globals.ShowHint(oe.Message, Localization.GetAppLocalString(0u), Localization.GetAppLocalString(1u));
             }
             catch (Exception e)
             {
@@ -246,7 +246,7 @@ namespace ServiceTool.Core
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.InitialDirectory = Settings.Default.SaveFilePath;
-            dlg.Filter = Core.Localization.GetAppLocalString(321u) + " (.csv) | *.csv";
+            dlg.Filter = Localization.GetAppLocalString(321u) + " (.csv) | *.csv";
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -261,7 +261,7 @@ namespace ServiceTool.Core
         {
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.InitialDirectory = Settings.Default.SaveFilePath;
-            dlg.Filter = Core.Localization.GetAppLocalString(321u) + " (.csv) | *.csv";
+            dlg.Filter = Localization.GetAppLocalString(321u) + " (.csv) | *.csv";
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {

@@ -5,11 +5,9 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
 using ServiceTool.Core;
-using ServiceTool.Core.PumpEnums;
-using PumpCAN;
+using static ServiceTool.Core.PumpEnums;
 using ServiceTool;
 using ServiceTool.Properties;
-using SerialInterface;
 
 namespace ServiceTool.Generic {
     public partial class GenericDisplay : UserControl

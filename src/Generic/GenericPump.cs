@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
 using ServiceTool.Core;
-using ServiceTool.Core.PumpEnums;
+using static ServiceTool.Core.PumpEnums;
 using ServiceTool.Properties;
 using ServiceTool.SerialInterface;
 using ServiceTool.UI.Controls.Knob;
@@ -240,7 +240,7 @@ namespace ServiceTool.Generic
                 // value now on the display.
                 if (Math.Abs(e.Value - CurrentValue) > 0)
                 {
-                    if (Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem)
+                    if (Globals.ProgramUnits == Globals.ConversionUnits.Si)
                     {
                         GenericDisplay1.CurrentValue = e.Value;
                     }
@@ -487,7 +487,7 @@ namespace ServiceTool.Generic
             lbKnob1.Value = _previousSetValue;
             if (Math.Abs(_previousSetValue - 0) > 0)
             {
-                if (Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem)
+                if (Globals.ProgramUnits == Globals.ConversionUnits.Si)
                 {
                     GenericDisplay1.CurrentValue = _previousSetValue;
                 }
@@ -509,7 +509,7 @@ namespace ServiceTool.Generic
                 }
                 else
                 {
-                    if (Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem)
+                    if (Globals.ProgramUnits == Globals.ConversionUnits.Si)
                     {
                         GenericDisplay1.CurrentValue = 4f;
                     }
@@ -546,8 +546,8 @@ namespace ServiceTool.Generic
             else
             {
                 GenericDisplay1.Unit =
-                    VisibleUnits.GetUnitKlartext(Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem
-                        ? VisibleUnits.Units.Meter
+                    VisibleUnits.GetUnitKlartext(Globals.ProgramUnits == Globals.ConversionUnits.Si
+                        ? VisibleUnits.Units.MWS
                         : VisibleUnits.Units.Feet);
             }
             ResetRedLed();
@@ -570,7 +570,7 @@ namespace ServiceTool.Generic
             // dropped.
             lbKnob1.Value = CurrentValue;
 
-            if (Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem)
+            if (Globals.ProgramUnits == Globals.ConversionUnits.Si)
             {
                 GenericDisplay1.CurrentValue = CurrentValue;
             }
@@ -607,8 +607,8 @@ namespace ServiceTool.Generic
             else
             {
                 GenericDisplay1.Unit =
-                    VisibleUnits.GetUnitKlartext(Globals.ProgramUnits == Globals.EnProgramUnits.UseMetricSystem
-                        ? VisibleUnits.Units.Meter
+                    VisibleUnits.GetUnitKlartext(Globals.ProgramUnits == Globals.ConversionUnits.Si
+                        ? VisibleUnits.Units.MWS
                         : VisibleUnits.Units.Feet);
             }
             ResetRedLed();
@@ -773,7 +773,7 @@ namespace ServiceTool.Generic
         {
             switch (dpoperation)
             {
-                case DoublePumpBetrieb.Main:
+                case DoublePumpBetrieb.Reserve:
                     GenericDisplay1.AdditionOperationEnabled = false;
                     break;
                 case DoublePumpBetrieb.Addition:

@@ -54,6 +54,18 @@ namespace ServiceTool.SerialInterface
 		public const int MessageFlagSoftwareVersion = 0xC1; // SoftwareVersion
 
 		/// <summary>
+		/// Link failures: the negative codes are returned as they are, the positive ones negated,
+		/// so each ends as its CommunicationResult code.
+		/// </summary>
+		public enum Error
+		{
+			NotInitialized = CommunicationResult.ERR_PORT_CLOSED,
+			NoDongle = CommunicationResult.ERR_NO_DONGLE,
+			ErrorClassException = -CommunicationResult.ERR_READ_TIMEOUT,
+			NoHardware = -CommunicationResult.ERR_NO_CONNECTION_AVAILABLE
+		}
+
+		/// <summary>
 		/// Prepares a communication channel.
 		/// </summary>
 		/// <param name="port">Port for communicate with hardware</param>

@@ -7,7 +7,7 @@ namespace ServiceTool.SerialInterface
         const int ConnectFlagSlow = 0xF1;
         const int MessageFlagSlow = 0xE1;
 
-        public SlowIRSerial(System.IO.Ports.SerialPort port)
+        public SlowIRSerial(SerialPort port)
             : base(port)
         {
             // These timeouts in milliseconds are restored by the methods that raise them

@@ -11,6 +11,16 @@ namespace Wst
             /// </summary>
             public static float QLimitSwVersion = 5.15f;
 
+            /// <summary>
+            /// Result of a pump access: a receive-check code (0 for no error, -255 for the common
+            /// read failure) is cast straight to it.
+            /// </summary>
+            public enum eError
+            {
+                ERR_VOID = 0,
+                ERR_COMMON = -255
+            }
+
             // Can Address List of access by SDO-Write and SDO-Read request
             public enum eCan : ushort
             {

@@ -1,5 +1,16 @@
 namespace Wst
 {
+    /// <summary>
+    /// Tree folders of the DataSets rows; the same numbers as ConstsWin.eIdTree OPERATE,
+    /// OP_INSTALLATION and OP_INSTALLATION_DP.
+    /// </summary>
+    public enum Group
+    {
+        BedieningInterface = 10,
+        Einstellungen = 11,
+        AdvancedSetting = 12
+    }
+
     class ConstsWin
     {
     #region IDs for Tree

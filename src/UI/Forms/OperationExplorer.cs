@@ -3,13 +3,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ServiceTool.Resources.Language;
 using ServiceTool.Util;
 using WeifenLuo.WinFormsUI.Docking;
 using ConstsWin = Wst.ConstsWin;
 using ServiceTool.Core;
-using ServiceTool.UI.Graph;
-using ServiceTool.UI.Ir;
 
 namespace ServiceTool.UI.Forms
 {

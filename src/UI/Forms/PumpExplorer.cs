@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ServiceTool.Core;
-using ServiceTool.Data;
 using ServiceTool.SerialInterface;
 using ServiceTool.UI.Controls.ConnectControl;
 using ServiceTool.UI.Controls.ListViewEx;
@@ -286,7 +285,7 @@ namespace ServiceTool.UI.Forms
             }
             else
             {
-                if ((corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe) && corePump.Pumpentype == PumpEnums.Pumptype.SinglePumpe)
+                if ((corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe) && corePump.Pumpentype == PumpEnums.Pumptype.Singlepump)
                 {
                     //Property Spalte der Listview
                     lvNodeData.Columns.Add(GetResourceString("8"), (lvNodeData.Width / 3) - 5, HorizontalAlignment.Left);
@@ -3351,7 +3350,7 @@ namespace ServiceTool.UI.Forms
                     gpGenericPump.SetSchluessel(corePump.KeyOnState);
 
                     //interface module image
-                    if (corePump.InterfaceModule != PumpEnums.InterfaceModule.NoModule)
+                    if (corePump.InterfaceModule != PumpEnums.InterfaceModule.None)
                     {
                         gpGenericPump.SetInterfaceModulImage();
                         gpGenericPump.ShowCANSymbol(corePump.InterfaceModule == PumpEnums.InterfaceModule.CAN);

@@ -645,7 +645,7 @@ namespace ServiceTool.UI.Forms
             dockPaneStripToolWindowGradient2.InactiveTabGradient = tabGradient11;
             dockPaneStripSkin.ToolWindowGradient = dockPaneStripToolWindowGradient2;
             appSkin.DockPaneStripSkin = dockPaneStripSkin;
-            dockPanel.Skin = appSkin;
+            dockPanel.Theme = new PlainTheme(appSkin);
             dockPanel.TabIndex = 4;
             // 
             // contextHelpStrip

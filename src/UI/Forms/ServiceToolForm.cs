@@ -433,10 +433,10 @@ namespace ServiceTool.UI.Forms
 
                 // The chained assignment also sets the inactive caption's end color to the same
                 // brown.
-                dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.EndColor = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor = Color.FromArgb(139, 122, 115);
-                dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.StartColor = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor = Color.FromArgb(139, 122, 115);
-                TabGradient gd = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient;
-                TabGradient ge = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient;
+                dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.EndColor = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor = Color.FromArgb(139, 122, 115);
+                dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.StartColor = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor = Color.FromArgb(139, 122, 115);
+                TabGradient gd = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient;
+                TabGradient ge = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient;
                 LinearGradientMode gf = LinearGradientMode.Horizontal;
                 {
                     LinearGradientMode m = gf;

@@ -5,10 +5,6 @@ namespace ServiceTool.UI.Forms
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using global::Helper.ConfigurationHelper;
-    using global::Helper.ControlHelper;
-    using global::Helper.FileHelper;
-    using global::Helper.SplashScreen;
     using ServiceTool.Core;
     using WeifenLuo.WinFormsUI.Docking;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using ServiceTool.Core;
-using ServiceTool.Helper;
 using ServiceTool.SerialInterface;
 using ServiceTool.Util;
 
@@ -881,8 +880,8 @@ namespace ServiceTool.UI.Forms
                     PumpFamilyStr = "Stratos";
                 break;
 
-                case PumpEnums.PumpenFamilie.Trio:
-                case PumpEnums.PumpenFamilie.Vario:
+                case PumpEnums.PumpenFamilie.Ile:
+                case PumpEnums.PumpenFamilie.Mvie:
                     PumpFamilyStr = "TL";
                 break;
 

@@ -4,14 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using ServiceTool.Core;
-using ServiceTool.Device;
-using ServiceTool.Resources;
 using ServiceTool.UI.Controls;
-using ServiceTool.Utilities.XModem;
-using ServiceTool.UI.Controls.SystemInformation;
-using ServiceTool.UI.Controls.Network;
-using ServiceTool.UI.Controls.Dialog;
-using ServiceTool.UI.Controls.DataView;
 
 namespace ServiceTool.UI.Forms
 {

@@ -747,7 +747,7 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                 }
                 else
                 {
-                    lblSetValueUnitText.Text = Globals.ProgramUnits == Globals.ConversionUnits.Metric ? "m" : "ft";
+                    lblSetValueUnitText.Text = Globals.ProgramUnits == Globals.ConversionUnits.Si ? "m" : "ft";
                 }
                 // PID control mode has special setvalue range
                 if (this.GenericPump.CANRegelart == PumpEnums.CANControlMode.Pid)
@@ -776,7 +776,7 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                 }
                 else
                 {
-                    lblSetValueUnitText.Text = Globals.ProgramUnits == Globals.ConversionUnits.Metric ? "m" : "ft";
+                    lblSetValueUnitText.Text = Globals.ProgramUnits == Globals.ConversionUnits.Si ? "m" : "ft";
                 }
                 // Steller on IrLow switches to whole-rpm steps of 10, overriding the 0.1 step set
                 // above.
@@ -1010,7 +1010,7 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                 {
                     doublePumpModeRow.SubItems.Add(Localization.GetAppLocalString(171));
                 }
-                if (this.GenericPump.DoublePumpOperation == PumpEnums.DoublePumpBetrieb.Betrieb)
+                if (this.GenericPump.DoublePumpOperation == PumpEnums.DoublePumpBetrieb.Reserve)
                 {
                     doublePumpModeRow.SubItems.Add(Localization.GetAppLocalString(170));
                 }

@@ -1,0 +1,367 @@
+#!/usr/bin/env python3
+"""Stand-in for the IR stick (a USB serial adapter with an infrared head, FTDI based) and for the
+pumps in front of it, so the service tool can run without hardware. Python 3, standard library.
+
+It opens a pseudo-terminal, links it at a fixed path (--link) and registers the stick in Mono's
+file-backed registry as its driver would (HKLM = $MONO_REGISTRY_PATH or /etc/mono/registry, then
+LocalMachine; a folder per key, lower case, values in values.xml):
+  System\\CurrentControlSet\\Enum\\USB\\Vid_0403&Pid_9D60\\<serial>   DeviceDesc
+  System\\CurrentControlSet\\Enum\\FTDIBUS\\VID_0403+PID_9D60+<serial>A\\0000\\Device Parameters
+                                                                   PortName = the link
+The link keeps the port name the same from run to run, because Mono reads a key's values once
+per process. Stopping (SIGTERM, Ctrl-C) removes the keys and the link, as unplugging does.
+SIGUSR1 unplugs the stick and plugs it in again in bootloader mode, as a user does for an update.
+
+Every answer is built from the request and the pump table (a JSON file, see pumps.json):
+  "stick": serial, description (DeviceDesc), version (C1), version_after_flash,
+           bootloader_version (answer to '6').
+  "pumps": list of {"link": "fast"|"slow", "address": n, "name": ..., "type": ..., "params": {}}.
+  Fast link: "name" is parameter 218B/0 (UTF-16LE text), "type" is 2182/1, the family/type word
+  (high byte < 0x20 Stratos, 0x20-0x3F Ile, 0x40-0x5F Mvie, 0xC5 SC panel). Params are keyed
+  "ID/SUB" in hex, e.g. "2602/1".
+  Slow link: "name" is code 62 (ASCII; its prefix picks the family), "type" is code 60. Params
+  are keyed by the code and any argument bytes the request carries, in hex: "50", "51 01 08"
+  (trailing zero arguments are dropped: "60 00" is "60"). Codes are the ones on the wire.
+  A value is a number (fast: 2 bytes, or 4 if larger; slow: 1, 2 or 4 bytes as it fits), or
+  {"value": n, "size": 1|2|4}, {"text": "...", "encoding": "ascii"|"utf-16-le"} or
+  {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes).
+Fast and slow pumps are found at addresses 0..n-1 of their link, in table order.
+
+Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick commands raw):
+  F0 EF              fast scan       -> E0 n 00 EF (n fast pumps)
+  E1 F1 EF           slow scan       -> F1 m 00 EF (m slow pumps)
+  F3 EF, E1 F2 EF    end of session  -> no answer
+  C1 EF              stick version   -> C1 hi lo EF;  C2 EF reset -> no answer
+  E0 a cmd id id sub [data] EF       fast: cmd 01 read, 02 string read, 03 / 11 write (stored)
+      -> E0 a cmd id id sub value [00 if string read] 00 EF;  error: E0 a 00 id id sub 01 00 EF
+      (a = AA, the dummy address, gets the error answer from the stick itself)
+  E1 40|a code [args] EF              slow read  -> E1 40|a code len value EF
+  E1 a code len data EF               slow write -> stored, echoed
+      slow error (unknown code): E1 00 01 01 01 EF (byte 1 = 0, byte 2 = 1, code 1 at byte 4)
+  Addresses without a pump stay silent, like the infrared link.
+Bootloader (after SIGUSR1; one byte in, one byte out): CR echoed, '6' bootloader version,
+'1' blank check (130 blank, 131 programmed), '2' erase (111), then an XModem receive (checksum,
+128-byte blocks, each checked; NAK every second until the first block), '5' starts the new
+program: the stick leaves and comes back with version_after_flash.
+"""
+import argparse
+import json
+import os
+import select
+import shutil
+import signal
+import sys
+import time
+import tty
+from xml.sax.saxutils import escape
+
+USB_KEY = "system/currentcontrolset/enum/usb/vid_0403&pid_9d60"
+FTDIBUS_KEY = "system/currentcontrolset/enum/ftdibus/vid_0403+pid_9d60+"
+SOH, EOT, ACK, NAK, CAN = 0x01, 0x04, 0x06, 0x15, 0x18
+UNKNOWN_PARAMETER = 1
+
+
+def number(value):
+    return int(value, 0) if isinstance(value, str) else int(value)
+
+
+def value_bytes(entry, link):
+    """The bytes a table entry answers with, most significant first."""
+    if isinstance(entry, dict) and "text" in entry:
+        return entry["text"].encode(entry.get("encoding", "ascii"))
+    if isinstance(entry, dict) and "bytes" in entry:
+        return bytes.fromhex(entry["bytes"])
+    value = number(entry["value"] if isinstance(entry, dict) else entry)
+    size = entry.get("size") if isinstance(entry, dict) else None
+    if size is None:
+        sizes = (2, 4) if link == "fast" else (1, 2, 4)
+        size = next(s for s in sizes if -(1 << (8 * s - 1)) <= value < (1 << (8 * s)))
+    return (value & ((1 << (8 * size)) - 1)).to_bytes(size, "big")
+
+
+def param_key(text, link):
+    if link == "fast":
+        pid, sub = text.split("/")
+        return (int(pid, 16), int(sub, 16))
+    key = [int(b, 16) for b in text.split()]
+    while len(key) > 1 and key[-1] == 0:
+        key.pop()
+    return tuple(key)
+
+
+def load_pumps(table, link):
+    pumps = [p for p in table["pumps"] if p["link"] == link]
+    for position, pump in enumerate(pumps):
+        if pump.get("address", position) != position:
+            sys.exit("%s pump %r: address must be %d (position on its link)" % (link, pump.get("name"), position))
+        params = {param_key(k, link): value_bytes(v, link) for k, v in pump.get("params", {}).items()}
+        if link == "fast":
+            if "name" in pump:
+                params[(0x218B, 0)] = pump["name"].encode("utf-16-le")
+            if "type" in pump:
+                params[(0x2182, 1)] = value_bytes({"value": pump["type"], "size": 2}, link)
+        else:
+            if "name" in pump:
+                params[(0x62,)] = pump["name"].encode("ascii")
+            if "type" in pump:
+                params[(0x60,)] = value_bytes({"value": pump["type"], "size": 1}, link)
+        pump["table"] = params
+    return pumps
+
+
+def unmask(body):
+    """Joins the nibble pairs of a request; None for a raw (unsplit) stick command."""
+    if len(body) % 2 or any(b > 0x0F for b in body):
+        return None
+    return bytes(body[i] | body[i + 1] << 4 for i in range(0, len(body), 2))
+
+
+class Stick:
+    def __init__(self, table, link, replug_seconds, verbose):
+        stick = table["stick"]
+        self.serial = stick["serial"].lower()
+        self.description = stick["description"]
+        self.version = number(stick["version"])
+        self.version_after_flash = number(stick.get("version_after_flash", self.version + 1))
+        self.bootloader_version = number(stick.get("bootloader_version", 1))
+        self.fast = load_pumps(table, "fast")
+        self.slow = load_pumps(table, "slow")
+        self.link = os.path.abspath(link)
+        self.replug_seconds = replug_seconds
+        self.verbose = verbose
+        root = os.environ.get("MONO_REGISTRY_PATH") or "/etc/mono/registry"
+        self.hklm = os.path.join(root, "LocalMachine")
+        self.master, self.slave = os.openpty()
+        tty.setraw(self.slave)  # kept open, so the port survives the program closing it
+        self.pty = os.ttyname(self.slave)
+        self.buffer = bytearray()
+        self.bootloader = False
+        self.programmed = True
+        self.xmodem = None  # receive state after an erase
+        self.pending = None  # "bootloader" or "program": replug asked for
+
+    def log(self, text, data=b""):
+        if self.verbose:
+            print("irstick: %s %s" % (text, bytes(data).hex(" ")), file=sys.stderr, flush=True)
+
+    # ---- plugging -------------------------------------------------------------------------
+
+    def keys(self):
+        """(key of the device, folder of its values, value name, value) for both keys."""
+        usb = os.path.join(self.hklm, USB_KEY, self.serial)
+        ftdibus = os.path.join(self.hklm, FTDIBUS_KEY + self.serial + "a")
+        return [(usb, usb, "DeviceDesc", self.description),
+                (ftdibus, os.path.join(ftdibus, "0000", "device parameters"), "PortName", self.link)]
+
+    def plug(self):
+        os.makedirs(os.path.dirname(self.link), exist_ok=True)
+        if os.path.lexists(self.link):
+            os.remove(self.link)
+        os.symlink(self.pty, self.link)
+        for _, folder, name, value in self.keys():
+            os.makedirs(folder, exist_ok=True)
+            with open(os.path.join(folder, "values.xml"), "w") as f:
+                f.write('<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' % (name, escape(value)))
+        self.log("plugged in at %s -> %s%s" % (self.link, self.pty, " (bootloader)" if self.bootloader else ""))
+
+    def unplug(self):
+        for key, _, _, _ in self.keys():
+            shutil.rmtree(key, ignore_errors=True)
+        if os.path.lexists(self.link):
+            os.remove(self.link)
+        self.log("unplugged")
+
+    def replug(self, bootloader):
+        self.unplug()
+        time.sleep(self.replug_seconds)
+        while select.select([self.master], [], [], 0)[0]:
+            os.read(self.master, 4096)  # nothing reaches an unplugged stick
+        self.buffer.clear()
+        self.bootloader = bootloader
+        self.xmodem = None
+        self.plug()
+
+    # ---- normal mode ------------------------------------------------------------------------
+
+    def send(self, data):
+        data = bytes(data)
+        self.log("<-", data)
+        os.write(self.master, data)
+
+    def frame(self, frame):
+        self.log("->", frame)
+        head, body = frame[0], frame[1:-1]
+        logical = unmask(body)
+        if head == 0xF0 and not body:
+            self.send([0xE0, len(self.fast), 0x00, 0xEF])
+        elif head == 0xC1 and not body:
+            self.send([0xC1, self.version >> 8 & 0xFF, self.version & 0xFF, 0xEF])
+        elif head == 0xE1 and body == b"\xF1":
+            self.send([0xF1, len(self.slow), 0x00, 0xEF])
+        elif head == 0xE0 and logical is not None and len(logical) >= 5:
+            self.fast_request(logical)
+        elif head == 0xE1 and logical is not None and len(logical) >= 2:
+            self.slow_request(logical)
+        # F3 EF, E1 F2 EF (end of session) and C2 EF (reset) get no answer
+
+    def fast_request(self, req):
+        addr, cmd, key, data = req[0], req[1], (req[2] << 8 | req[3], req[4]), req[5:]
+        error = bytes([0xE0, addr, 0x00, req[2], req[3], req[4], UNKNOWN_PARAMETER, 0x00, 0xEF])
+        if addr >= len(self.fast):
+            if addr == 0xAA:
+                self.send(error)
+            return
+        params = self.fast[addr]["table"]
+        if key not in params or cmd not in (0x01, 0x02, 0x03, 0x11):
+            self.log("fast pump %d: unknown parameter %04X/%X (cmd %02X)" % (addr, key[0], key[1], cmd))
+            self.send(error)
+            return
+        if cmd in (0x03, 0x11) and data:
+            params[key] = bytes(data)
+        value = params[key] + (b"\x00" if cmd == 0x02 else b"")
+        self.send(bytes([0xE0, addr, cmd, req[2], req[3], req[4]]) + value + b"\x00\xEF")
+
+    def slow_request(self, req):
+        address, code, args = req[0], req[1], req[2:]
+        addr = address & 0x3F
+        if addr >= len(self.slow):
+            return
+        params = self.slow[addr]["table"]
+        reject = [0xE1, 0x00, 0x01, 0x01, UNKNOWN_PARAMETER, 0xEF]
+        if address & 0x40:
+            key = param_key(" ".join("%02X" % b for b in req[1:]), "slow")
+            if key not in params:
+                self.log("slow pump %d: unknown code %s" % (addr, bytes(key).hex(" ")))
+                self.send(reject)
+                return
+            value = params[key]
+            self.send(bytes([0xE1, address, code, len(value)]) + value + b"\xEF")
+        elif (code,) in params and args and len(args) == args[0] + 1 and args[0]:
+            params[(code,)] = bytes(args[1:])
+            self.send(bytes([0xE1, address, code]) + args + b"\xEF")
+        else:
+            self.log("slow pump %d: write refused, code %02X" % (addr, code))
+            self.send(reject)
+
+    # ---- bootloader -------------------------------------------------------------------------
+
+    def bootloader_byte(self, b):
+        self.log("-> boot", bytes([b]))
+        if b == 0x0D:
+            self.send([b])
+        elif b == ord("6"):
+            self.send([self.bootloader_version])
+        elif b == ord("1"):
+            self.send([131 if self.programmed else 130])
+        elif b == ord("2"):
+            time.sleep(1)
+            self.programmed = False
+            self.send([111])
+            self.xmodem = {"image": bytearray(), "block": 1, "buffer": bytearray(),
+                           "nak_at": time.time() + 1, "until": time.time() + 60}
+        elif b == ord("5") and self.programmed:
+            self.pending = "program"
+
+    def xmodem_bytes(self, data):
+        x = self.xmodem
+        x["buffer"] += data
+        buf = x["buffer"]
+        while buf:
+            if buf[0] == SOH:
+                if len(buf) < 132:
+                    return
+                block, buf[:] = bytes(buf[:132]), buf[132:]
+                x["nak_at"] = None
+                good = block[1] ^ block[2] == 0xFF and sum(block[3:131]) & 0xFF == block[131]
+                if good and block[1] == x["block"] & 0xFF:
+                    x["image"] += block[3:131]
+                    x["block"] += 1
+                    self.send([ACK])
+                elif good and block[1] == (x["block"] - 1) & 0xFF:
+                    self.send([ACK])  # repeated block
+                else:
+                    self.log("xmodem: bad block", block[:3])
+                    self.send([NAK])
+            elif buf[0] == EOT:
+                self.send([ACK])
+                self.log("xmodem: received %d bytes in %d blocks" % (len(x["image"]), x["block"] - 1))
+                self.programmed = len(x["image"]) > 0
+                self.xmodem = None
+                self.bootloader_input(bytes(buf[1:]))
+                return
+            elif buf[0] == CAN:
+                self.log("xmodem: cancelled")
+                self.xmodem = None
+                return
+            else:
+                del buf[0]
+
+    def bootloader_input(self, data):
+        for i, b in enumerate(data):
+            if self.xmodem is not None:
+                self.xmodem_bytes(data[i:])
+                return
+            if self.pending:
+                return
+            self.bootloader_byte(b)
+
+    # ---- main loop --------------------------------------------------------------------------
+
+    def run(self):
+        self.plug()
+        print(self.link, flush=True)
+        try:
+            while True:
+                if self.pending:
+                    program = self.pending == "program"
+                    self.pending = None
+                    if program:
+                        self.version = self.version_after_flash
+                    self.replug(bootloader=not program)
+                x = self.xmodem
+                if x and x["nak_at"] and time.time() >= x["nak_at"]:
+                    if time.time() > x["until"]:
+                        self.xmodem = None
+                    else:
+                        self.send([NAK])
+                        x["nak_at"] = time.time() + 1
+                if not select.select([self.master], [], [], 0.2)[0]:
+                    continue
+                data = os.read(self.master, 4096)
+                if self.bootloader:
+                    self.bootloader_input(data)
+                    continue
+                self.buffer += data
+                while 0xEF in self.buffer:
+                    end = self.buffer.index(0xEF) + 1
+                    frame, self.buffer[:] = bytes(self.buffer[:end]), self.buffer[end:]
+                    self.frame(frame)
+        finally:
+            self.unplug()
+
+
+def main():
+    here = os.path.dirname(os.path.abspath(__file__))
+    parser = argparse.ArgumentParser(description="IR stick and pump stand-in on a pseudo-terminal")
+    parser.add_argument("table", nargs="?", default=os.path.join(here, "pumps.json"), help="pump table (JSON)")
+    parser.add_argument("--link", default="/tmp/irstick/ttyIR0", help="fixed path of the port (a symlink)")
+    parser.add_argument("--replug-seconds", type=float, default=2.0, help="how long an unplug lasts")
+    parser.add_argument("-v", "--verbose", action="store_true", help="log every exchange to stderr")
+    args = parser.parse_args()
+    with open(args.table) as f:
+        stick = Stick(json.load(f), args.link, args.replug_seconds, args.verbose)
+
+    def stop(signum, frame):
+        sys.exit(0)
+
+    def to_bootloader(signum, frame):
+        stick.pending = "bootloader"
+
+    signal.signal(signal.SIGTERM, stop)
+    signal.signal(signal.SIGINT, stop)
+    signal.signal(signal.SIGUSR1, to_bootloader)
+    stick.run()
+
+
+if __name__ == "__main__":
+    main()
