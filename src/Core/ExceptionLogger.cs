@@ -291,6 +291,7 @@ namespace ServiceTool.Core
 		{
 			get
 			{
+				if (Environment.OSVersion.Platform == PlatformID.Unix) return Environment.OSVersion.ServicePack;
 				OSVERSIONINFO os = new OSVERSIONINFO();
 				// The size field must be set before the call or GetVersionEx fails; its return
 				// value is not checked, so on failure the service pack text stays null.

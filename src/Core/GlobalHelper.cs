@@ -91,14 +91,14 @@ namespace ServiceTool.Core
             Globals.BrandType = ((Globals.EnBrandTypes)ServiceToolHelper.GetSwBrandType());
             if (Globals.BrandType == Globals.EnBrandTypes.BtDorvitix)
             {
-                return GetApplicationDirectory() + ImageFilePath + @"Dorvitix\Application\";
+                return (GetApplicationDirectory() + ImageFilePath + @"Dorvitix\Application\").Replace('\\', Path.DirectorySeparatorChar);
             }
             if (Globals.BrandType == Globals.EnBrandTypes.BtLorrobex)
             {
-                return GetApplicationDirectory() + ImageFilePath + @"LORROBEX\Application\";
+                return (GetApplicationDirectory() + ImageFilePath + @"LORROBEX\Application\").Replace('\\', Path.DirectorySeparatorChar);
             }
             // The path ends with a backslash so callers can append a file name directly.
-            return GetApplicationDirectory() + ImageFilePath + @"LORROBEX\Application\";
+            return (GetApplicationDirectory() + ImageFilePath + @"LORROBEX\Application\").Replace('\\', Path.DirectorySeparatorChar);
         }
 
         public static String GetHelpFileDirectory()

@@ -303,7 +303,7 @@ namespace ServiceTool.Core
                 string strExeFilePath = Application.ExecutablePath;
                 // Cuts the path at the last backslash, leaving the executable's folder without a
                 // trailing separator.
-                strExeFilePath = strExeFilePath.Substring(0, strExeFilePath.LastIndexOf("\\"));
+                strExeFilePath = strExeFilePath.Substring(0, strExeFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 return strExeFilePath;
             }
         }

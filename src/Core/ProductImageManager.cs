@@ -176,7 +176,7 @@ namespace ServiceTool.Core
             }
 
             // Image.FromFile keeps the file locked until the image is disposed.
-            return Image.FromFile(productImageFolder + @"\" + productImageFileName);
+            return Image.FromFile((productImageFolder + @"\" + productImageFileName).Replace('\\', Path.DirectorySeparatorChar));
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace ServiceTool.Core
         {
             if (File.Exists(productImageFolder + imageName))
             {
-                productImageList.Images.Add(imageName, Image.FromFile(productImageFolder + imageName));
+                productImageList.Images.Add(imageName, Image.FromFile((productImageFolder + imageName).Replace('\\', Path.DirectorySeparatorChar)));
             }
             else
             {
@@ -263,7 +263,7 @@ namespace ServiceTool.Core
             if (File.Exists(productImageFolder + connectedImageName))
             {
                 productImageList.Images.Add(connectedImageName,
-                    Image.FromFile(productImageFolder + connectedImageName));
+                    Image.FromFile((productImageFolder + connectedImageName).Replace('\\', Path.DirectorySeparatorChar)));
             }
             else
             {

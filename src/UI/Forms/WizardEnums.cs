@@ -51,7 +51,7 @@ namespace ServiceTool.UI.Forms
         public enum AppText : uint
         {
             AppName = 0,
-            NotlaufText = 339
+            NotlaufText = 624
         }
     }
 }
