@@ -3,8 +3,11 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-dotnet build tests/ServiceTool.Tests/ServiceTool.Tests.csproj -nologo -v q
-runner="$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+dotnet build tests/ServiceTool.Tests/ServiceTool.Tests.csproj -nologo -v q -clp:ErrorsOnly
+out=tests/ServiceTool.Tests/bin/Debug/net48
+# The runner runs from the tests' folder without an extra AppDomain, so the program finds its
+# DataIn folder beside it as it does beside its exe.
+cp -n "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"xunit.runner.console/2.9.3/tools/net48/* "$out/"
 x=()
 [ -n "${DISPLAY:-}" ] || x=(xvfb-run -a)
-"${x[@]}" mono "$runner" tests/ServiceTool.Tests/bin/Debug/net48/ServiceTool.Tests.dll -noshadow -parallel none "$@"
+"${x[@]}" mono "$out/xunit.console.exe" "$out/ServiceTool.Tests.dll" -noappdomain -parallel none "$@"
