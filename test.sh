@@ -8,6 +8,9 @@ out=tests/ServiceTool.Tests/bin/Debug/net48
 # The runner runs from the tests' folder without an extra AppDomain, so the program finds its
 # DataIn folder beside it as it does beside its exe.
 cp -n "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"xunit.runner.console/2.9.3/tools/net48/* "$out/"
+# The pty shim lets Mono open the stick stand-in's pseudo-terminal as a serial port.
+shim=stubs/ptyshim/ptyshim.so
+[ -f "$shim" ] || gcc -shared -fPIC -O2 -o "$shim" stubs/ptyshim/ptyshim.c -ldl
 x=()
 [ -n "${DISPLAY:-}" ] || x=(xvfb-run -a)
-"${x[@]}" mono "$out/xunit.console.exe" "$out/ServiceTool.Tests.dll" -noappdomain -parallel none "$@"
+"${x[@]}" env LD_PRELOAD="$PWD/$shim" mono "$out/xunit.console.exe" "$out/ServiceTool.Tests.dll" -noappdomain -parallel none "$@"

@@ -9,7 +9,8 @@ LocalMachine; a folder per key, lower case, values in values.xml):
   System\\CurrentControlSet\\Enum\\FTDIBUS\\VID_0403+PID_9D60+<serial>A\\0000\\Device Parameters
                                                                    PortName = the link
 The link keeps the port name the same from run to run, because Mono reads a key's values once
-per process. Stopping (SIGTERM, Ctrl-C) removes the keys and the link, as unplugging does.
+per process. Stopping (SIGTERM, Ctrl-C, or the end of stdin when stdin is a pipe) removes the
+keys and the link, as unplugging does.
 SIGUSR1 unplugs the stick and plugs it in again in bootloader mode, as a user does for an update.
 
 Every answer is built from the request and the pump table (a JSON file, see pumps.json):
@@ -50,7 +51,9 @@ import os
 import select
 import shutil
 import signal
+import stat
 import sys
+import tempfile
 import time
 import tty
 from xml.sax.saxutils import escape
@@ -154,21 +157,30 @@ class Stick:
                 (ftdibus, os.path.join(ftdibus, "0000", "device parameters"), "PortName", self.link)]
 
     def plug(self):
+        # Each key is written aside and moved in whole, since Mono keeps the values it first
+        # reads; the link comes last, as the FTDI stand-in counts a stick only when its port exists.
+        os.makedirs(self.hklm, exist_ok=True)
+        for key, folder, name, value in self.keys():
+            aside = tempfile.mkdtemp(prefix=".irstick-", dir=self.hklm)
+            os.chmod(aside, 0o755)
+            values = os.path.join(aside, os.path.relpath(folder, key))
+            os.makedirs(values, exist_ok=True)
+            with open(os.path.join(values, "values.xml"), "w") as f:
+                f.write('<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' % (name, escape(value)))
+            os.makedirs(os.path.dirname(key), exist_ok=True)
+            shutil.rmtree(key, ignore_errors=True)
+            os.rename(aside, key)
         os.makedirs(os.path.dirname(self.link), exist_ok=True)
         if os.path.lexists(self.link):
             os.remove(self.link)
         os.symlink(self.pty, self.link)
-        for _, folder, name, value in self.keys():
-            os.makedirs(folder, exist_ok=True)
-            with open(os.path.join(folder, "values.xml"), "w") as f:
-                f.write('<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' % (name, escape(value)))
         self.log("plugged in at %s -> %s%s" % (self.link, self.pty, " (bootloader)" if self.bootloader else ""))
 
     def unplug(self):
-        for key, _, _, _ in self.keys():
-            shutil.rmtree(key, ignore_errors=True)
         if os.path.lexists(self.link):
             os.remove(self.link)
+        for key, _, _, _ in self.keys():
+            shutil.rmtree(key, ignore_errors=True)
         self.log("unplugged")
 
     def replug(self, bootloader):
@@ -310,6 +322,8 @@ class Stick:
     def run(self):
         self.plug()
         print(self.link, flush=True)
+        # Started with a pipe on stdin (as a test does), the stick is unplugged when it closes.
+        inputs = [self.master] + ([0] if stat.S_ISFIFO(os.fstat(0).st_mode) else [])
         try:
             while True:
                 if self.pending:
@@ -325,7 +339,10 @@ class Stick:
                     else:
                         self.send([NAK])
                         x["nak_at"] = time.time() + 1
-                if not select.select([self.master], [], [], 0.2)[0]:
+                ready = select.select(inputs, [], [], 0.2)[0]
+                if 0 in ready and not os.read(0, 4096):
+                    break
+                if self.master not in ready:
                     continue
                 data = os.read(self.master, 4096)
                 if self.bootloader:
