@@ -3,6 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# The tests' registry (the seeded settings and the stick stand-in's keys) stays out of the machine's.
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$(mktemp -d)}"
 dotnet build tests/ServiceTool.Tests/ServiceTool.Tests.csproj -nologo -v q -clp:ErrorsOnly
 out=tests/ServiceTool.Tests/bin/Debug/net48
 # The runner runs from the tests' folder without an extra AppDomain, so the program finds its
