@@ -1,5 +1,6 @@
 using ServiceTool.Core;
 using ServiceTool.SerialInterface;
+using ServiceTool.UI.Forms;
 using Xunit;
 
 public class LinkTests
@@ -33,6 +34,26 @@ public class LinkTests
             Assert.Equal(0, rx[2]);
             Assert.Equal(-1, slow.ReadValue(new byte[] { 0xE1, 0x40, 0x7E, 0xEF }));
             port.Close();
+        }
+    }
+
+    [Fact]
+    public void MainWindowFindsTheStickAtStartAndOnRemovalAndArrival()
+    {
+        Machine.Seed();
+        Globals.DongleInserted = false;
+        var stick = new Stick();
+        using (var form = new ServiceToolForm())
+        {
+            form.Show();
+            Assert.True(Machine.Until(() => Globals.DongleInserted));
+            stick.Dispose();
+            Assert.True(Machine.Until(() => !Globals.DongleInserted));
+            using (new Stick())
+            {
+                Assert.True(Machine.Until(() => Globals.DongleInserted));
+            }
+            form.Close();
         }
     }
 }
