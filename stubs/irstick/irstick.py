@@ -26,6 +26,10 @@ Every answer is built from the request and the pump table (a JSON file, see pump
   A value is a number (fast: 2 bytes, or 4 if larger; slow: 1, 2 or 4 bytes as it fits), or
   {"value": n, "size": 1|2|4}, {"text": "...", "encoding": "ascii"|"utf-16-le"} or
   {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes).
+  "writes" (optional, per pump): what a write changes besides the written key, as a pump does
+  when a command object is mirrored in a status object, e.g.
+  {"2002/0": {"2052/0 bit 1": "value"}, "20C0/0": {"20C1/0": 0}}: the target key (whole, or one
+  bit of it) takes the written value ("value"; for a bit: set when not 0) or the number given.
 Fast and slow pumps are found at addresses 0..n-1 of their link, in table order.
 
 Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick commands raw):
@@ -37,7 +41,9 @@ Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick
       -> E0 a cmd id id sub value [00 if string read] 00 EF;  error: E0 a 00 id id sub 01 00 EF
       (a = AA, the dummy address, gets the error answer from the stick itself)
   E1 40|a code [args] EF              slow read  -> E1 40|a code len value EF
-  E1 a code len data EF               slow write -> stored, echoed
+  E1 a code len data EF               slow write -> stored, echoed: under "code" when the table
+      has it, else under the read key "code 01 data[0]" with the rest of the data (51 02 00 01 sets
+      "51 01" to 1)
       slow error (unknown code): E1 00 01 01 01 EF (byte 1 = 0, byte 2 = 1, code 1 at byte 4)
   Addresses without a pump stay silent, like the infrared link.
 Bootloader (after SIGUSR1; one byte in, one byte out): CR echoed, '6' bootloader version,
@@ -109,7 +115,27 @@ def load_pumps(table, link):
             if "type" in pump:
                 params[(0x60,)] = value_bytes({"value": pump["type"], "size": 1}, link)
         pump["table"] = params
+        pump["writes"] = {param_key(k, link): [(param_key(t.split(" bit ")[0], link),
+                                                int(t.split(" bit ")[1]) if " bit " in t else None, v)
+                                               for t, v in targets.items()]
+                          for k, targets in pump.get("writes", {}).items()}
     return pumps
+
+
+def store(pump, key, data):
+    """Stores a written value and what the pump's "writes" entry changes with it."""
+    params = pump["table"]
+    params[key] = bytes(data)
+    written = int.from_bytes(data, "big")
+    for target, bit, value in pump["writes"].get(key, []):
+        value = written if value == "value" else number(value)
+        old = params.get(target, b"\x00")
+        if bit is None:
+            params[target] = value.to_bytes(max(len(old), (value.bit_length() + 7) // 8, 1), "big")
+        else:
+            mask = 1 << bit
+            new = (int.from_bytes(old, "big") & ~mask) | (mask if value else 0)
+            params[target] = new.to_bytes(len(old), "big")
 
 
 def unmask(body):
@@ -229,7 +255,7 @@ class Stick:
             self.send(error)
             return
         if cmd in (0x03, 0x11) and data:
-            params[key] = bytes(data)
+            store(self.fast[addr], key, data)
         value = params[key] + (b"\x00" if cmd == 0x02 else b"")
         self.send(bytes([0xE0, addr, cmd, req[2], req[3], req[4]]) + value + b"\x00\xEF")
 
@@ -248,8 +274,11 @@ class Stick:
                 return
             value = params[key]
             self.send(bytes([0xE1, address, code, len(value)]) + value + b"\xEF")
-        elif (code,) in params and args and len(args) == args[0] + 1 and args[0]:
-            params[(code,)] = bytes(args[1:])
+        elif args and len(args) == args[0] + 1 and args[0] and (code,) in params:
+            store(self.slow[addr], (code,), args[1:])
+            self.send(bytes([0xE1, address, code]) + args + b"\xEF")
+        elif args and len(args) == args[0] + 1 and args[0] > 1 and param_key("%02X 01 %02X" % (code, args[1]), "slow") in params:
+            store(self.slow[addr], param_key("%02X 01 %02X" % (code, args[1]), "slow"), args[2:])
             self.send(bytes([0xE1, address, code]) + args + b"\xEF")
         else:
             self.log("slow pump %d: write refused, code %02X" % (addr, code))
