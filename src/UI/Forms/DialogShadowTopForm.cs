@@ -82,6 +82,7 @@ namespace ServiceTool.UI.Forms
             // The shadow opens after this dialog when delayed, so the dialog is brought back on top.
             if (Visible)
             {
+                BringToFront();
                 Activate();
             }
         }
