@@ -198,12 +198,12 @@ namespace ServiceTool.Core
             // Error detection 0x2207 (items as in the display menu).
             AddItemCm(new object[] {
                 null, 50, 3, 0x2207, 0, 255, 0, 0, 1, 2, 2, 2,
-                "Heizung", "", 1, 57, prm++,
+                "Alle", "156", 1, 57, prm++,
                 -1, 0, 0, 0, 0, 0, "", 0, 0x2207
             });
             AddItemCm(new object[] {
                 null, 50, 3, 0x2207, 0, 255, 0, 0, 1, 2, 2, 2,
-                "Klima", "", 1, 57, prm++,
+                "Quittierbar", "157", 1, 57, prm++,
                 -1, 0, 0, 0, 0, 0, "", 1, 0x2207
             });
 
