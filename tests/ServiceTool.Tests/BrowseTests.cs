@@ -122,13 +122,15 @@ public class BrowseTests
         int interval = Globals.ContinuesIntervall;
         Globals.ContinuesIntervall = 300;
         using (var s = new Session(Fast))
+        try
         {
             var button = (ToolStripSplitButton)Session.Get(s.Form, "btnCycleScan");
+            var cyclic = (ToolStripMenuItem)Session.Get(s.Form, "zyklischToolStripMenuItem");
             s.Show(0);
             // Without cyclic scan the button reads the node once.
             Assert.Equal(1, s.Reads(1500, button.PerformButtonClick));
 
-            ((ToolStripMenuItem)Session.Get(s.Form, "zyklischToolStripMenuItem")).PerformClick();
+            cyclic.PerformClick();
             button.PerformButtonClick();
             // The pump's head changes; the running scan shows it (392 -> 4.0 m, 490 -> 5.0 m).
             s.Data.SetPumpValue(new byte[] { 0xE0, 0, 3, 0x20, 0x8B, 0, 0x01, 0xEA, 0xEF }, "H", ref s.Error);
@@ -137,9 +139,12 @@ public class BrowseTests
             button.PerformButtonClick();
             Assert.False(Globals.ButtonCylceScan);
             Assert.Equal(0, s.Reads(3000));
-            ((ToolStripMenuItem)Session.Get(s.Form, "zyklischToolStripMenuItem")).PerformClick();
+            cyclic.PerformClick();
         }
-        Globals.ContinuesIntervall = interval;
+        finally
+        {
+            Globals.ContinuesIntervall = interval;
+        }
     }
 
     [Theory]
