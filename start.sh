@@ -9,9 +9,8 @@ dotnet build ServiceTool.csproj -nologo -v q -clp:ErrorsOnly
 # Windows settings the program reads from the registry, as an installed machine has them:
 # the documents folder (its data is saved below it) and the installer's brand.
 mkdir -p "$HOME/Documents"
-csharp -e 'using Microsoft.Win32;
-using (var k = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\User Shell Folders")) k.SetValue("Personal", System.Environment.GetEnvironmentVariable("HOME") + "/Documents");
-using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\LORROBEX\LORROBEX Service Tool")) k.SetValue("BrandType", 1, RegistryValueKind.DWord);'
+csharp -e 'var k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\User Shell Folders"); k.SetValue("Personal", System.Environment.GetEnvironmentVariable("HOME") + "/Documents"); k.Close();
+k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\LORROBEX\LORROBEX Service Tool"); k.SetValue("BrandType", 1, Microsoft.Win32.RegistryValueKind.DWord); k.Close();'
 eval "$(stubs/start-stick.sh "${1:-stubs/irstick/pumps.json}" "${@:2}")"
 trap 'kill -TERM "$IRSTICK_PID" 2>/dev/null || true' EXIT
 x=()
