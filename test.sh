@@ -9,7 +9,8 @@ dotnet build tests/ServiceTool.Tests/ServiceTool.Tests.csproj -nologo -v q -clp:
 out=tests/ServiceTool.Tests/bin/Debug/net48
 # The runner runs from the tests' folder without an extra AppDomain, so the program finds its
 # DataIn folder beside it as it does beside its exe.
-cp -n "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"xunit.runner.console/2.9.3/tools/net48/* "$out/"
+packages="$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"
+cp -n "${packages%/}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
 # The pty shim lets Mono open the stick stand-in's pseudo-terminal as a serial port.
 shim=stubs/ptyshim/ptyshim.so
 [ -f "$shim" ] || gcc -shared -fPIC -O2 -o "$shim" stubs/ptyshim/ptyshim.c -ldl
