@@ -3,7 +3,7 @@
 # (default stubs/irstick/pumps.json), after building the pty shim (stubs/ptyshim) with gcc if
 # needed. It prints shell assignments, so that   eval "$(stubs/start-stick.sh [table] [options])"
 # sets IRSTICK_PORT (the port the stick registered), IRSTICK_PID (kill -TERM it to unplug the
-# stick; kill -USR1 it to replug it into its bootloader), IRSTICK_SHIM (LD_PRELOAD this into
+# stick; kill -USR1 it to unplug and plug it in again), IRSTICK_SHIM (LD_PRELOAD this into
 # mono) and IRSTICK_LOG (the stand-in's log; options are irstick.py's, e.g. -v, --link PATH).
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)

@@ -11,11 +11,12 @@ LocalMachine; a folder per key, lower case, values in values.xml):
 The link keeps the port name the same from run to run, because Mono reads a key's values once
 per process. Stopping (SIGTERM, Ctrl-C, or the end of stdin when stdin is a pipe) removes the
 keys and the link, as unplugging does.
-SIGUSR1 unplugs the stick and plugs it in again in bootloader mode, as a user does for an update.
+SIGUSR1 unplugs the stick and plugs it in again, as the tool asks the user to for an update.
 
 Every answer is built from the request and the pump table (a JSON file, see pumps.json):
   "stick": serial, description (DeviceDesc), version (C1), version_after_flash,
-           bootloader_version (answer to '6').
+           bootloader_version (answer to '6'), image (optional file the stand-in writes the
+           program it receives in flash mode to, as the stick's flash holds it).
   "pumps": list of {"link": "fast"|"slow", "address": n, "name": ..., "type": ..., "params": {}}.
   Fast link: "name" is parameter 218B/0 (UTF-16LE text), "type" is 2182/1, the family/type word
   (high byte < 0x20 Stratos, 0x20-0x3F Ile, 0x40-0x5F Mvie, 0xC5 SC panel). Params are keyed
@@ -40,10 +41,13 @@ Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick
   E1 a code len data EF               slow write -> stored, echoed
       slow error (unknown code): E1 00 01 01 01 EF (byte 1 = 0, byte 2 = 1, code 1 at byte 4)
   Addresses without a pump stay silent, like the infrared link.
-Bootloader (after SIGUSR1; one byte in, one byte out): CR echoed, '6' bootloader version,
-'1' blank check (130 blank, 131 programmed), '2' erase (111), then an XModem receive (checksum,
-128-byte blocks, each checked; NAK every second until the first block), '5' starts the new
-program: the stick leaves and comes back with version_after_flash.
+Flash mode: after each plug-in the stick's bootloader waits --boot-seconds for a CR (what the
+tool's SerialFlash.EnterFlashMode sends); a CR keeps it in the bootloader, any other byte or the
+time running out starts the stick's program, which then takes that byte. Bootloader (one byte
+in, one byte out): CR echoed, '6' bootloader version, '1' blank check (130 blank, 131
+programmed), '2' erase (111), then an XModem receive (checksum, 128-byte blocks, each checked;
+NAK every second until the first block), '5' starts the new program (half a second, input
+dropped; the USB side stays), which answers C1 with version_after_flash.
 """
 import argparse
 import json
@@ -120,17 +124,19 @@ def unmask(body):
 
 
 class Stick:
-    def __init__(self, table, link, replug_seconds, verbose):
+    def __init__(self, table, link, replug_seconds, boot_seconds, verbose):
         stick = table["stick"]
         self.serial = stick["serial"].lower()
         self.description = stick["description"]
         self.version = number(stick["version"])
         self.version_after_flash = number(stick.get("version_after_flash", self.version + 1))
         self.bootloader_version = number(stick.get("bootloader_version", 1))
+        self.image = stick.get("image")
         self.fast = load_pumps(table, "fast")
         self.slow = load_pumps(table, "slow")
         self.link = os.path.abspath(link)
         self.replug_seconds = replug_seconds
+        self.boot_seconds = boot_seconds
         self.verbose = verbose
         root = os.environ.get("MONO_REGISTRY_PATH") or "/etc/mono/registry"
         self.hklm = os.path.join(root, "LocalMachine")
@@ -139,9 +145,10 @@ class Stick:
         self.pty = os.ttyname(self.slave)
         self.buffer = bytearray()
         self.bootloader = False
+        self.booting_until = 0  # the bootloader's wait for a CR after a plug-in
         self.programmed = True
         self.xmodem = None  # receive state after an erase
-        self.pending = None  # "bootloader" or "program": replug asked for
+        self.pending = None  # "replug" or "program" (start the new program)
 
     def log(self, text, data=b""):
         if self.verbose:
@@ -174,7 +181,9 @@ class Stick:
         if os.path.lexists(self.link):
             os.remove(self.link)
         os.symlink(self.pty, self.link)
-        self.log("plugged in at %s -> %s%s" % (self.link, self.pty, " (bootloader)" if self.bootloader else ""))
+        self.bootloader = False
+        self.booting_until = time.time() + self.boot_seconds
+        self.log("plugged in at %s -> %s" % (self.link, self.pty))
 
     def unplug(self):
         if os.path.lexists(self.link):
@@ -183,15 +192,31 @@ class Stick:
             shutil.rmtree(key, ignore_errors=True)
         self.log("unplugged")
 
-    def replug(self, bootloader):
+    def drain(self):
+        while select.select([self.master], [], [], 0)[0]:
+            os.read(self.master, 4096)
+        self.buffer.clear()
+        self.xmodem = None
+
+    def replug(self):
         self.unplug()
         time.sleep(self.replug_seconds)
-        while select.select([self.master], [], [], 0)[0]:
-            os.read(self.master, 4096)  # nothing reaches an unplugged stick
-        self.buffer.clear()
-        self.bootloader = bootloader
-        self.xmodem = None
+        self.drain()  # nothing reaches an unplugged stick
         self.plug()
+
+    def start_program(self):
+        time.sleep(0.5)
+        self.drain()  # nothing reaches a starting program
+        self.bootloader = False
+        self.version = self.version_after_flash
+        self.log("program started, version %04X" % self.version)
+
+    def boot_input(self, data):
+        """The first byte after a plug-in: CR enters flash mode, anything else starts the program."""
+        self.booting_until = 0
+        if data[0] == 0x0D:
+            self.bootloader = True
+            self.log("flash mode")
 
     # ---- normal mode ------------------------------------------------------------------------
 
@@ -298,6 +323,9 @@ class Stick:
                 self.send([ACK])
                 self.log("xmodem: received %d bytes in %d blocks" % (len(x["image"]), x["block"] - 1))
                 self.programmed = len(x["image"]) > 0
+                if self.image:
+                    with open(self.image, "wb") as f:
+                        f.write(x["image"])
                 self.xmodem = None
                 self.bootloader_input(bytes(buf[1:]))
                 return
@@ -327,11 +355,10 @@ class Stick:
         try:
             while True:
                 if self.pending:
-                    program = self.pending == "program"
-                    self.pending = None
-                    if program:
-                        self.version = self.version_after_flash
-                    self.replug(bootloader=not program)
+                    pending, self.pending = self.pending, None
+                    self.start_program() if pending == "program" else self.replug()
+                if self.booting_until and time.time() >= self.booting_until:
+                    self.booting_until = 0
                 x = self.xmodem
                 if x and x["nak_at"] and time.time() >= x["nak_at"]:
                     if time.time() > x["until"]:
@@ -345,6 +372,8 @@ class Stick:
                 if self.master not in ready:
                     continue
                 data = os.read(self.master, 4096)
+                if self.booting_until:
+                    self.boot_input(data)
                 if self.bootloader:
                     self.bootloader_input(data)
                     continue
@@ -363,20 +392,22 @@ def main():
     parser.add_argument("table", nargs="?", default=os.path.join(here, "pumps.json"), help="pump table (JSON)")
     parser.add_argument("--link", default="/tmp/irstick/ttyIR0", help="fixed path of the port (a symlink)")
     parser.add_argument("--replug-seconds", type=float, default=2.0, help="how long an unplug lasts")
+    parser.add_argument("--boot-seconds", type=float, default=5.0,
+                        help="how long the bootloader waits for a CR after a plug-in")
     parser.add_argument("-v", "--verbose", action="store_true", help="log every exchange to stderr")
     args = parser.parse_args()
     with open(args.table) as f:
-        stick = Stick(json.load(f), args.link, args.replug_seconds, args.verbose)
+        stick = Stick(json.load(f), args.link, args.replug_seconds, args.boot_seconds, args.verbose)
 
     def stop(signum, frame):
         sys.exit(0)
 
-    def to_bootloader(signum, frame):
-        stick.pending = "bootloader"
+    def replug(signum, frame):
+        stick.pending = "replug"
 
     signal.signal(signal.SIGTERM, stop)
     signal.signal(signal.SIGINT, stop)
-    signal.signal(signal.SIGUSR1, to_bootloader)
+    signal.signal(signal.SIGUSR1, replug)
     stick.run()
 
 
