@@ -46,8 +46,8 @@ tool's SerialFlash.EnterFlashMode sends); a CR keeps it in the bootloader, any o
 time running out starts the stick's program, which then takes that byte. Bootloader (one byte
 in, one byte out): CR echoed, '6' bootloader version, '1' blank check (130 blank, 131
 programmed), '2' erase (111), then an XModem receive (checksum, 128-byte blocks, each checked;
-NAK every second until the first block), '5' starts the new program (half a second, input
-dropped; the USB side stays), which answers C1 with version_after_flash.
+NAK every second until the first block), '5' starts the new program (0.1 s, input dropped;
+the USB side stays), which answers C1 with version_after_flash.
 """
 import argparse
 import json
@@ -205,7 +205,7 @@ class Stick:
         self.plug()
 
     def start_program(self):
-        time.sleep(0.5)
+        time.sleep(0.1)
         self.drain()  # nothing reaches a starting program
         self.bootloader = False
         self.version = self.version_after_flash

@@ -40,6 +40,12 @@ sealed class Stick : IDisposable
         return file;
     }
 
+    /// <summary>Unplugs the stick and plugs it in again, as a user does (the stand-in's SIGUSR1).</summary>
+    public void Replug()
+    {
+        Process.Start("kill", "-USR1 " + process.Id).WaitForExit();
+    }
+
     public void Dispose()
     {
         process.StandardInput.Close();
