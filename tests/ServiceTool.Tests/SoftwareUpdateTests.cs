@@ -87,6 +87,8 @@ public class SoftwareUpdateTests
                 Assert.Equal(progress.Maximum, progress.Value);
             }
             Assert.Equal(0x0124, Globals.StickSoftwareVersion);
+            Assert.True(Globals.CheckUpdatedIRStickStatus);
+            Globals.CheckUpdatedIRStickStatus = false; // what the replug the success text asks for does
             // The stick got the program without version and MD5, padded to whole XModem blocks.
             byte[] sent = File.ReadAllBytes(bin).Take(3000).ToArray();
             Assert.Equal(sent.Concat(Enumerable.Repeat((byte)0x1A, 3072 - 3000)), File.ReadAllBytes(image));
