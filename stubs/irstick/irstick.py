@@ -39,6 +39,8 @@ Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick
       (a = AA, the dummy address, gets the error answer from the stick itself)
   E1 40|a code [args] EF              slow read  -> E1 40|a code len value EF
   E1 a code len data EF               slow write -> stored, echoed
+      (a = 30, the factory address of SlowIRSerial.SetServiceMode / ServiceModeOff, writes to
+      the first slow pump, the one in front of the stick; its service mode is code FA)
       slow error (unknown code): E1 00 01 01 01 EF (byte 1 = 0, byte 2 = 1, code 1 at byte 4)
   Addresses without a pump stay silent, like the infrared link.
 Flash mode: after each plug-in the stick's bootloader waits --boot-seconds for a CR (what the
@@ -66,6 +68,7 @@ USB_KEY = "system/currentcontrolset/enum/usb/vid_0403&pid_9d60"
 FTDIBUS_KEY = "system/currentcontrolset/enum/ftdibus/vid_0403+pid_9d60+"
 SOH, EOT, ACK, NAK, CAN = 0x01, 0x04, 0x06, 0x15, 0x18
 UNKNOWN_PARAMETER = 1
+FACTORY_ADDRESS = 0x30
 
 
 def number(value):
@@ -260,7 +263,7 @@ class Stick:
 
     def slow_request(self, req):
         address, code, args = req[0], req[1], req[2:]
-        addr = address & 0x3F
+        addr = 0 if address == FACTORY_ADDRESS else address & 0x3F
         if addr >= len(self.slow):
             return
         params = self.slow[addr]["table"]
