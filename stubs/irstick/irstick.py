@@ -12,6 +12,7 @@ The link keeps the port name the same from run to run, because Mono reads a key'
 per process. Stopping (SIGTERM, Ctrl-C, or the end of stdin when stdin is a pipe) removes the
 keys and the link, as unplugging does.
 SIGUSR1 unplugs the stick and plugs it in again in bootloader mode, as a user does for an update.
+SIGHUP reads the table again, so pumps take values edited in it (what they were sent is lost).
 
 Every answer is built from the request and the pump table (a JSON file, see pumps.json):
   "stick": serial, description (DeviceDesc), version (C1), version_after_flash,
@@ -26,6 +27,9 @@ Every answer is built from the request and the pump table (a JSON file, see pump
   A value is a number (fast: 2 bytes, or 4 if larger; slow: 1, 2 or 4 bytes as it fits), or
   {"value": n, "size": 1|2|4}, {"text": "...", "encoding": "ascii"|"utf-16-le"} or
   {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes).
+  A fast array object is keyed by its ID alone with a list of values, e.g. an SC panel's
+  configuration data "2662": [11, 22, 33]: sub 0 answers the count (1 byte), subs 1..n the
+  values (4 bytes each, or as an entry says). See scpanel.json for an SC panel.
 Fast and slow pumps are found at addresses 0..n-1 of their link, in table order.
 
 Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick commands raw):
@@ -97,7 +101,15 @@ def load_pumps(table, link):
     for position, pump in enumerate(pumps):
         if pump.get("address", position) != position:
             sys.exit("%s pump %r: address must be %d (position on its link)" % (link, pump.get("name"), position))
-        params = {param_key(k, link): value_bytes(v, link) for k, v in pump.get("params", {}).items()}
+        params = {}
+        for k, v in pump.get("params", {}).items():
+            if isinstance(v, list) and link == "fast":
+                pid = int(k, 16)
+                params[(pid, 0)] = bytes([len(v)])
+                for sub, item in enumerate(v, 1):
+                    params[(pid, sub)] = value_bytes(item if isinstance(item, dict) else {"value": item, "size": 4}, link)
+            else:
+                params[param_key(k, link)] = value_bytes(v, link)
         if link == "fast":
             if "name" in pump:
                 params[(0x218B, 0)] = pump["name"].encode("utf-16-le")
@@ -142,6 +154,7 @@ class Stick:
         self.programmed = True
         self.xmodem = None  # receive state after an erase
         self.pending = None  # "bootloader" or "program": replug asked for
+        self.reload = None  # path of the table to read again (SIGHUP)
 
     def log(self, text, data=b""):
         if self.verbose:
@@ -332,6 +345,13 @@ class Stick:
                     if program:
                         self.version = self.version_after_flash
                     self.replug(bootloader=not program)
+                if self.reload:
+                    with open(self.reload) as f:
+                        table = json.load(f)
+                    self.reload = None
+                    self.fast = load_pumps(table, "fast")
+                    self.slow = load_pumps(table, "slow")
+                    self.log("table read again")
                 x = self.xmodem
                 if x and x["nak_at"] and time.time() >= x["nak_at"]:
                     if time.time() > x["until"]:
@@ -377,6 +397,7 @@ def main():
     signal.signal(signal.SIGTERM, stop)
     signal.signal(signal.SIGINT, stop)
     signal.signal(signal.SIGUSR1, to_bootloader)
+    signal.signal(signal.SIGHUP, lambda signum, frame: setattr(stick, "reload", args.table))
     stick.run()
 
 
