@@ -796,25 +796,27 @@ namespace ServiceTool.UI.Forms
             this.lbl2235.AutoSize = true;
             this.lbl2235.Location = new System.Drawing.Point(16, 33);
             this.lbl2235.Name = "lbl2235";
-            this.lbl2235.Text = "Ext. Drucksensor";
+            this.lbl2235.Text = "Ext. Sollwert";
             // cbExtPressure
             this.cbExtPressure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbExtPressure.Location = new System.Drawing.Point(250, 30);
+            this.cbExtPressure.Items.AddRange(this.extpressuresensor);
+            this.cbExtPressure.Location = new System.Drawing.Point(250, 62);
             this.cbExtPressure.Name = "cbExtPressure";
             this.cbExtPressure.Size = new System.Drawing.Size(160, 21);
-            this.cbExtPressure.TabIndex = 44;
+            this.cbExtPressure.TabIndex = 45;
             this.cbExtPressure.SelectedIndexChanged += new System.EventHandler(this.cbExtPressure_SelectedIndexChanged);
             // lbl2237
             this.lbl2237.AutoSize = true;
             this.lbl2237.Location = new System.Drawing.Point(16, 65);
             this.lbl2237.Name = "lbl2237";
-            this.lbl2237.Text = "Ext. Sollwert";
+            this.lbl2237.Text = "Ext. Drucksensor";
             // cbExtSetvalue
             this.cbExtSetvalue.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbExtSetvalue.Location = new System.Drawing.Point(250, 62);
+            this.cbExtSetvalue.Items.AddRange(this.extsetvaluesensor);
+            this.cbExtSetvalue.Location = new System.Drawing.Point(250, 30);
             this.cbExtSetvalue.Name = "cbExtSetvalue";
             this.cbExtSetvalue.Size = new System.Drawing.Size(160, 21);
-            this.cbExtSetvalue.TabIndex = 45;
+            this.cbExtSetvalue.TabIndex = 44;
             this.cbExtSetvalue.SelectedIndexChanged += new System.EventHandler(this.cbExtSetvalue_SelectedIndexChanged);
             // lbl2238
             this.lbl2238.AutoSize = true;
@@ -823,6 +825,7 @@ namespace ServiceTool.UI.Forms
             this.lbl2238.Text = "Drucksensor max.";
             // cbExtPressureMax
             this.cbExtPressureMax.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbExtPressureMax.Items.AddRange(this.extpressuresensormax);
             this.cbExtPressureMax.Location = new System.Drawing.Point(250, 94);
             this.cbExtPressureMax.Name = "cbExtPressureMax";
             this.cbExtPressureMax.Size = new System.Drawing.Size(160, 21);
