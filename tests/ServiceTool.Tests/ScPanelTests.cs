@@ -38,28 +38,28 @@ public class ScPanelTests
         try
         {
             using (new Stick(Stick.Table(Table)))
-            using (var form = Drive.Connected())
+            using (var form = AsUser.Connected())
             {
-                Assert.True(Drive.Get<ToolStripButton>(form, "btnBackup").Visible);
-                Assert.False(Drive.Get<ToolStripButton>(form, "btnSaveData").Visible);
-                Drive.Modal(() => Drive.Get<ToolStripButton>(form, "btnBackup").PerformClick(), dialog => Drive.ChooseFile(dialog, file));
+                Assert.True(AsUser.Get<ToolStripButton>(form, "btnBackup").Visible);
+                Assert.False(AsUser.Get<ToolStripButton>(form, "btnSaveData").Visible);
+                AsUser.Modal(() => AsUser.Get<ToolStripButton>(form, "btnBackup").PerformClick(), dialog => AsUser.ChooseFile(dialog, file));
                 Assert.Equal(new[] { "id;305419896", "max;3", "crc;2882400018", "1;4096", "2;2200000000", "3;7" }, File.ReadAllLines(file));
 
-                var dm = Drive.Get<DataManager>(form, "_dataManager");
+                var dm = AsUser.Get<DataManager>(form, "_dataManager");
                 Write(dm, 0x2662, 2, 5);
                 Write(dm, 0x2661, 0, 1);
 
-                var tree = Drive.Get<TreeView>(Drive.Field(form, "_mOperationExplorer"), "tvData");
+                var tree = AsUser.Get<TreeView>(AsUser.Field(form, "_mOperationExplorer"), "tvData");
                 var page = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
                     .First(n => n.Tag is ServiceTool.Util.Utils.TreeNodeData d && d.NodeId == (int)Wst.ConstsWin.eIdTree.FS_SC_PANEL);
-                Drive.Call(form, "MOperationExplorerSwitchNode", page.Tag, page.Text);
-                var explorer = Drive.Get<PumpExplorer>(form, "_mPumpExplorer");
-                var list = Drive.Get<ListView>(explorer, "lvNodeData");
+                AsUser.Call(form, "MOperationExplorerSwitchNode", page.Tag, page.Text);
+                var explorer = AsUser.Get<PumpExplorer>(form, "_mPumpExplorer");
+                var list = AsUser.Get<ListView>(explorer, "lvNodeData");
                 list.Items[0].Focused = true;
-                Drive.Call(explorer, "lvNodeData_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                var menu = Drive.Get<ContextMenuStrip>(explorer, "cmMenu");
+                AsUser.Call(explorer, "lvNodeData_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var menu = AsUser.Get<ContextMenuStrip>(explorer, "cmMenu");
                 Assert.Equal(new[] { "Backup", "Restore" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
-                Drive.Modal(() => menu.Items[1].PerformClick(), dialog => Drive.ChooseFile(dialog, file));
+                AsUser.Modal(() => menu.Items[1].PerformClick(), dialog => AsUser.ChooseFile(dialog, file));
                 menu.Close();
 
                 Assert.Equal(2200000000, Read(dm, 0x2662, 2));
@@ -79,13 +79,13 @@ public class ScPanelTests
         string file = Path.Combine(Path.GetTempPath(), "scpanel-" + Guid.NewGuid() + ".csv");
         File.WriteAllLines(file, new[] { "id;305419897", "max;3", "crc;1", "1;1", "2;2", "3;3" });
         using (new Stick(Stick.Table(Table)))
-        using (var form = Drive.Connected())
+        using (var form = AsUser.Connected())
         {
             string hint = null;
-            Drive.Modal(() => Drive.Get<ToolStripButton>(form, "btnRestore").PerformClick(),
-                dialog => Drive.ChooseFile(dialog, file), box => { hint = Drive.MessageText(box); box.Close(); });
+            AsUser.Modal(() => AsUser.Get<ToolStripButton>(form, "btnRestore").PerformClick(),
+                dialog => AsUser.ChooseFile(dialog, file), box => { hint = AsUser.MessageText(box); box.Close(); });
             Assert.Equal("Selected backup file is not valid for this hardware.", hint);
-            var dm = Drive.Get<DataManager>(form, "_dataManager");
+            var dm = AsUser.Get<DataManager>(form, "_dataManager");
             Assert.Equal(4096, Read(dm, 0x2662, 1));
             Assert.Equal(2882400018, Read(dm, 0x2661, 0));
             form.Close();

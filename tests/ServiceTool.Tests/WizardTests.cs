@@ -28,31 +28,31 @@ public class WizardTests
     public void WizardShowsThePumpsSettingsAndSendsAChangedOne()
     {
         using (new Stick(Stick.Table(Table)))
-        using (var form = Drive.Connected())
+        using (var form = AsUser.Connected())
         {
-            Drive.Modal(() => Drive.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
+            AsUser.Modal(() => AsUser.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
             {
-                Assert.Equal("Δp-c", Drive.Get<ComboBox>(wizard, "cbControlMode").Text);
-                Assert.Equal(4.1m, Math.Round(Drive.Get<NumericUpDown>(wizard, "nupSetpoint").Value, 1));
-                Assert.Equal(60, Drive.Get<NumericUpDown>(wizard, "nupAutoresetTime").Value);
-                Assert.Equal(24, Drive.Get<NumericUpDown>(wizard, "nupPumpkickhours").Value);
-                Assert.True(Drive.Get<RadioButton>(wizard, "rbKeyaktiv").Checked);
-                Assert.True(Drive.Get<RadioButton>(wizard, "rbHeating").Checked);
+                Assert.Equal("Δp-c", AsUser.Get<ComboBox>(wizard, "cbControlMode").Text);
+                Assert.Equal(4.1m, Math.Round(AsUser.Get<NumericUpDown>(wizard, "nupSetpoint").Value, 1));
+                Assert.Equal(60, AsUser.Get<NumericUpDown>(wizard, "nupAutoresetTime").Value);
+                Assert.Equal(24, AsUser.Get<NumericUpDown>(wizard, "nupPumpkickhours").Value);
+                Assert.True(AsUser.Get<RadioButton>(wizard, "rbKeyaktiv").Checked);
+                Assert.True(AsUser.Get<RadioButton>(wizard, "rbHeating").Checked);
 
                 // Next walks the offered pages only: general, other settings, error.
-                var next = Drive.Get<Button>(wizard, "btnRight");
-                var pages = Drive.Get<TabControl>(wizard, "tcMain");
+                var next = AsUser.Get<Button>(wizard, "btnRight");
+                var pages = AsUser.Get<TabControl>(wizard, "tcMain");
                 next.PerformClick();
                 Assert.Equal("tpSonstiges", pages.SelectedTab.Name);
                 next.PerformClick();
                 Assert.Equal("tpError", pages.SelectedTab.Name);
                 Assert.False(next.Enabled);
 
-                Drive.Get<NumericUpDown>(wizard, "nupAutoresetTime").Value = 90;
-                Drive.Get<ToolStripButton>(wizard, "btnSend").PerformClick();
+                AsUser.Get<NumericUpDown>(wizard, "nupAutoresetTime").Value = 90;
+                AsUser.Get<ToolStripButton>(wizard, "btnSend").PerformClick();
                 wizard.Close();
             });
-            var dm = (DataManager)Drive.Field(form, "_dataManager");
+            var dm = (DataManager)AsUser.Field(form, "_dataManager");
             string text = "";
             int code = 0;
             Assert.Equal(90, dm.GetPumpValue(new byte[] { 0xE0, 0, 1, 0x22, 0x08, 0, 0xEF }, 1, "", ref text, 0x2208, ref code, 3));
@@ -65,22 +65,22 @@ public class WizardTests
     {
         string folder = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid());
         using (new Stick(Stick.Table(Table)))
-        using (var form = Drive.Connected())
+        using (var form = AsUser.Connected())
         {
             ServiceTool.Properties.Settings.Default.SaveFilePath = folder;
-            Drive.Modal(() => Drive.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
+            AsUser.Modal(() => AsUser.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
             {
-                var reset = Drive.Get<NumericUpDown>(wizard, "nupAutoresetTime");
-                var keyOff = Drive.Get<RadioButton>(wizard, "rbKeyInaktiv");
+                var reset = AsUser.Get<NumericUpDown>(wizard, "nupAutoresetTime");
+                var keyOff = AsUser.Get<RadioButton>(wizard, "rbKeyInaktiv");
                 reset.Value = 120;
                 keyOff.Checked = true;
-                Drive.Get<ToolStripButton>(wizard, "btnSave").PerformClick();
-                Assert.Equal(Localization.GetAppLocalString(436u), Drive.Get<Label>(wizard, "lblSaveState").Text);
+                AsUser.Get<ToolStripButton>(wizard, "btnSave").PerformClick();
+                Assert.Equal(Localization.GetAppLocalString(436u), AsUser.Get<Label>(wizard, "lblSaveState").Text);
                 string saved = Directory.GetFiles(folder, "*.wsf").Single();
 
                 reset.Value = 30;
-                Drive.Get<RadioButton>(wizard, "rbKeyaktiv").Checked = true;
-                Drive.Modal(() => Drive.Get<ToolStripButton>(wizard, "btnOpen").PerformClick(), dialog => Drive.ChooseFile(dialog, saved));
+                AsUser.Get<RadioButton>(wizard, "rbKeyaktiv").Checked = true;
+                AsUser.Modal(() => AsUser.Get<ToolStripButton>(wizard, "btnOpen").PerformClick(), dialog => AsUser.ChooseFile(dialog, saved));
                 Assert.Equal(120, reset.Value);
                 Assert.True(keyOff.Checked);
 
@@ -91,8 +91,8 @@ public class WizardTests
                 string other = Path.Combine(folder, "twin.wsf");
                 ServiceFileManager.SaveFile(other, "", twin);
                 string hint = null;
-                Drive.Modal(() => Drive.Get<ToolStripButton>(wizard, "btnOpen").PerformClick(),
-                    dialog => Drive.ChooseFile(dialog, other), box => { hint = Drive.MessageText(box); box.Close(); });
+                AsUser.Modal(() => AsUser.Get<ToolStripButton>(wizard, "btnOpen").PerformClick(),
+                    dialog => AsUser.ChooseFile(dialog, other), box => { hint = AsUser.MessageText(box); box.Close(); });
                 Assert.StartsWith(Localization.GetAppLocalString(410u), hint);
                 Assert.Contains(Localization.GetAppLocalString(233u), hint);
                 Assert.Equal(120, reset.Value);
@@ -107,7 +107,7 @@ public class WizardTests
 /// Drives the program as a user does: connects through the connect view and answers the modal
 /// windows (wizard, file dialogs, message boxes) that a click opens, so no test waits on one.
 /// </summary>
-static class Drive
+static class AsUser
 {
     private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
