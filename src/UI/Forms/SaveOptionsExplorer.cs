@@ -11,7 +11,8 @@ namespace ServiceTool.UI.Forms
     /// settings (save folder, units, language, parameter numbers, resolution). OK stores them in
     /// GlobalHelper and Settings.Default, saves the settings and writes FirmInfo.xml through
     /// SaveOptionsExplorerHelper.SerializeFirmInfo. The access code (AdditionalInfo) is not
-    /// shown or changed here; SerializeFirmInfo writes it back as loaded.
+    /// shown or changed here; SerializeFirmInfo writes GlobalHelper.AddContext, which stays empty
+    /// when the start could not read the user SID (Mono).
     /// </summary>
     public class SaveOptionsExplorer : Form
     {
@@ -103,8 +104,13 @@ namespace ServiceTool.UI.Forms
             GlobalHelper.Land = tbLand.Text;
             GlobalHelper.Web = tbWeb.Text;
 
-            // An empty folder is kept as it is: the main window falls back to the settings
-            // directory for it at the next start.
+            // An empty folder falls back to the settings directory, as the main window's start
+            // does for an empty SaveFilePath.
+            if (tbSaveFilePath.Text.Equals(""))
+            {
+                tbSaveFilePath.Text = GlobalHelper.GetSettingsDirectory();
+                Globals.SaveFilePath = GlobalHelper.GetSettingsDirectory();
+            }
             Settings.Default.SaveFilePath = tbSaveFilePath.Text;
             Settings.Default.Units = cbUnits.SelectedIndex;
             Globals.ProgramUnits = (Globals.ConversionUnits)Settings.Default.Units;
