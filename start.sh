@@ -5,6 +5,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# iexplore.exe, which the program starts for web addresses: the stand-in hands them to xdg-open.
+export PATH="$PWD/stubs/iexplore:$PATH"
 dotnet build ServiceTool.csproj -nologo -v q -clp:ErrorsOnly
 # Windows settings the program reads from the registry, as an installed machine has them:
 # the documents folder (its data is saved below it) and the installer's brand.

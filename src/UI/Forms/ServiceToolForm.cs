@@ -896,9 +896,15 @@ namespace ServiceTool.UI.Forms
                 checklist = Globals.ApplicationPath + @"\DataIn\Service Form\Checklist.EN.pdf";
             }
 
+            // Mono does not hand a document on to the desktop's opener (its shell execute fails
+            // with "Access denied"), so on Linux the file goes to xdg-open, with '/' in its path.
+            checklist = checklist.Replace('\\', Path.DirectorySeparatorChar);
             if (File.Exists(checklist))
             {
-                Process.Start(checklist);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + checklist + "\"");
+                else
+                    Process.Start(checklist);
             }
         }
 
