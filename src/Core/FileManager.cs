@@ -214,7 +214,7 @@ namespace ServiceTool.Core
             HSSFPicture pict1 = (HSSFPicture)patriarch.CreatePicture(anchor1, LoadImageLogo(_hssfworkbook));
             pict1.LineStyle = LineStyle.None;
 
-            HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 3);
+            HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 21); // NPOI 2 sorts the rows (18 > 3 put the chart at row 3, upside down); Resize sets the end
             anchor.AnchorType = AnchorType.MoveDontResize;           
             HSSFPicture pict = (HSSFPicture)patriarch.CreatePicture(anchor, LoadImage(_hssfworkbook,imageStream));
             pict.LineStyle = LineStyle.DashDotGel;
@@ -241,6 +241,7 @@ namespace ServiceTool.Core
         {
             byte[] bytes = new byte[ms.Length];
             bytes = ms.GetBuffer();                       
+            if (bytes[13] == 0) { bytes[13] = 1; bytes[15] = bytes[17] = 96; } // Mono writes JFIF density 1:1 without unit (read as 1 dpi); 96 dpi as on Windows
             return wb.AddPicture(bytes, PictureType.JPEG);            
         }
 
@@ -283,7 +284,7 @@ namespace ServiceTool.Core
 
         private static void CreateCell(int row, int cell, HSSFSheet sheet, HSSFCellStyle style, string value)
         {
-            HSSFCell canoCell = (HSSFCell)sheet.CreateRow(row).CreateCell(cell);
+            HSSFCell canoCell = (HSSFCell)(sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(cell); // NPOI 2's CreateRow drops the row's other cells
             canoCell.CellStyle = style;
             canoCell.SetCellValue(value);
         }
@@ -308,15 +309,15 @@ namespace ServiceTool.Core
             sheet1.CreateRow(4).CreateCell(0).SetCellValue(GlobalHelper.Web);
 
             sheet1.CreateRow(6).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogPumpenNummer));
-            sheet1.CreateRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
+            sheet1.GetRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
             sheet1.CreateRow(7).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogSAPAuftragsnummer));
-            sheet1.CreateRow(7).CreateCell(1).SetCellValue(Globals.OrderNumber);
+            sheet1.GetRow(7).CreateCell(1).SetCellValue(Globals.OrderNumber);
             sheet1.CreateRow(8).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogName));
-            sheet1.CreateRow(8).CreateCell(1).SetCellValue(Globals.Name);
+            sheet1.GetRow(8).CreateCell(1).SetCellValue(Globals.Name);
             sheet1.CreateRow(9).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogOrt));
-            sheet1.CreateRow(9).CreateCell(1).SetCellValue(Globals.Place);
+            sheet1.GetRow(9).CreateCell(1).SetCellValue(Globals.Place);
             sheet1.CreateRow(10).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogBeschreibung));
-            sheet1.CreateRow(10).CreateCell(1).SetCellValue(Globals.Description);
+            sheet1.GetRow(10).CreateCell(1).SetCellValue(Globals.Description);
 
             #endregion            
             #region Table            

@@ -25,7 +25,9 @@ Every answer is built from the request and the pump table (a JSON file, see pump
   (trailing zero arguments are dropped: "60 00" is "60"). Codes are the ones on the wire.
   A value is a number (fast: 2 bytes, or 4 if larger; slow: 1, 2 or 4 bytes as it fits), or
   {"value": n, "size": 1|2|4}, {"text": "...", "encoding": "ascii"|"utf-16-le"} or
-  {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes).
+  {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes), or {"same_as": "KEY"}:
+  the parameter is another one of the pump read under a second name (reads and writes go to KEY,
+  e.g. "2048/0": {"same_as": "2000/0"}, the set point in use reads what the set point got).
 Fast and slow pumps are found at addresses 0..n-1 of their link, in table order.
 
 Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick commands raw):
@@ -97,7 +99,10 @@ def load_pumps(table, link):
     for position, pump in enumerate(pumps):
         if pump.get("address", position) != position:
             sys.exit("%s pump %r: address must be %d (position on its link)" % (link, pump.get("name"), position))
-        params = {param_key(k, link): value_bytes(v, link) for k, v in pump.get("params", {}).items()}
+        entries = pump.get("params", {}).items()
+        alias = lambda v: isinstance(v, dict) and "same_as" in v
+        params = {param_key(k, link): value_bytes(v, link) for k, v in entries if not alias(v)}
+        pump["aliases"] = {param_key(k, link): param_key(v["same_as"], link) for k, v in entries if alias(v)}
         if link == "fast":
             if "name" in pump:
                 params[(0x218B, 0)] = pump["name"].encode("utf-16-le")
@@ -224,6 +229,7 @@ class Stick:
                 self.send(error)
             return
         params = self.fast[addr]["table"]
+        key = self.fast[addr]["aliases"].get(key, key)
         if key not in params or cmd not in (0x01, 0x02, 0x03, 0x11):
             self.log("fast pump %d: unknown parameter %04X/%X (cmd %02X)" % (addr, key[0], key[1], cmd))
             self.send(error)
@@ -240,16 +246,18 @@ class Stick:
             return
         params = self.slow[addr]["table"]
         reject = [0xE1, 0x00, 0x01, 0x01, UNKNOWN_PARAMETER, 0xEF]
+        target = self.slow[addr]["aliases"].get((code,), (code,))
         if address & 0x40:
             key = param_key(" ".join("%02X" % b for b in req[1:]), "slow")
+            key = self.slow[addr]["aliases"].get(key, key)
             if key not in params:
                 self.log("slow pump %d: unknown code %s" % (addr, bytes(key).hex(" ")))
                 self.send(reject)
                 return
             value = params[key]
             self.send(bytes([0xE1, address, code, len(value)]) + value + b"\xEF")
-        elif (code,) in params and args and len(args) == args[0] + 1 and args[0]:
-            params[(code,)] = bytes(args[1:])
+        elif target in params and args and len(args) == args[0] + 1 and args[0]:
+            params[target] = bytes(args[1:])
             self.send(bytes([0xE1, address, code]) + args + b"\xEF")
         else:
             self.log("slow pump %d: write refused, code %02X" % (addr, code))

@@ -3164,6 +3164,7 @@ namespace ServiceTool.UI.Forms
             }
 
             var loBitmap = new Bitmap(loBounds.Width, loBounds.Height, PixelFormat);
+            loBitmap.SetResolution(96, 96); // Mono's new bitmaps have 0 dpi, which SetResolution refuses when the reflection copies it
             // The bitmap has the control's size, and drawing outside it is clipped.
             pControl.DrawToBitmap(loBitmap, Rectangle.FromLTRB(0,0,625,420) );
             return loBitmap;
