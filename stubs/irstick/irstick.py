@@ -19,7 +19,8 @@ Every answer is built from the request and the pump table (a JSON file, see pump
   "pumps": list of {"link": "fast"|"slow", "address": n, "name": ..., "type": ..., "params": {}}.
   Fast link: "name" is parameter 218B/0 (UTF-16LE text), "type" is 2182/1, the family/type word
   (high byte < 0x20 Stratos, 0x20-0x3F Ile, 0x40-0x5F Mvie, 0xC5 SC panel). Params are keyed
-  "ID/SUB" in hex, e.g. "2602/1".
+  "ID/SUB" in hex, e.g. "2602/1". "eeprom" (hex bytes) is the pump's EEPROM: 262D/0 answers its
+  size, a write to 2621/0 sets the access address and 2623/0 reads the word there (FFFF past it).
   Slow link: "name" is code 62 (ASCII; its prefix picks the family), "type" is code 60. Params
   are keyed by the code and any argument bytes the request carries, in hex: "50", "51 01 08"
   (trailing zero arguments are dropped: "60 00" is "60"). Codes are the ones on the wire.
@@ -103,6 +104,11 @@ def load_pumps(table, link):
                 params[(0x218B, 0)] = pump["name"].encode("utf-16-le")
             if "type" in pump:
                 params[(0x2182, 1)] = value_bytes({"value": pump["type"], "size": 2}, link)
+            if "eeprom" in pump:
+                pump["eeprom"] = bytes.fromhex(pump["eeprom"])
+                params[(0x262D, 0)] = len(pump["eeprom"]).to_bytes(4, "big")
+                params[(0x2621, 0)] = bytes(4)
+                params[(0x2623, 0)] = b""
         else:
             if "name" in pump:
                 params[(0x62,)] = pump["name"].encode("ascii")
@@ -230,6 +236,9 @@ class Stick:
             return
         if cmd in (0x03, 0x11) and data:
             params[key] = bytes(data)
+        if key == (0x2623, 0) and "eeprom" in self.fast[addr]:
+            at = int.from_bytes(params[(0x2621, 0)], "big")
+            params[key] = (self.fast[addr]["eeprom"][at:at + 2] + b"\xFF\xFF")[:2]
         value = params[key] + (b"\x00" if cmd == 0x02 else b"")
         self.send(bytes([0xE0, addr, cmd, req[2], req[3], req[4]]) + value + b"\x00\xEF")
 
