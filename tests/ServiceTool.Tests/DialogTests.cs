@@ -15,10 +15,10 @@ public class DialogTests
     private CorePump pump;
     private DataManager data;
 
-    private void WithPump(Action body)
+    private void WithPump(Action body, string table = null)
     {
         Machine.Seed();
-        using (var stick = new Stick())
+        using (var stick = new Stick(table))
         using (var owner = new Form())
         {
             var port = new SerialPort { PortName = stick.Port };
@@ -62,11 +62,11 @@ public class DialogTests
     }
 
     /// <summary>The value the stand-in pump holds now, read over the link; null if it has none.</summary>
-    private uint? Stored(int id, byte sub, byte address = 0)
+    private uint? Stored(int id, byte sub)
     {
         byte[] rx = new byte[36];
         uint value = 0;
-        return fast.ReadValue(new byte[] { 0xE0, address, 1, (byte)(id >> 8), (byte)id, sub, 0xEF }, ref rx, ref value) > 0 ? value : (uint?)null;
+        return fast.ReadValue(new byte[] { 0xE0, 0, 1, (byte)(id >> 8), (byte)id, sub, 0xEF }, ref rx, ref value) > 0 ? value : (uint?)null;
     }
 
     [Fact]
@@ -237,17 +237,17 @@ public class DialogTests
     {
         WithPump(() =>
         {
-            pump.InfraRedAddress = 1;
             Assert.False(Show(new SetCANAddress(pump, data) { CurrentParameter = (int)CanParameter.CanDPOperatingMode },
                               f => { Get<NumericUpDown>(f, "nupdownCAN").Value = 7; Click(f, "btnOK"); }));
             Assert.False(Show(new SetPIDParameters(pump, data) { CurrentParameter = (int)CanParameter.PIDParameterI },
                               f => { Get<NumericUpDown>(f, "nupdownValue").Value = 2; Click(f, "btnOK"); }));
-            Assert.Null(Stored(0x2400, 0, 1));
-            Assert.Null(Stored(0x2212, 0, 1));
+            Assert.Null(Stored(0x2400, 0));
+            Assert.Null(Stored(0x2212, 0));
             // Without an EEPROM size there is nothing to read.
             bool readable = true;
             Show(new EepromExplorer(data, pump), f => readable = Get<Button>(f, "btnOK").Enabled);
             Assert.False(readable);
-        });
+        }, Stick.Table(@"{""stick"": {""serial"": ""IRSTUB01"", ""description"": ""LORROBEX IR-Stick"", ""version"": 291},
+                          ""pumps"": [{""link"": ""fast"", ""name"": ""Bare"", ""type"": 261}]}"));
     }
 }
