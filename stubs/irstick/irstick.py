@@ -11,11 +11,13 @@ LocalMachine; a folder per key, lower case, values in values.xml):
 The link keeps the port name the same from run to run, because Mono reads a key's values once
 per process. Stopping (SIGTERM, Ctrl-C, or the end of stdin when stdin is a pipe) removes the
 keys and the link, as unplugging does.
-SIGUSR1 unplugs the stick and plugs it in again in bootloader mode, as a user does for an update.
+SIGUSR1 unplugs the stick and plugs it in again, as the tool asks the user to for an update.
+SIGHUP reads the table again, so pumps take values edited in it (what they were sent is lost).
 
 Every answer is built from the request and the pump table (a JSON file, see pumps.json):
   "stick": serial, description (DeviceDesc), version (C1), version_after_flash,
-           bootloader_version (answer to '6').
+           bootloader_version (answer to '6'), image (optional file the stand-in writes the
+           program it receives in flash mode to, as the stick's flash holds it).
   "pumps": list of {"link": "fast"|"slow", "address": n, "name": ..., "type": ..., "params": {}}.
   Fast link: "name" is parameter 218B/0 (UTF-16LE text), "type" is 2182/1, the family/type word
   (high byte < 0x20 Stratos, 0x20-0x3F Ile, 0x40-0x5F Mvie, 0xC5 SC panel). Params are keyed
@@ -27,6 +29,9 @@ Every answer is built from the request and the pump table (a JSON file, see pump
   A value is a number (fast: 2 bytes, or 4 if larger; slow: 1, 2 or 4 bytes as it fits), or
   {"value": n, "size": 1|2|4}, {"text": "...", "encoding": "ascii"|"utf-16-le"} or
   {"bytes": "hex bytes"} (slow multi-value answers, e.g. 8 or 12 bytes).
+  A fast array object is keyed by its ID alone with a list of values, e.g. an SC panel's
+  configuration data "2662": [11, 22, 33]: sub 0 answers the count (1 byte), subs 1..n the
+  values (4 bytes each, or as an entry says). See scpanel.json for an SC panel.
 Fast and slow pumps are found at addresses 0..n-1 of their link, in table order.
 
 Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick commands raw):
@@ -39,12 +44,17 @@ Protocol (requests: start byte, nibble-split payload low nibble first, EF; stick
       (a = AA, the dummy address, gets the error answer from the stick itself)
   E1 40|a code [args] EF              slow read  -> E1 40|a code len value EF
   E1 a code len data EF               slow write -> stored, echoed
+      (a = 30, the factory address of SlowIRSerial.SetServiceMode / ServiceModeOff, writes to
+      the first slow pump, the one in front of the stick; its service mode is code FA)
       slow error (unknown code): E1 00 01 01 01 EF (byte 1 = 0, byte 2 = 1, code 1 at byte 4)
   Addresses without a pump stay silent, like the infrared link.
-Bootloader (after SIGUSR1; one byte in, one byte out): CR echoed, '6' bootloader version,
-'1' blank check (130 blank, 131 programmed), '2' erase (111), then an XModem receive (checksum,
-128-byte blocks, each checked; NAK every second until the first block), '5' starts the new
-program: the stick leaves and comes back with version_after_flash.
+Flash mode: after each plug-in the stick's bootloader waits --boot-seconds for a CR (what the
+tool's SerialFlash.EnterFlashMode sends); a CR keeps it in the bootloader, any other byte or the
+time running out starts the stick's program, which then takes that byte. Bootloader (one byte
+in, one byte out): CR echoed, '6' bootloader version, '1' blank check (130 blank, 131
+programmed), '2' erase (111), then an XModem receive (checksum, 128-byte blocks, each checked;
+NAK every second until the first block), '5' starts the new program (0.1 s, input dropped;
+the USB side stays), which answers C1 with version_after_flash.
 """
 import argparse
 import json
@@ -63,6 +73,7 @@ USB_KEY = "system/currentcontrolset/enum/usb/vid_0403&pid_9d60"
 FTDIBUS_KEY = "system/currentcontrolset/enum/ftdibus/vid_0403+pid_9d60+"
 SOH, EOT, ACK, NAK, CAN = 0x01, 0x04, 0x06, 0x15, 0x18
 UNKNOWN_PARAMETER = 1
+FACTORY_ADDRESS = 0x30
 
 
 def number(value):
@@ -98,7 +109,15 @@ def load_pumps(table, link):
     for position, pump in enumerate(pumps):
         if pump.get("address", position) != position:
             sys.exit("%s pump %r: address must be %d (position on its link)" % (link, pump.get("name"), position))
-        params = {param_key(k, link): value_bytes(v, link) for k, v in pump.get("params", {}).items()}
+        params = {}
+        for k, v in pump.get("params", {}).items():
+            if isinstance(v, list) and link == "fast":
+                pid = int(k, 16)
+                params[(pid, 0)] = bytes([len(v)])
+                for sub, item in enumerate(v, 1):
+                    params[(pid, sub)] = value_bytes(item if isinstance(item, dict) else {"value": item, "size": 4}, link)
+            else:
+                params[param_key(k, link)] = value_bytes(v, link)
         if link == "fast":
             if "name" in pump:
                 params[(0x218B, 0)] = pump["name"].encode("utf-16-le")
@@ -126,17 +145,19 @@ def unmask(body):
 
 
 class Stick:
-    def __init__(self, table, link, replug_seconds, verbose):
+    def __init__(self, table, link, replug_seconds, boot_seconds, verbose):
         stick = table["stick"]
         self.serial = stick["serial"].lower()
         self.description = stick["description"]
         self.version = number(stick["version"])
         self.version_after_flash = number(stick.get("version_after_flash", self.version + 1))
         self.bootloader_version = number(stick.get("bootloader_version", 1))
+        self.image = stick.get("image")
         self.fast = load_pumps(table, "fast")
         self.slow = load_pumps(table, "slow")
         self.link = os.path.abspath(link)
         self.replug_seconds = replug_seconds
+        self.boot_seconds = boot_seconds
         self.verbose = verbose
         root = os.environ.get("MONO_REGISTRY_PATH") or "/etc/mono/registry"
         self.hklm = os.path.join(root, "LocalMachine")
@@ -145,9 +166,11 @@ class Stick:
         self.pty = os.ttyname(self.slave)
         self.buffer = bytearray()
         self.bootloader = False
+        self.booting_until = 0  # the bootloader's wait for a CR after a plug-in
         self.programmed = True
         self.xmodem = None  # receive state after an erase
-        self.pending = None  # "bootloader" or "program": replug asked for
+        self.pending = None  # "replug" or "program" (start the new program)
+        self.reload = None  # path of the table to read again (SIGHUP)
 
     def log(self, text, data=b""):
         if self.verbose:
@@ -180,7 +203,9 @@ class Stick:
         if os.path.lexists(self.link):
             os.remove(self.link)
         os.symlink(self.pty, self.link)
-        self.log("plugged in at %s -> %s%s" % (self.link, self.pty, " (bootloader)" if self.bootloader else ""))
+        self.bootloader = False
+        self.booting_until = time.time() + self.boot_seconds
+        self.log("plugged in at %s -> %s" % (self.link, self.pty))
 
     def unplug(self):
         if os.path.lexists(self.link):
@@ -189,15 +214,31 @@ class Stick:
             shutil.rmtree(key, ignore_errors=True)
         self.log("unplugged")
 
-    def replug(self, bootloader):
+    def drain(self):
+        while select.select([self.master], [], [], 0)[0]:
+            os.read(self.master, 4096)
+        self.buffer.clear()
+        self.xmodem = None
+
+    def replug(self):
         self.unplug()
         time.sleep(self.replug_seconds)
-        while select.select([self.master], [], [], 0)[0]:
-            os.read(self.master, 4096)  # nothing reaches an unplugged stick
-        self.buffer.clear()
-        self.bootloader = bootloader
-        self.xmodem = None
+        self.drain()  # nothing reaches an unplugged stick
         self.plug()
+
+    def start_program(self):
+        time.sleep(0.1)
+        self.drain()  # nothing reaches a starting program
+        self.bootloader = False
+        self.version = self.version_after_flash
+        self.log("program started, version %04X" % self.version)
+
+    def boot_input(self, data):
+        """The first byte after a plug-in: CR enters flash mode, anything else starts the program."""
+        self.booting_until = 0
+        if data[0] == 0x0D:
+            self.bootloader = True
+            self.log("flash mode")
 
     # ---- normal mode ------------------------------------------------------------------------
 
@@ -244,7 +285,7 @@ class Stick:
 
     def slow_request(self, req):
         address, code, args = req[0], req[1], req[2:]
-        addr = address & 0x3F
+        addr = 0 if address == FACTORY_ADDRESS else address & 0x3F
         if addr >= len(self.slow):
             return
         params = self.slow[addr]["table"]
@@ -307,6 +348,9 @@ class Stick:
                 self.send([ACK])
                 self.log("xmodem: received %d bytes in %d blocks" % (len(x["image"]), x["block"] - 1))
                 self.programmed = len(x["image"]) > 0
+                if self.image:
+                    with open(self.image, "wb") as f:
+                        f.write(x["image"])
                 self.xmodem = None
                 self.bootloader_input(bytes(buf[1:]))
                 return
@@ -336,11 +380,17 @@ class Stick:
         try:
             while True:
                 if self.pending:
-                    program = self.pending == "program"
-                    self.pending = None
-                    if program:
-                        self.version = self.version_after_flash
-                    self.replug(bootloader=not program)
+                    pending, self.pending = self.pending, None
+                    self.start_program() if pending == "program" else self.replug()
+                if self.booting_until and time.time() >= self.booting_until:
+                    self.booting_until = 0
+                if self.reload:
+                    with open(self.reload) as f:
+                        table = json.load(f)
+                    self.reload = None
+                    self.fast = load_pumps(table, "fast")
+                    self.slow = load_pumps(table, "slow")
+                    self.log("table read again")
                 x = self.xmodem
                 if x and x["nak_at"] and time.time() >= x["nak_at"]:
                     if time.time() > x["until"]:
@@ -354,6 +404,8 @@ class Stick:
                 if self.master not in ready:
                     continue
                 data = os.read(self.master, 4096)
+                if self.booting_until:
+                    self.boot_input(data)
                 if self.bootloader:
                     self.bootloader_input(data)
                     continue
@@ -372,20 +424,23 @@ def main():
     parser.add_argument("table", nargs="?", default=os.path.join(here, "pumps.json"), help="pump table (JSON)")
     parser.add_argument("--link", default="/tmp/irstick/ttyIR0", help="fixed path of the port (a symlink)")
     parser.add_argument("--replug-seconds", type=float, default=2.0, help="how long an unplug lasts")
+    parser.add_argument("--boot-seconds", type=float, default=5.0,
+                        help="how long the bootloader waits for a CR after a plug-in")
     parser.add_argument("-v", "--verbose", action="store_true", help="log every exchange to stderr")
     args = parser.parse_args()
     with open(args.table) as f:
-        stick = Stick(json.load(f), args.link, args.replug_seconds, args.verbose)
+        stick = Stick(json.load(f), args.link, args.replug_seconds, args.boot_seconds, args.verbose)
 
     def stop(signum, frame):
         sys.exit(0)
 
-    def to_bootloader(signum, frame):
-        stick.pending = "bootloader"
+    def replug(signum, frame):
+        stick.pending = "replug"
 
     signal.signal(signal.SIGTERM, stop)
     signal.signal(signal.SIGINT, stop)
-    signal.signal(signal.SIGUSR1, to_bootloader)
+    signal.signal(signal.SIGUSR1, replug)
+    signal.signal(signal.SIGHUP, lambda signum, frame: setattr(stick, "reload", args.table))
     stick.run()
 
 
