@@ -693,7 +693,9 @@ namespace ServiceTool.UI.Forms
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 // Opens the chosen file with the program Windows associates with its extension.
-                Process.Start(fdlg.FileName);
+                // Mono (6.6 and later) does not hand a document to xdg-open itself.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + fdlg.FileName.Replace('\\', Path.DirectorySeparatorChar) + "\"");
+                else Process.Start(fdlg.FileName);
             }
         }
 
