@@ -71,6 +71,19 @@ namespace ServiceTool.Core
         private const string LocalizationFilePath = @"DataIn\App\";
         private const string NominationFilePath = @"DataIn\App\";
 
+        /// <summary>
+        /// Opens a document with the desktop's program for it. Mono (6.6 and later) no longer hands
+        /// a document on to xdg-open itself (it fails with "Access denied"), so on Linux the file
+        /// goes to xdg-open, with '/' in its path.
+        /// </summary>
+        public static void OpenDocument(string file)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + file.Replace('\\', Path.DirectorySeparatorChar) + "\"");
+            else
+                System.Diagnostics.Process.Start(file);
+        }
+
         public static string GetApplicationDirectory()
         {
             return AppDomain.CurrentDomain.BaseDirectory;

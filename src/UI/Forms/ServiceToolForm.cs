@@ -693,9 +693,7 @@ namespace ServiceTool.UI.Forms
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 // Opens the chosen file with the program Windows associates with its extension.
-                // Mono (6.6 and later) does not hand a document to xdg-open itself.
-                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + fdlg.FileName.Replace('\\', Path.DirectorySeparatorChar) + "\"");
-                else Process.Start(fdlg.FileName);
+                GlobalHelper.OpenDocument(fdlg.FileName);
             }
         }
 
@@ -898,15 +896,9 @@ namespace ServiceTool.UI.Forms
                 checklist = Globals.ApplicationPath + @"\DataIn\Service Form\Checklist.EN.pdf";
             }
 
-            // Mono does not hand a document on to the desktop's opener (its shell execute fails
-            // with "Access denied"), so on Linux the file goes to xdg-open, with '/' in its path.
-            checklist = checklist.Replace('\\', Path.DirectorySeparatorChar);
             if (File.Exists(checklist))
             {
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "\"" + checklist + "\"");
-                else
-                    Process.Start(checklist);
+                GlobalHelper.OpenDocument(checklist);
             }
         }
 
