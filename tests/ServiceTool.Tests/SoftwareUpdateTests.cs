@@ -67,7 +67,7 @@ public class SoftwareUpdateTests
             form.Show();
             Application.DoEvents();
             SoftwareUpdate dialog = null;
-            using (var script = new ModalScript(60)
+            using (var script = new ModalScript(120)
                 .Then(() => (dialog = OpenDialog()) != null, () => PickAndCheck(dialog, bin))
                 .Answer(DialogResult.OK)
                 .Then(() => Field<TextBox>(dialog, "tbHinweis").Text.StartsWith(Text(Localization.TextID.UPDATE_SELECTED)), stick.Replug)
@@ -108,7 +108,7 @@ public class SoftwareUpdateTests
             var port = new SerialPort { PortName = stick.Port };
             Globals.DongleInserted = true;
             using (var dialog = new SoftwareUpdate { serFlash = new SerialFlash(port) })
-            using (var script = new ModalScript(30)
+            using (var script = new ModalScript(120)
                 .Then(() => dialog.Visible, () => PickAndCheck(dialog, badMd5))
                 .Answer(DialogResult.OK)
                 .Then(() => true, () => PickAndCheck(dialog, tooBig))

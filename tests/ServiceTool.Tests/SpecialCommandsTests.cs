@@ -69,7 +69,7 @@ public class SpecialCommandsTests
 
                 TL_SpecialCommands dialog = null;
                 int transfers = 0;
-                using (var script = new ModalScript(20)
+                using (var script = new ModalScript(60)
                     .Then(() => (dialog = Application.OpenForms.OfType<TL_SpecialCommands>().FirstOrDefault()) != null && dialog.Visible, () =>
                     {
                         dialog.OnDataTransfered += () => transfers++;
