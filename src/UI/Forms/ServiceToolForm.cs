@@ -693,7 +693,7 @@ namespace ServiceTool.UI.Forms
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 // Opens the chosen file with the program Windows associates with its extension.
-                Process.Start(fdlg.FileName);
+                GlobalHelper.OpenDocument(fdlg.FileName);
             }
         }
 
@@ -898,7 +898,7 @@ namespace ServiceTool.UI.Forms
 
             if (File.Exists(checklist))
             {
-                Process.Start(checklist);
+                GlobalHelper.OpenDocument(checklist);
             }
         }
 
