@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -12,7 +11,7 @@ namespace ServiceTool.UI.Forms
 	/// infrared link on load; OK then reads the EEPROM word by word, each time writing the address
 	/// to 0x2621 and reading the word at 0x2623, and lists 16 bytes per line.
 	/// </summary>
-	public class EepromExplorer : Form
+	public class EepromExplorer : PumpSettingDialog
 	{
 		#region Private Fields
 
@@ -23,42 +22,19 @@ namespace ServiceTool.UI.Forms
 		/// </summary>
 		bool _stop;
 
-		private System.ComponentModel.IContainer components = null;
-		private GroupBox groupBox1;
 		private Label lblSize;
 		private TextBox txtEeprom;
 		private ProgressBar progressBar1;
-		private Button btnCancel;
-		private Button btnOK;
 
 		#endregion
 
-		private void UpdateGUI()
-		{
-			this.btnCancel.Text = Localization.GetAppLocalString(40);
-			this.btnOK.Text = Localization.GetAppLocalString(39);
-		}
-
-		private DataManager getData;
-
 		/// <summary>
-		/// The frames carry the address of the pump that getdata serves, so corepump is not kept.
+		/// The frames carry the address of the pump that getdata serves, so corepump is not used.
 		/// </summary>
 		public EepromExplorer(DataManager getdata, CorePump corepump)
+			: base(corepump, getdata)
 		{
 			InitializeComponent();
-			UpdateGUI();
-
-			getData = getdata;
-			// Image.FromFile throws if either file is missing from the image directory.
-			btnCancel.Image = Image.FromFile(GlobalHelper.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
-			btnOK.Image = Image.FromFile(GlobalHelper.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
-		}
-
-		private void btnCancel_Click(object sender, EventArgs e)
-		{
-			this.DialogResult = DialogResult.OK;
-			this.Close();
 		}
 
 		private void EepromExplorer_FormClosing(object sender, FormClosingEventArgs e)
@@ -154,23 +130,11 @@ namespace ServiceTool.UI.Forms
 			}
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.lblSize = new System.Windows.Forms.Label();
 			this.txtEeprom = new System.Windows.Forms.TextBox();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
-			this.btnCancel = new System.Windows.Forms.Button();
-			this.btnOK = new System.Windows.Forms.Button();
 			this.groupBox1.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -179,13 +143,7 @@ namespace ServiceTool.UI.Forms
 			this.groupBox1.Controls.Add(this.progressBar1);
 			this.groupBox1.Controls.Add(this.txtEeprom);
 			this.groupBox1.Controls.Add(this.lblSize);
-			this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
-			this.groupBox1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold);
-			this.groupBox1.Location = new System.Drawing.Point(5, 10);
-			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new System.Drawing.Size(453, 317);
-			this.groupBox1.TabIndex = 0;
-			this.groupBox1.TabStop = false;
 			// 
 			// lblSize
 			// 
@@ -217,47 +175,19 @@ namespace ServiceTool.UI.Forms
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
-			this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			this.btnCancel.Location = new System.Drawing.Point(358, 333);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new System.Drawing.Size(100, 26);
-			this.btnCancel.TabIndex = 1;
-			this.btnCancel.Text = "Schließen";
-			this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.btnCancel.UseVisualStyleBackColor = true;
-			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 
 			// btnOK
 			// 
-			this.btnOK.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
-			this.btnOK.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			this.btnOK.Location = new System.Drawing.Point(252, 333);
-			this.btnOK.Name = "btnOK";
-			this.btnOK.Size = new System.Drawing.Size(100, 26);
-			this.btnOK.TabIndex = 2;
-			this.btnOK.Text = "OK";
-			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// EepromExplorer
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.BackColor = System.Drawing.Color.LightGray;
 			this.ClientSize = new System.Drawing.Size(463, 367);
-			this.Controls.Add(this.btnOK);
-			this.Controls.Add(this.btnCancel);
-			this.Controls.Add(this.groupBox1);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "EepromExplorer";
-			this.Padding = new System.Windows.Forms.Padding(5, 10, 5, 0);
-			this.ShowIcon = false;
-			this.ShowInTaskbar = false;
-			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "EEPROM-Explorer";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.EepromExplorer_FormClosing);
 			this.Load += new System.EventHandler(this.EepromExplorer_Load);

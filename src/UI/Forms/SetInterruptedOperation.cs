@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
 using ServiceTool.Util;
@@ -12,20 +11,16 @@ namespace ServiceTool.UI.Forms
 	/// over the infrared link on load, writes it on OK, and then reads it back into the same
 	/// control.
 	/// </summary>
-	public class SetInterruptedOperation : Form
+	public class SetInterruptedOperation : PumpSettingDialog
 	{
 		#region Private Fields
 
 		private string _setinterruptedoperation = Localization.GetAppLocalString(338);
 		int _parameter;
 
-		private System.ComponentModel.IContainer components = null;
-		private GroupBox groupBox1;
 		private Label lblValue;
 		private NumericUpDown nupdownValue;
 		private Label lblHinweis;
-		private Button btnCancel;
-		private Button btnOK;
 
 		#endregion
 		/// <summary>
@@ -39,35 +34,10 @@ namespace ServiceTool.UI.Forms
 			get { return _parameter; }
 		}
 
-		private void UpdateGUI()
-		{
-			this.btnCancel.Text = Localization.GetAppLocalString(40);
-			this.btnOK.Text = Localization.GetAppLocalString(39);
-		}
-
-		private CorePump corePump;
-
-		private DataManager getData;
-
 		public SetInterruptedOperation(CorePump corepump, DataManager getdata)
+			: base(corepump, getdata)
 		{
 			InitializeComponent();
-			UpdateGUI();
-
-			corePump = corepump;
-			getData = getdata;
-			// Image.FromFile throws if either file is missing from the image directory.
-			btnCancel.Image = Image.FromFile(GlobalHelper.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
-			btnOK.Image = Image.FromFile(GlobalHelper.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
-		}
-
-		/// <summary>
-		/// Also called after a successful write to close the dialog.
-		/// </summary>
-		private void btnCancel_Click(object sender, EventArgs e)
-		{
-			this.DialogResult = DialogResult.OK;
-			this.Close();
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -77,8 +47,6 @@ namespace ServiceTool.UI.Forms
 
 		private void TransferData()
 		{
-			string bs_response_error = "";
-
 			// The share of the maximum speed cannot be computed without it.
 			if (corePump.PumpMaxSpeed <= 0)
 			{
@@ -93,18 +61,7 @@ namespace ServiceTool.UI.Forms
 			CANcmd[6] = Utils.GetByteHigh(valueToSend);
 			CANcmd[7] = Utils.GetByteLow(valueToSend);
 
-			int return_value_PumpStatus = 0;
-
-			return_value_PumpStatus = getData.SetPumpValue(CANcmd, _setinterruptedoperation, ref bs_response_error);
-
-			if (return_value_PumpStatus >= 0)
-			{
-				btnCancel_Click(null, null);
-			}
-
-			//Read back the value. To be save that the value has been set correct.
-			System.Threading.Thread.Sleep(50);
-			SetInterruptedOperation_Load(null, null);
+			WriteValue(CANcmd, _setinterruptedoperation, SetInterruptedOperation_Load);
 		}
 
 		private void SetInterruptedOperation_Load(object sender, EventArgs e)
@@ -124,10 +81,7 @@ namespace ServiceTool.UI.Forms
 		/// </summary>
 		private void GetInterruptedOperationData()
 		{
-			string bs_response_error = "";
-			int return_value_PumpStatus = 0;
-
-			double value = getData.GetPumpValue(new byte[7] { 0xE0, (byte)corePump.InfraRedAddress, 0x01, 0x22, 0x0C, 0x00, 0xef }, 0.01, _setinterruptedoperation, ref bs_response_error, 8716, ref return_value_PumpStatus, 3);
+			double value = ReadValue(0x220C, 0x00, 0.01, _setinterruptedoperation, 3);
 
 			// -255 marks a failed read, and the control keeps its previous value.
 			if (value != -255)
@@ -151,41 +105,10 @@ namespace ServiceTool.UI.Forms
 			lblHinweis.Visible = (nupdownValue.Value == 0);
 		}
 
-		/// <summary>
-		/// Puts value into nup, limited to Minimum..Maximum.
-		/// </summary>
-		private void CheckMinMax(NumericUpDown nup, decimal value)
-		{
-			if (value < nup.Minimum)
-			{
-				nup.Value = nup.Minimum;
-			}
-			else if (value > nup.Maximum)
-			{
-				nup.Value = nup.Maximum;
-			}
-			else
-			{
-				nup.Value = value;
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.lblValue = new System.Windows.Forms.Label();
 			this.nupdownValue = new System.Windows.Forms.NumericUpDown();
-			this.btnCancel = new System.Windows.Forms.Button();
-			this.btnOK = new System.Windows.Forms.Button();
 			this.lblHinweis = new System.Windows.Forms.Label();
 			this.groupBox1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.nupdownValue)).BeginInit();
@@ -196,13 +119,6 @@ namespace ServiceTool.UI.Forms
 			this.groupBox1.Controls.Add(this.lblHinweis);
 			this.groupBox1.Controls.Add(this.lblValue);
 			this.groupBox1.Controls.Add(this.nupdownValue);
-			this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
-			this.groupBox1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold);
-			this.groupBox1.Location = new System.Drawing.Point(5, 10);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new System.Drawing.Size(253, 117);
-			this.groupBox1.TabIndex = 0;
-			this.groupBox1.TabStop = false;
 			// 
 			// lblValue
 			// 
@@ -225,29 +141,8 @@ namespace ServiceTool.UI.Forms
 			this.nupdownValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.nupdownValue.ValueChanged += new System.EventHandler(this.nupdownValue_ValueChanged);
 			// 
-			// btnCancel
-			// 
-			this.btnCancel.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
-			this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.btnCancel.Location = new System.Drawing.Point(158, 133);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new System.Drawing.Size(100, 26);
-			this.btnCancel.TabIndex = 1;
-			this.btnCancel.Text = "Schließen";
-			this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.btnCancel.UseVisualStyleBackColor = true;
-			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-			// 
 			// btnOK
 			// 
-			this.btnOK.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
-			this.btnOK.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.btnOK.Location = new System.Drawing.Point(52, 133);
-			this.btnOK.Name = "btnOK";
-			this.btnOK.Size = new System.Drawing.Size(100, 26);
-			this.btnOK.TabIndex = 2;
-			this.btnOK.Text = "OK";
-			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// lblHinweis
@@ -263,20 +158,7 @@ namespace ServiceTool.UI.Forms
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.BackColor = System.Drawing.Color.LightGray;
-			this.ClientSize = new System.Drawing.Size(263, 167);
-			this.Controls.Add(this.btnOK);
-			this.Controls.Add(this.btnCancel);
-			this.Controls.Add(this.groupBox1);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "SetInterruptedOperation";
-			this.Padding = new System.Windows.Forms.Padding(5, 10, 5, 0);
-			this.ShowIcon = false;
-			this.ShowInTaskbar = false;
-			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Notlaufdrehzahl einstellen...";
 			this.Load += new System.EventHandler(this.SetInterruptedOperation_Load);
 			this.groupBox1.ResumeLayout(false);
