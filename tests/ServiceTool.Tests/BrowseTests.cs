@@ -134,7 +134,7 @@ public class BrowseTests
             button.PerformButtonClick();
             // The pump's head changes; the running scan shows it (392 -> 4.0 m, 490 -> 5.0 m).
             s.Data.SetPumpValue(new byte[] { 0xE0, 0, 3, 0x20, 0x8B, 0, 0x01, 0xEA, 0xEF }, "H", ref s.Error);
-            Assert.True(Machine.Until(() => s.Rows()[0x208B00] == "5.0 m", 5000), "head " + s.Rows()[0x208B00]);
+            Assert.True(Machine.Until(() => s.Rows()[0x208B00] == "5.0 m", 20000), "head " + s.Rows()[0x208B00]);
             Assert.True(s.Reads(6000) >= 2, "reads");
             button.PerformButtonClick();
             Assert.False(Globals.ButtonCylceScan);

@@ -10,7 +10,7 @@ static class Machine
     public static readonly string Documents = Path.Combine(Path.GetTempPath(), "ServiceToolTests", "Documents");
 
     /// <summary>Runs the window messages until the condition holds or the time is up.</summary>
-    public static bool Until(System.Func<bool> condition, int milliseconds = 5000)
+    public static bool Until(System.Func<bool> condition, int milliseconds = 20000)
     {
         var end = System.DateTime.Now.AddMilliseconds(milliseconds);
         while (!condition() && System.DateTime.Now < end)

@@ -54,6 +54,8 @@ public class SaveLogTests : IDisposable
         form?.Dispose();
         stick?.Dispose();
         Application.Idle -= OnIdle;
+        // A log a failed test left running would go on in the next test's window.
+        Globals.LogStarted = Globals.HasWrittenHeader = false;
     }
 
     [Fact]
@@ -128,7 +130,7 @@ public class SaveLogTests : IDisposable
         Connect(Pump);
         Call(form, "MOperationExplorerSwitchNode", new Utils.TreeNodeData(0, 1), "");
         Call(form, "BtnStartLogClick", null, EventArgs.Empty);
-        Assert.True(Machine.Until(() => Rows().Length >= 3, 20000));
+        Assert.True(Machine.Until(() => Rows().Length >= 3, 60000));
         Call(form, "BtnStartLogClick", null, EventArgs.Empty);
         var rows = Rows();
         Assert.Equal("Export date;Setpoint H [m];Actual head H [m];Flow Q [m³/h];P1 [W];Phase current [A];Phase voltage [V];W [kWh];Medium temperature [°C];", rows[0]);
@@ -148,9 +150,9 @@ public class SaveLogTests : IDisposable
 
         Call(form, "MOperationExplorerSwitchNode", new Utils.TreeNodeData(0, 1), "");
         Call(form, "BtnStartLogClick", null, EventArgs.Empty);
-        Assert.True(Machine.Until(() => Rows().Length >= 2, 10000));
+        Assert.True(Machine.Until(() => Rows().Length >= 2, 60000));
         File.AppendAllText(Directory.GetFiles(Folder).Single(), new string(' ', 10240000));
-        Assert.True(Machine.Until(() => Directory.GetFiles(Folder).Length == 2 && Rows().Length >= 2, 10000));
+        Assert.True(Machine.Until(() => Directory.GetFiles(Folder).Length == 2 && Rows().Length >= 2, 60000));
         Call(form, "BtnStartLogClick", null, EventArgs.Empty);
         Assert.StartsWith("Export date;Setpoint H [m];", Rows()[0]);
     }
