@@ -15,7 +15,7 @@ namespace ServiceTool.UI.Forms
 	/// </summary>
 	public class PumpSettingDialog : Form
 	{
-		#region Private Fields
+		#region Fields
 
 		private System.ComponentModel.IContainer components = null;
 		protected GroupBox groupBox1;
