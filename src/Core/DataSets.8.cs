@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using FTD2XX_NET;
 using ServiceTool.UI;
 using WeifenLuo.WinFormsUI.Docking;
+using XModem;
 using ZedGraph;
 namespace ServiceTool.Core
 {

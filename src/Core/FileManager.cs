@@ -214,7 +214,9 @@ namespace ServiceTool.Core
             HSSFPicture pict1 = (HSSFPicture)patriarch.CreatePicture(anchor1, LoadImageLogo(_hssfworkbook));
             pict1.LineStyle = LineStyle.None;
 
-            HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 21); // NPOI 2 sorts the rows (18 > 3 put the chart at row 3, upside down); Resize sets the end
+            // The chart's anchor ended at row 3, above its start at row 18, which put the chart at
+            // row 3 upside down: it ends below its start, and Resize sets the real end.
+            HSSFClientAnchor anchor = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 21);
             anchor.AnchorType = AnchorType.MoveDontResize;           
             HSSFPicture pict = (HSSFPicture)patriarch.CreatePicture(anchor, LoadImage(_hssfworkbook,imageStream));
             pict.LineStyle = LineStyle.DashDotGel;
@@ -241,7 +243,9 @@ namespace ServiceTool.Core
         {
             byte[] bytes = new byte[ms.Length];
             bytes = ms.GetBuffer();                       
-            if (bytes[13] == 0) { bytes[13] = 1; bytes[15] = bytes[17] = 96; } // Mono writes JFIF density 1:1 without unit (read as 1 dpi); 96 dpi as on Windows
+            // Mono writes the JFIF density 1:1 without a unit, which is read as 1 dpi and makes
+            // Resize fail: the picture gets 96 dpi, as on Windows.
+            if (bytes[13] == 0) { bytes[13] = 1; bytes[15] = bytes[17] = 96; }
             return wb.AddPicture(bytes, PictureType.JPEG);            
         }
 
@@ -284,7 +288,10 @@ namespace ServiceTool.Core
 
         private static void CreateCell(int row, int cell, HSSFSheet sheet, HSSFCellStyle style, string value)
         {
-            HSSFCell canoCell = (HSSFCell)(sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(cell); // NPOI 2's CreateRow drops the row's other cells
+            // CreateRow on a row that exists replaces it and drops its other cells (Save2File's
+            // report says so too), so each row kept only its last cell: a row that exists is
+            // taken as it is.
+            HSSFCell canoCell = (HSSFCell)(sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(cell);
             canoCell.CellStyle = style;
             canoCell.SetCellValue(value);
         }
@@ -308,6 +315,8 @@ namespace ServiceTool.Core
             sheet1.CreateRow(3).CreateCell(0).SetCellValue(GlobalHelper.Land + " " + GlobalHelper.Plz + " " + GlobalHelper.Ort);
             sheet1.CreateRow(4).CreateCell(0).SetCellValue(GlobalHelper.Web);
 
+            // Each label's row is created once: a second CreateRow on the same row would drop the
+            // label and leave only the value.
             sheet1.CreateRow(6).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogPumpenNummer));
             sheet1.GetRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
             sheet1.CreateRow(7).CreateCell(0).SetCellValue(Localization.GetAppLocalString((int)AppStrings.LogSAPAuftragsnummer));

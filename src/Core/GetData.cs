@@ -127,10 +127,6 @@ namespace ServiceTool.Core
             }
         }
 
-        /// <summary>
-        /// CANcomm is accepted but not stored. The brand check must run after the field
-        /// initializers so that it can override the default row colours.
-        /// </summary>
         public ConnectControl connectControl;
 
         /// <summary>
@@ -165,6 +161,10 @@ namespace ServiceTool.Core
             return PumpDataMediator.Instance.ReadPumpData(Encoding.ASCII, (byte)this.corePump.InfraRedAddress, this.corePump.CommunicationInterface, CommandEnum.ID_STRING);
         }
 
+        /// <summary>
+        /// CANcomm is accepted but not stored. The brand check must run after the field
+        /// initializers so that it can override the default row colours.
+        /// </summary>
         public DataManager(FastIRSerial irfast, SlowIRSerial irslow, CorePump pump, SerialCAN CANcomm)
         {
             this.irFast = irfast;

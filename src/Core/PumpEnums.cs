@@ -30,6 +30,8 @@ namespace ServiceTool.Core
             DpKonstant = 0x01,
             DpVariabel = 0X02,
             DpTemperatur = 0X03,
+            Speed1 = 0x03,
+            Speed2 = 0x04,
             Steller = 0x05,
             Pid = 0x06
         };

@@ -43,7 +43,7 @@ namespace ServiceTool.UI.Forms
                 this.nupSetpoint.Maximum = (decimal)readeddata.MaxValue;
                 if (this.corePump.PumpenFamilie == PumpenFamilie.Stratos)
                 {
-                    if (readeddata.ControlMode != 4) // Speed2
+                    if (readeddata.ControlMode != (int)ControlMode.Speed2)
                     {
                         // For Stratos the raw setpoint arrives in tenths unless the mode is
                         // Speed2, so 235 is shown as 23.5. In Speed2 the raw value is shown as it
@@ -51,7 +51,7 @@ namespace ServiceTool.UI.Forms
                         // outside the Minimum and Maximum set just above, and the outer catch then
                         // silently abandons the rest of the load.
                         this.nupSetpoint.Value = (decimal)(readeddata.Setvalue) / 10;
-                        if (readeddata.ControlMode != 3) // Speed1
+                        if (readeddata.ControlMode != (int)ControlMode.Speed1)
                         {
                             this.gbAutonacht.Enabled = true;
                         }
@@ -64,7 +64,7 @@ namespace ServiceTool.UI.Forms
                 }
                 else if (this.corePump.PumpenFamilie == PumpenFamilie.Ile)
                 {
-                    if (readeddata.ControlMode != 3) // Speed1
+                    if (readeddata.ControlMode != (byte)ControlMode.Speed1)
                     {
                         this.nupSetpoint.Value = (decimal)(readeddata.Setvalue) / 10;
                         this.gbAutonacht.Enabled = false;
