@@ -392,6 +392,9 @@ namespace ServiceTool.UI.Forms
 
                     if (e.Button == MouseButtons.Left)
                     {
+                        // Windows selects the clicked node before it raises NodeMouseClick, Mono
+                        // only after it: the node is selected here as Windows has it.
+                        e.Node.TreeView.SelectedNode = e.Node;
                         // The tree is disabled until someone calls SetIsBusy(false). The handler
                         // for SwitchNode is expected to do that, or the panel stays locked.
                         SetIsBusy(true);
