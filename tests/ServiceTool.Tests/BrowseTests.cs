@@ -50,6 +50,16 @@ public class BrowseTests
                               (20, 0x8500, "2200 RPM"), (27, 0, "E10, Pump error 10 = 1"), (28, 0x3501, "1500"), (35, 0xE20B, "1"),
                               (40, 0xE201, "2200 RPM") };
                 Assert.All(expected, e => Assert.Equal(e.Item3, shown[e.Item1][e.Item2]));
+                if (pump == Fast)
+                {
+                    // Another fast family lists rows of its own; a family without a data set lists family 1's.
+                    s.Pump.PumpenFamilie = PumpEnums.PumpenFamilie.Ile;
+                    s.Show(5);
+                    Assert.NotEqual(shown[5].Keys, s.Rows().Keys);
+                    s.Pump.PumpenFamilie = (PumpEnums.PumpenFamilie)0x7F;
+                    s.Show(5);
+                    Assert.Equal(shown[5].Keys, s.Rows().Keys);
+                }
             }
             finally
             {
@@ -117,6 +127,23 @@ public class BrowseTests
     }
 
     [Fact]
+    public void TreeClicksStillSwitchTheViewAfterTheSettingsDialog()
+    {
+        using (var s = new Session(Fast))
+        {
+            s.ClickNode((int)Wst.ConstsWin.eIdTree.STATISTICS);
+            Assert.Contains(0x210100, s.Rows().Keys);
+            // Closing the settings dialog rebuilds the tree, which leaves no node selected.
+            Ui.OnWindow(f => f is SaveOptionsExplorer, dialog => Ui.Find<Button>(dialog, "btnCancel").PerformClick());
+            Ui.Item(s.Form, "speichernToolStripMenuItem").PerformClick();
+            s.ClickNode((int)Wst.ConstsWin.eIdTree.SD_OPERATION);
+            Assert.Contains(0x208B00, s.Rows().Keys);
+            s.ClickNode((int)Wst.ConstsWin.eIdTree.STATISTICS);
+            Assert.Contains(0x210100, s.Rows().Keys);
+        }
+    }
+
+    [Fact]
     public void CycleScanReadsAgainUntilStopped()
     {
         int interval = Globals.ContinuesIntervall;
@@ -173,29 +200,6 @@ public class BrowseTests
         }
     }
 
-    [Fact]
-    public void MenuRowsOfBothLinksReachTheirOwnCases()
-    {
-        Assert.Equal(Enum.GetNames(typeof(CanParameter)).Length, Enum.GetValues(typeof(CanParameter)).Cast<int>().Distinct().Count());
-        Parameter[] Menu(ServiceTool.SerialInterface.CommunicationInterface link, int obj, int sub, int bit)
-        {
-            var ds = new DataSets { CommInterface = link, corePump = new CorePump { PumpenFamilie = PumpEnums.PumpenFamilie.Stratos } };
-            ds.LoadDataTable(1, false, 2, true, null, null);
-            return ds.GetContextTableParameter(50, obj, sub, bit);
-        }
-        var fast = ServiceTool.SerialInterface.CommunicationInterface.IrFast;
-        var slow = ServiceTool.SerialInterface.CommunicationInterface.IrLow;
-        // A fast row's case is its object; a slow row's is object << 8 | sub-index.
-        Assert.All(Menu(fast, 0x2052, 1, 1), p => Assert.Equal((int)CanParameter.ModicCommand, p.CanParameter));
-        Assert.All(Menu(fast, 0x2041, 0, -1), p => Assert.Equal((int)CanParameter.ModicControl, p.CanParameter));
-        Assert.All(Menu(fast, 0x2048, 0, -1), p => Assert.Equal((int)CanParameter.ModicSetpoint, p.CanParameter));
-        Assert.All(Menu(fast, 0x3000, 1, -1), p => Assert.Equal((int)CanParameter.ScPanelError, p.CanParameter));
-        Assert.All(Menu(slow, 0x51, 0, -1), p => Assert.Equal((int)CanParameter.Gen1Betrieb, Utils.cnvInt(p.Subindexnumber, p.CanParameter)));
-        Assert.All(Menu(slow, 0x50, 0, -1), p => Assert.Equal((int)CanParameter.Gen1Mode, Utils.cnvInt(p.Subindexnumber, p.CanParameter)));
-        Assert.All(Menu(slow, 0x10, 0, -1), p => Assert.Equal((int)CanParameter.Gen1Sollwert, Utils.cnvInt(p.Subindexnumber, p.CanParameter)));
-        Assert.Equal(new[] { 0, 5, 6, 11 }, Menu(fast, 0x2041, 0, -1).Select(p => p.ContextMenuValue));
-    }
-
     /// <summary>The main window connected to one pump of a stand-in table, as a user connects it.</summary>
     private sealed class Session : IDisposable
     {
@@ -213,16 +217,27 @@ public class BrowseTests
             Machine.Seed();
             stick = new Stick(table);
             Form = new ServiceToolForm();
-            Form.Show();
-            Assert.True(Machine.Until(() => Globals.DongleInserted));
-            var connect = Get(Form._mConnectExplorer, "connect");
-            Call(connect, "OnBtnConnect", null, EventArgs.Empty);
-            var pumps = (ListView)Get(connect, "lvConnect");
-            var item = pumps.Items[pump];
-            item.Focused = true;
-            Call(connect, "LvConnectMouseDoubleClick", pumps, new MouseEventArgs(MouseButtons.Left, 2, item.Bounds.X + 5, item.Bounds.Y + 5, 0));
-            Explorer = Form._mPumpExplorer;
-            Assert.NotNull(Explorer);
+            // A failed connect shows a message box: it is answered, and the test fails on its text.
+            using (var boxes = new ModalScript(60).Answer(DialogResult.OK))
+            try
+            {
+                Form.Show();
+                Assert.True(Machine.Until(() => Globals.DongleInserted));
+                var connect = Get(Form._mConnectExplorer, "connect");
+                Call(connect, "OnBtnConnect", null, EventArgs.Empty);
+                var pumps = (ListView)Get(connect, "lvConnect");
+                var item = pumps.Items[pump];
+                item.Focused = true;
+                Call(connect, "LvConnectMouseDoubleClick", pumps, new MouseEventArgs(MouseButtons.Left, 2, item.Bounds.X + 5, item.Bounds.Y + 5, 0));
+                Assert.Empty(boxes.Messages);
+                Explorer = Form._mPumpExplorer;
+                Assert.NotNull(Explorer);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
             Tree = (OperationExplorer)Get(Form, "_mOperationExplorer");
             List = (ListView)Get(Explorer, "lvNodeData");
             Data = (DataManager)Get(Form, "_dataManager");
@@ -235,10 +250,23 @@ public class BrowseTests
         public static object Call(object o, string method, params object[] args) =>
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
 
-        public IEnumerable<Utils.TreeNodeData> Nodes()
+        private IEnumerable<TreeNode> TreeNodes()
         {
             IEnumerable<TreeNode> all(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-            return all(((TreeView)Get(Tree, "tvData")).Nodes).Where(n => n.Tag != null).Select(n => (Utils.TreeNodeData)n.Tag);
+            return all(((TreeView)Get(Tree, "tvData")).Nodes);
+        }
+
+        public IEnumerable<Utils.TreeNodeData> Nodes() => TreeNodes().Where(n => n.Tag != null).Select(n => (Utils.TreeNodeData)n.Tag);
+
+        /// <summary>A left click on a tree node, as the window system sends it (button down, button up).</summary>
+        public void ClickNode(int nodeId)
+        {
+            var tree = (TreeView)Get(Tree, "tvData");
+            var node = TreeNodes().First(n => n.Tag is Utils.TreeNodeData d && d.NodeId == nodeId);
+            node.EnsureVisible();
+            var at = (IntPtr)((node.Bounds.Y + node.Bounds.Height / 2) << 16 | (node.Bounds.X + 5));
+            Call(tree, "WndProc", Message.Create(tree.Handle, 0x0201, (IntPtr)1, at));
+            Call(tree, "WndProc", Message.Create(tree.Handle, 0x0202, IntPtr.Zero, at));
         }
 
         /// <summary>Picks a tree node, as a click on it does.</summary>

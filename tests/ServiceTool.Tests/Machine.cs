@@ -3,7 +3,8 @@ using Microsoft.Win32;
 
 /// <summary>
 /// Seeds the Windows settings the program reads from the registry (Mono keeps them in files), as an
-/// installed machine has them: the documents folder and the installer's brand.
+/// installed machine has them: the documents folder and the installer's brand; and the program's
+/// folder under ApplicationData.
 /// </summary>
 static class Machine
 {
@@ -28,5 +29,8 @@ static class Machine
             k.SetValue("Personal", Documents);
         using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\LORROBEX\LORROBEX Service Tool"))
             k.SetValue("BrandType", 1, RegistryValueKind.DWord);
+        // The folder the program's start makes under ApplicationData (Application.UserAppDataPath;
+        // under the test runner that path is named after the runner).
+        Directory.CreateDirectory(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "LORROBEX SE", "LORROBEX Service Tool"));
     }
 }

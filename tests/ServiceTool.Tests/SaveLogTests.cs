@@ -39,6 +39,7 @@ public class SaveLogTests : IDisposable
     private static string Folder => Settings.Default.SaveFilePath.Replace('\\', '/');
 
     private readonly List<string> messages = new List<string>();
+    private readonly string path = Environment.GetEnvironmentVariable("PATH");
     private ServiceToolForm form;
     private Stick stick;
 
@@ -56,6 +57,7 @@ public class SaveLogTests : IDisposable
         Application.Idle -= OnIdle;
         // A log a failed test left running would go on in the next test's window.
         Globals.LogStarted = Globals.HasWrittenHeader = false;
+        Environment.SetEnvironmentVariable("PATH", path);
     }
 
     [Fact]

@@ -55,8 +55,6 @@ public class SoftwareUpdateTests
     public void MenuUpdateFlashesTheStickAfterItsReplugAndCheckThenReadsTheNewVersion()
     {
         Machine.Seed();
-        // The program's start makes its folder under ApplicationData (Application.UserAppDataPath).
-        Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LORROBEX SE", "LORROBEX Service Tool"));
         string image = Path.Combine(Folder, "flashed.bin");
         File.Delete(image);
         string bin = BinFile("update-0124.bin", 3000, 0x0124);

@@ -64,8 +64,10 @@ public class WizardTests
     public void SavedSettingsFileOpensBackAndOneOfAnotherPumpTypeIsRefused()
     {
         string folder = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid());
+        string saveFilePath = ServiceTool.Properties.Settings.Default.SaveFilePath;
         using (new Stick(Stick.Table(Table)))
         using (var form = AsUser.Connected())
+        try
         {
             ServiceTool.Properties.Settings.Default.SaveFilePath = folder;
             AsUser.Modal(() => AsUser.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
@@ -90,6 +92,10 @@ public class WizardTests
                 twin.AutoresetTime = 200;
                 string other = Path.Combine(folder, "twin.wsf");
                 ServiceFileManager.SaveFile(other, "", twin);
+                // Every field reads back as written, in the 55-byte record.
+                Assert.Equal(55, new FileInfo(other).Length);
+                var back = ServiceFileManager.ReadFile(other, "");
+                Assert.All(typeof(WSF).GetFields(), f => Assert.Equal(f.GetValue(twin), f.GetValue(back)));
                 string hint = null;
                 AsUser.Modal(() => AsUser.Get<ToolStripButton>(wizard, "btnOpen").PerformClick(),
                     dialog => AsUser.ChooseFile(dialog, other), box => { hint = AsUser.MessageText(box); box.Close(); });
@@ -99,6 +105,10 @@ public class WizardTests
                 wizard.Close();
             });
             form.Close();
+        }
+        finally
+        {
+            ServiceTool.Properties.Settings.Default.SaveFilePath = saveFilePath;
         }
     }
 }
