@@ -46,6 +46,12 @@ sealed class Stick : IDisposable
         Process.Start("kill", "-USR1 " + process.Id).WaitForExit();
     }
 
+    /// <summary>Has the pumps read the table again (the stand-in's SIGHUP), after a test edited it.</summary>
+    public void Reload()
+    {
+        Process.Start("kill", "-HUP " + process.Id).WaitForExit();
+    }
+
     public void Dispose()
     {
         process.StandardInput.Close();
