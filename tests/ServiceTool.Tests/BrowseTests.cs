@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ServiceTool.Core;
 using ServiceTool.UI.Forms;
-using ServiceTool.Util;
 using Xunit;
 
 /// <summary>
