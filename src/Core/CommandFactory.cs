@@ -6,8 +6,9 @@ using FTD2XX_NET;
 namespace ServiceTool.Core
 {
     /// <summary>
-    /// Singleton that builds IR read telegrams. Each telegram is a mode start byte, the pump
-    /// address, a mode read code, the command payload from that mode's table, and IR_MESSAGE_END.
+    /// Singleton that builds IR read and write telegrams. Each telegram is a mode start byte, the
+    /// pump address, a mode read code or IR_WRITE, the command payload from that mode's table, and
+    /// IR_MESSAGE_END.
     /// </summary>
     public class CommandFactory
     {
@@ -106,13 +107,21 @@ namespace ServiceTool.Core
 
             if (mode.Equals(CommunicationInterface.IrFast))
             {
-                return GetIRFastReadCommand(commandName, pumpAdress);
+                return GetIRWriteCommand(IR_FAST_FIRST, irFastCommands, commandName, pumpAdress);
             }
             else if (mode.Equals(CommunicationInterface.IrLow))
             {
-                return GetIRSlowReadCommand(commandName, pumpAdress);
+                return GetIRWriteCommand(IR_SLOW_FIRST, irSlowCommands, commandName, pumpAdress);
             }
             return returnValue;
+        }
+
+        private byte[] GetIRWriteCommand(byte first, Dictionary<CommandEnum, byte[]> table, CommandEnum commandName, byte pumpAdress)
+        {
+            List<byte> converted = new List<byte> { first, pumpAdress, IR_WRITE };
+            converted.AddRange(table[commandName]);
+            converted.Add(IR_MESSAGE_END);
+            return converted.ToArray();
         }
 
 
