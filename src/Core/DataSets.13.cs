@@ -144,8 +144,8 @@ namespace ServiceTool.Core
                     setpointFormat = 4;
                 }
                 // This row is built through anzeigen.NewRow and added directly, not through
-                // AddItem. The array advances index with index++ inside it, and the line after the
-                // add advances it again, so the next row starts two positions further on.
+                // AddItem. The array takes the current index, and the line after the add advances
+                // it, so the next row starts one position further on.
                 this.row = this.anzeigen.NewRow();
                 // The scale is 0.01, so a raw reading of 1250 is shown as 12.50.
                 this.row.ItemArray = new object[]
@@ -166,7 +166,7 @@ namespace ServiceTool.Core
                     setpointText,
                     4,
                     setpointFormat,
-                    index++,
+                    index,
                     -1,
                     0,
                     1,
