@@ -268,13 +268,13 @@ namespace ServiceTool.Core
             // single element is null; callers must check for a null entry, not for an empty array.
             if (foundRows.Length >= 1)
             {
-                 par = new Parameter[foundRows.Length];
+                 par = new Parameter[Counter + foundRows.Length];
                  // Rows arrive ordered by parameterOffset, so the array order follows the display
                  // offset rather than the insertion order of the table.
                  foreach (DataRow eachrow in foundRows)
                  {
-                     // Counter starts at StartCounter but the array holds only foundRows.Length
-                     // slots, so any StartCounter above zero overruns the array on the last rows;
+                     // Counter starts at StartCounter and the array holds StartCounter plus
+                     // foundRows.Length slots, so every row fits;
                      // callers pass the index the first row lands at.
                      par[Counter] = new Parameter();
                      par[Counter].GUIFolderID = Convert.ToInt32(eachrow[DT_ID_FOLDER]);
@@ -359,7 +359,7 @@ namespace ServiceTool.Core
 
             if (foundRows.Length >= 1)
             {
-                 par = new Parameter[foundRows.Length];
+                 par = new Parameter[Counter + foundRows.Length];
                  foreach (DataRow eachrow in foundRows)
                  {
                      par[Counter] = new Parameter();
