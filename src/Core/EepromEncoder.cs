@@ -94,7 +94,7 @@ namespace ServiceTool.Core
             {
                 var result = fileReader.ReadLine();
                 if (result != null)
-                    result = result.Substring(0, result.IndexOf(":" + 1)).Trim();
+                    result = result.Substring(0, result.IndexOf(":") + 1).Trim();
                 if (result != null)
                 {
                     var tmparray = result.Split(' ');
