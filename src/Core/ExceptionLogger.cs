@@ -91,6 +91,7 @@ namespace ServiceTool.Core
 				message += "Beim Speichern eines ausführlichen Fehlerberichts ist ein Fehler aufgetreten.\n\n";
 			}
 			message += "Falls das Problem weiterhin bestehen sollte, wenden Sie sich bitte an den Programmentwickler.";
+			System.Windows.Forms.MessageBox.Show(message, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
 		}
 
