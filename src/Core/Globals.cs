@@ -289,7 +289,7 @@ namespace ServiceTool.Core
             for (int i = 0; i < appendingTexts.Length; i++)
             {
                 if (!String.IsNullOrEmpty(appendingTexts[i]))
-                    body += "_" + appendingTexts[i];
+                    body += "_" + AdjustPath(appendingTexts[i]);
             }
             return body;
         }
