@@ -31,8 +31,10 @@ namespace ServiceTool.Core
                 // Create Source and Destination Rectangles
                 Rectangle _SrcRect = new Rectangle(0, _Image.Size.Height, _Image.Size.Width, _Image.Size.Height);
                 // Integer division truncates the result. A reflectivity of 0 gives a height of 0,
-                // and the Bitmap constructor then throws.
+                // and then only the original image is returned.
                 int Reflectheight = (_Image.Height * _Reflectivity / 255);
+                if (Reflectheight <= 0)
+                    return _Temp;
 
                 Image _Reflection = new Bitmap(_Image.Width, Reflectheight);     // New Image the size of the reflection
 
@@ -85,6 +87,8 @@ namespace ServiceTool.Core
                 // Create Source and Destination Rectangles
                 Rectangle _SrcRect = new Rectangle(0, _Image.Size.Height, _Image.Size.Width, _Image.Size.Height);
                 int Reflectheight = (_Image.Height * _Reflectivity / 255);
+                if (Reflectheight <= 0)
+                    return _Temp;
 
                 Image _Reflection = new Bitmap(_Image.Width, Reflectheight);     // New Image the size of the reflection
 
