@@ -218,6 +218,8 @@ namespace ServiceTool.Core
             }
             catch (Exception)
             {
+                if (FlashStateInt != null)
+                    FlashStateInt(-1);
                 return;
             }
             finally
