@@ -121,7 +121,8 @@ namespace ServiceTool.GUI_Forms
                 if (xmlFirmInfo.Language != null)
                 {
                     int index = Localization.Language.FindIndex(language => language == xmlFirmInfo.Language);
-                    Settings.Default.lang = (byte)index;
+                    Settings.Default.lang = index >= 0 ? (byte)index
+                        : (byte)(Globals.BrandType == Globals.EnBrandTypes.BtDorvitix ? 2 : 0);
                     Settings.Default.Save();
                 }
                 else
