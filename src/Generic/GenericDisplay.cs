@@ -1235,10 +1235,10 @@ namespace ServiceTool.Generic {
             }
             else
             {
-                // The value is rounded to DecimalPlaces and then formatted with "f1". For example,
-                // 3.456 with two places rounds to 3.46 and shows as "3.5". Only the setvalue is
-                // drawn in this branch.
-                Renderer.DrawSetvalue(g, rectSetvalue, Math.Round(this.CurrentValue, setValueDecimalPlaces).ToString("f1"));
+                // The value is rounded to DecimalPlaces and then formatted with that many places.
+                // For example, 3.456 with two places rounds to 3.46 and shows as "3.46". Only the
+                // setvalue is drawn in this branch.
+                Renderer.DrawSetvalue(g, rectSetvalue, Math.Round(this.CurrentValue, setValueDecimalPlaces).ToString("f" + setValueDecimalPlaces.ToString()));
             }
         }
 
