@@ -256,9 +256,8 @@ namespace ServiceTool.SerialInterface
 		private int ReadData(ref byte[] buffer, int offset, int count)
 		{
 			int received = rs232Port.Read(buffer, offset, count);
-			// Clears the port after each read, so bytes arriving after this call but before the
-			// frame completes are lost.
-			rs232Port.DiscardInBuffer();
+			// Clears the output buffer after each read; input still arriving is kept for the
+			// next poll so the frame can complete.
 			rs232Port.DiscardOutBuffer();
 
 			return received;
@@ -287,13 +286,13 @@ namespace ServiceTool.SerialInterface
 			{
 				Thread.Sleep(IdleTaskTime);
 
-				// Input larger than receivedData is left unread, because reading it would overrun
-				// the buffer.
+				// Input larger than receivedData is left unread, and a chunk larger than the space
+				// left is read only as far as it fits, because reading more would overrun the buffer.
 				if ((rs232Port.BytesToRead > 0) && (rs232Port.BytesToRead <= receivedData.Length))
 				{
 					if (rs232Port.BytesToRead > 0)
 					{
-						count += ReadData(ref receiveTemp, count, rs232Port.BytesToRead);
+						count += ReadData(ref receiveTemp, count, Math.Min(rs232Port.BytesToRead, receiveTemp.Length - count));
 
 						int startPos = -1;
 						// Start bytes are tried in list order, so an earlier flag anywhere in the
