@@ -36,7 +36,7 @@ namespace ServiceTool.SerialInterface
 
 		/// <summary>
 		/// Sends a carriage return and returns the first byte received within 500 ms. A second try
-		/// follows, but it always returns 0.
+		/// follows, and 0 is returned if neither try gets a reply.
 		/// </summary>
 		public byte EnterFlashMode()
 		{
@@ -55,7 +55,7 @@ namespace ServiceTool.SerialInterface
 				Thread.Sleep(50);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
 					ClearBuffer();
 					return result;
@@ -65,17 +65,19 @@ namespace ServiceTool.SerialInterface
 
 			data = new byte[] { (byte)'\r' };
 			rs232Port.Write(data, 0, 1);
+			time = DateTime.Now;
 
 			do
 			{
 				Thread.Sleep(50);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
+					ClearBuffer();
+					return result;
 				}
-				// The time is not reset, so the second wait has already expired and its loop runs
-				// only once.
+				// The time is reset before the second wait, so it also lasts up to 500 ms.
 				diffTime = DateTime.Now.Subtract(time);
 			} while (diffTime.TotalMilliseconds <= 500);
 
@@ -107,7 +109,7 @@ namespace ServiceTool.SerialInterface
 				Thread.Sleep(100);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
 					break;
 				}
@@ -136,7 +138,7 @@ namespace ServiceTool.SerialInterface
 				Thread.Sleep(100);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
 					break;
 				}
@@ -165,7 +167,7 @@ namespace ServiceTool.SerialInterface
 				Thread.Sleep(100);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
 					break;
 				}
@@ -197,7 +199,7 @@ namespace ServiceTool.SerialInterface
 				Thread.Sleep(100);
 				if (rs232Port.BytesToRead > 0)
 				{
-					rs232Port.Read(buffer, 0, rs232Port.BytesToRead);
+					rs232Port.Read(buffer, 0, Math.Min(rs232Port.BytesToRead, buffer.Length));
 					result = buffer[0];
 					break;
 				}
