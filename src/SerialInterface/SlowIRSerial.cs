@@ -117,9 +117,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                readResult = -1;
             }
             catch
             {
+                readResult = -1;
             }
             finally
             {
@@ -334,8 +336,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch(System.IO.IOException){}
-            catch{}
+            catch(System.IO.IOException){ readResult = -1; }
+            catch{ readResult = -1; }
 
             return readResult;
         }
@@ -439,8 +441,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch(System.IO.IOException){}
-            catch{}
+            catch(System.IO.IOException){ readResult = -1; }
+            catch{ readResult = -1; }
 
             return readResult;
         }
@@ -520,8 +522,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch(System.IO.IOException){}
-            catch{}
+            catch(System.IO.IOException){ readResult = -1; }
+            catch{ readResult = -1; }
 
             return readResult;
         }
@@ -573,8 +575,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch(System.IO.IOException){}
-            catch{}
+            catch(System.IO.IOException){ readResult = -1; }
+            catch{ readResult = -1; }
             finally
             {
                 this.ChangeReadTimeout(405);
@@ -619,8 +621,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch (System.IO.IOException) { }
-            catch { }
+            catch (System.IO.IOException) { readResult = -1; }
+            catch { readResult = -1; }
             finally
             {
                 this.ChangeReadTimeout(405);
@@ -680,8 +682,8 @@ namespace ServiceTool.SerialInterface
                 ClearBuffer();
 
             }
-            catch(System.IO.IOException){}
-            catch{}
+            catch(System.IO.IOException){ readResult = -1; }
+            catch{ readResult = -1; }
 
             return readResult;
         }
