@@ -424,6 +424,7 @@ namespace ServiceTool.UI.Controls.ConnectControl
     {
       var retVal = false;
 
+      if (_isGettingData) return false;
       try
       {
         if (!_isGettingData)
@@ -942,7 +943,7 @@ namespace ServiceTool.UI.Controls.ConnectControl
         _corePump.PumpenFamilie = PumpEnums.PumpenFamilie.Ile;
       }
       else if ((pumpName.ToLower().StartsWith("st") ||
-                pumpName.ToLower().StartsWith("si")) && _corePump.PumpenFamilie != PumpEnums.PumpenFamilie.Ile)
+                pumpName.ToLower().StartsWith("sir")) && _corePump.PumpenFamilie != PumpEnums.PumpenFamilie.Ile)
       {
         _corePump.PumpenFamilie = PumpEnums.PumpenFamilie.Stratos;
       }
