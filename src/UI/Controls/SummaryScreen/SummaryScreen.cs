@@ -11,8 +11,8 @@ namespace ServiceTool.UI.Controls.SummaryScreen
 {
     /// <summary>
     /// Summary panel for one pump. A host sets GenericPump, calls the Init and Set methods to fill
-    /// the view, and listens to the three events for user changes. Apart from PowerMainsMax in
-    /// SetMeasValue, this control only reads from the pump.
+    /// the view, and listens to the three events for user changes. This control only reads from
+    /// the pump.
     /// </summary>
     public class SummaryScreen : UserControl
     {
@@ -824,8 +824,8 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                 // Minimum..Maximum, so the pump's set value is clamped first. When the maximum is
                 // not above the minimum, the previous Value is kept.
                 nupSetValue.Value = this.MinMax((decimal)this.GenericPump.SetValue,
-                                       (decimal)this.GenericPump.MaximumValue,
-                                       (decimal)this.GenericPump.MinimumValue);
+                                       nupSetValue.Maximum,
+                                       nupSetValue.Minimum);
             }
 
             //US controller set pressure in ft
@@ -840,7 +840,8 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                         // Value into each new range as it changes. This branch covers only
                         // head-based modes: anything but Steller on IrLow, and neither Steller nor
                         // Pid on IrFast.
-                        nupSetValue.Maximum = (decimal)UnitConversion.Meter2Feet(this.GenericPump.MaximumValue);
+                        nupSetValue.Maximum = (this.GenericPump.MaximumValue == float.MaxValue) ? decimal.MaxValue
+                            : (decimal)UnitConversion.Meter2Feet(this.GenericPump.MaximumValue);
                     nupSetValue.Minimum = (decimal)UnitConversion.Meter2Feet(this.GenericPump.MinimumValue);
                     // The comparison is made in metres against the pump's limit. The assignment
                     // uses the limit that was already converted to feet.
@@ -850,7 +851,9 @@ namespace ServiceTool.UI.Controls.SummaryScreen
                     }
                     else
                     {
-                        nupSetValue.Value = (decimal)UnitConversion.Meter2Feet(this.GenericPump.SetValue);
+                        nupSetValue.Value = this.MinMax((decimal)UnitConversion.Meter2Feet(this.GenericPump.SetValue),
+                                               nupSetValue.Maximum,
+                                               nupSetValue.Minimum);
                     }
                     nupSetValue.Increment = (decimal)UnitConversion.Meter2Feet(0.1);
                 }
@@ -1178,17 +1181,18 @@ namespace ServiceTool.UI.Controls.SummaryScreen
             curPowerRow.SubItems.Add(this.CheckForInvalidValue(this.GenericPump.PowerMains, powerResolution, curPower, false));
             if (this.GenericPump.CommunicationInterface == SerialInterface.CommunicationInterface.IrFast)
             {
-                if (Globals.ProgramUnits == Globals.ConversionUnits.American)
+                float powerMainsMax = this.GenericPump.PowerMainsMax;
+                if (Globals.ProgramUnits == Globals.ConversionUnits.American && powerMainsMax != -255f)
                 {
-                    // This writes the horsepower figure back into the pump object, so from here on
-                    // PowerMainsMax holds hp instead of W for every later reader.
-                    this.GenericPump.PowerMainsMax = (float)UnitConversion.Watt2HP(this.GenericPump.PowerMainsMax);
+                    // The horsepower figure is kept locally, so the pump object keeps
+                    // PowerMainsMax in W.
+                    powerMainsMax = (float)UnitConversion.Watt2HP(this.GenericPump.PowerMainsMax);
                 }
                 // Only IrFast gets a maximum-power cell. The IrLow power row has a single value
                 // cell.
-                string powerMax = (this.GenericPump.PowerMainsMax == -255f) ? Localization.GetAppLocalString(251)
+                string powerMax = (powerMainsMax == -255f) ? Localization.GetAppLocalString(251)
                     : "(" + Localization.GetAppLocalString(539) + ". "
-                    + this.GenericPump.PowerMainsMax.ToString(powerResolution) + curPower + ")";
+                    + powerMainsMax.ToString(powerResolution) + curPower + ")";
                 curPowerRow.SubItems.Add(powerMax);
             }
 
