@@ -225,7 +225,7 @@ namespace ServiceTool.UI.Forms
             if (Globals.ProgramUnits == Globals.ConversionUnits.American)
             {
                 _strFlowUnit = "US GPM";
-                _fFlow = UnitConversion.m3ph2USgpm(_fFlow);
+                if (_fFlow != 65535) _fFlow = UnitConversion.m3ph2USgpm(_fFlow);
             }
 
             _gpHistogramPane.XAxis.Title.Text = StrFlow + StrUnitSeparator + _strFlowUnit;
