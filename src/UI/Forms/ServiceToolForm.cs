@@ -613,9 +613,16 @@ namespace ServiceTool.UI.Forms
             cANToolStripMenuItem.Checked = false;
 
             // Opens the shared port if needed. The same instance is also used by both IR wrappers.
-            if(!_rs232Port.IsOpen)
+            try
             {
-                _rs232Port.Open();
+                if(!_rs232Port.IsOpen)
+                {
+                    _rs232Port.Open();
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.ShowHint(ex.Message, Localization.GetAppLocalString(0), Localization.GetAppLocalString(1));
             }
             _corePump.CommunicationInterface = CommunicationInterface.None;
         }
