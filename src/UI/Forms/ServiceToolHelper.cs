@@ -370,9 +370,7 @@ namespace ServiceTool.UI.Forms
             
             string serialNumber = "";
             uint deviceCount = 0;
-            // This call writes WMI device lists to the console and blocks on Console.ReadLine
-            // before the FTDI query runs.
-            test();
+
 
            
             try
