@@ -343,11 +343,11 @@ namespace ServiceTool.UI.Forms
                     // get IST-Daten for Q-Limit
                     qLimitStartValue = gdGetData.GetPumpQLimit();
                     // A limit of 0 means switched off. Any positive value ticks the box and loads
-                    // the value, which must then lie within the range above.
+                    // the value, clamped to the range above.
                     if (qLimitStartValue > 0)
                     {
                         chbQLimit.Checked = true;
-                        nupQLimit.Value = (decimal)qLimitStartValue;
+                        CheckMinMax((decimal)qLimitStartValue, nupQLimit);
                     }
                     else
                     {
