@@ -183,25 +183,31 @@ namespace ServiceTool.UI.Forms
             this.tbHinweis.WordWrap = false;
             this.btnCheck.Click -= this.btnCheck_Click;
             this.btnCancel.Click -= this.btnCancel_Click;
-            // A new updater is created for each flash, with its own event subscriptions.
-            RenesasSoftwareUpdate swUpdate = new RenesasSoftwareUpdate();
-            swUpdate.FlashState += new RenesasSoftwareUpdate.FlashStateChanged(this.sv_update_FlashState);
-            swUpdate.PacketSend += new RenesasSoftwareUpdate.XModemPacketSend(this.sv_update_PacketSend);
-            swUpdate.FlashStateInt += new RenesasSoftwareUpdate.FlashStateIntChanged(this.sv_update_FlashStateInt);
-            swUpdate.SoftwareReaded += new RenesasSoftwareUpdate.BootloaderSoftwareReaded(this.sv_update_SoftwareReaded);
-            // The reset is optional and must come before InitFlashSetting.
-            if (ResetRenesas)
-                serFlash.Reset_Renesas();
-            this.serFlash.InitFlashSetting();
-            swUpdate.CFSerial = this.serFlash;
-            // The maximum has to be set before UpdateFlash, because packet events add to Value
-            // against it.
-            this.pbFortschritt.Maximum = (int)swUpdate.FlashFileSize;
-            swUpdate.UpdateFlash();
-            this.btnCheck.Click += new EventHandler(this.btnCheck_Click);
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnCancel.Enabled = true;
-            this.btnCheck.Enabled = true;
+            try
+            {
+                // A new updater is created for each flash, with its own event subscriptions.
+                RenesasSoftwareUpdate swUpdate = new RenesasSoftwareUpdate();
+                swUpdate.FlashState += new RenesasSoftwareUpdate.FlashStateChanged(this.sv_update_FlashState);
+                swUpdate.PacketSend += new RenesasSoftwareUpdate.XModemPacketSend(this.sv_update_PacketSend);
+                swUpdate.FlashStateInt += new RenesasSoftwareUpdate.FlashStateIntChanged(this.sv_update_FlashStateInt);
+                swUpdate.SoftwareReaded += new RenesasSoftwareUpdate.BootloaderSoftwareReaded(this.sv_update_SoftwareReaded);
+                // The reset is optional and must come before InitFlashSetting.
+                if (ResetRenesas)
+                    serFlash.Reset_Renesas();
+                this.serFlash.InitFlashSetting();
+                swUpdate.CFSerial = this.serFlash;
+                // The maximum has to be set before UpdateFlash, because packet events add to Value
+                // against it.
+                this.pbFortschritt.Maximum = (int)swUpdate.FlashFileSize;
+                swUpdate.UpdateFlash();
+            }
+            finally
+            {
+                this.btnCheck.Click += new EventHandler(this.btnCheck_Click);
+                this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+                this.btnCancel.Enabled = true;
+                this.btnCheck.Enabled = true;
+            }
             // After flashing, this button acts as the close button. Its click still sets
             // DialogResult.Cancel.
             btnCancel.Image = Image.FromFile(GlobalHelper.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
