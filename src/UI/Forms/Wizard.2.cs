@@ -531,9 +531,9 @@ namespace ServiceTool.UI.Forms
                     }
                 }
 
-                // This check is separate from the CAN check above. As a result, its else branch
-                // also disables nupCAN for a CAN module, after the CAN value has been loaded.
-                if (this.corePump.InterfaceModule == PumpEnums.InterfaceModule.BaCnet ||
+                // This check is chained to the CAN check above. As a result, its else branch
+                // disables nupCAN only when the module is neither CAN, BaCnet nor Modbus.
+                else if (this.corePump.InterfaceModule == PumpEnums.InterfaceModule.BaCnet ||
                     this.corePump.InterfaceModule == PumpEnums.InterfaceModule.Modbus)
                 {
                     nupCAN.Enabled = true;
