@@ -233,7 +233,7 @@ namespace ServiceTool.UI.Forms
 
                         // ExSol EEP 8757 (0x2235)
                         WizardHelper.AddData2Parameter(tempExtSetValueParameter, 8757, 3, -1, 0, corePump.AnalogInputSource, 1);
-                        WizardHelper.AddParameter2Combobox(cbExtPressureMax, tempExtSetValueParameter);
+                        WizardHelper.AddParameter2Combobox(cbExtSetvalue, tempExtSetValueParameter);
                     }
                     else
                     {
@@ -258,7 +258,7 @@ namespace ServiceTool.UI.Forms
 
                         // ExSen EEP 8759 (0x2237)
                         WizardHelper.AddData2Parameter(tempExtPressureParameter, 8759, 3, -1, 0, (int)corePump.PumpPressureSignalType, 1);
-                        WizardHelper.AddParameter2Combobox(cbExtPressureMax, tempExtPressureParameter);
+                        WizardHelper.AddParameter2Combobox(cbExtPressure, tempExtPressureParameter);
                     }
                     else
                     {
@@ -368,9 +368,9 @@ namespace ServiceTool.UI.Forms
                         tempPidP = (short)(tempPidP & 0xFFFF);
                     }
                     // The step resolution comes from the sign-corrected value divided by Teiler.
-                    // The min/max check right after uses the raw PID_P.
+                    // The min/max check right after uses the sign-corrected value as well.
                     CheckStepResolution((decimal)(tempPidP / (Decimal)Teiler), 8721, nupP, null);
-                    CheckMinMax(PID_P, nupP);
+                    CheckMinMax(tempPidP, nupP);
 
                     CheckStepResolution((decimal)PID_I, 0, nupI, lblUnitI);
                     CheckMinMax(PID_I, nupI);
