@@ -20,8 +20,8 @@ namespace ServiceTool.UI.Forms
         /// </summary>
         private void AddReadedData2GUI(WSF readeddata)
         {
-            // Every exception is swallowed, so a bad field leaves all later controls unfilled
-            // without any message.
+            // Any exception ends the load, so a bad field leaves all later controls unfilled;
+            // a hint is then shown.
             try
             {
                 // DoNothing stays true while controls are filled and is reset in finally even when
@@ -49,7 +49,7 @@ namespace ServiceTool.UI.Forms
                         // Speed2, so 235 is shown as 23.5. In Speed2 the raw value is shown as it
                         // is. Assigning Value throws ArgumentOutOfRangeException if it falls
                         // outside the Minimum and Maximum set just above, and the outer catch then
-                        // silently abandons the rest of the load.
+                        // abandons the rest of the load and shows a hint.
                         this.nupSetpoint.Value = (decimal)(readeddata.Setvalue) / 10;
                         if (readeddata.ControlMode != (int)ControlMode.Speed1)
                         {
@@ -338,7 +338,10 @@ namespace ServiceTool.UI.Forms
                     this.nupEmergencyOperation_ValueChanged(null, null);
                 }
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                Globals.ShowHint("Die ausgelesenen Daten konnten nicht vollständig übernommen werden.\r\nBitte prüfen Sie die Einstellungen vor dem Senden.", Localization.GetAppLocalString((uint)AppTextEnums.AppText.AppName), "");
+            }
             finally { this.DoNothing = false; }
         }
 
