@@ -442,8 +442,11 @@ namespace ServiceTool.UI.Forms
 
                 DoNothing = false;
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                DisableButtons();
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
         }  // Wizard_Load
 
