@@ -5,8 +5,9 @@ namespace ServiceTool.Util
     public class UnitConversion
     {
         /// <summary>
-        /// In all the float conversions here, negative input gives 0, and results are rounded to
-        /// one decimal. Dividing by 9.80665 takes the value as a pressure in units of 1/100 of a
+        /// In all the float conversions here, negative input gives 0 (for Celsius2Kelvin, input
+        /// below -273.1 gives 0), and results are rounded to one decimal. Dividing by 9.80665
+        /// takes the value as a pressure in units of 1/100 of a
         /// meter of water per g; for example, 98.0665 gives 10.0.
         /// </summary>
         public static float Pascal2Meter(float value)
@@ -63,8 +64,8 @@ namespace ServiceTool.Util
 
         public static float Celsius2Kelvin(float value)
         {
-            // A negative Celsius input gives 0 instead of a Kelvin value below 273.1.
-            if (value < 0) return 0;
+            // A Celsius input below -273.1 gives 0 instead of a negative Kelvin value.
+            if (value < -273.1f) return 0;
             return (float)Math.Round(value + 273.1, 1);
         }
 
