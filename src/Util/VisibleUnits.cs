@@ -780,9 +780,8 @@ namespace ServiceTool.Util
                     ret += bytewert.ToString();
                     return ret;
                 case TextUnits.SoftwareJahr:
-                    // The year is built as text by prefixing "200", so it is only right for
-                    // single-digit values: 9 gives "2009", but 10 gives "20010".
-                    return "200" + value.ToString();
+                    // The year is built by adding 2000: 9 gives "2009" and 10 gives "2010".
+                    return (2000 + value).ToString();
                 case TextUnits._0_10VErfassung:
                     double tempwert = (double)value;
                     // Raw values of 965 and above are scaled to volts with offset 40; for example,
@@ -828,11 +827,11 @@ namespace ServiceTool.Util
                     int value1 = (int)value;
                     // The packed int holds the hour in byte 3, the year after 2000 in byte 2, the
                     // month in byte 1 and the day in byte 0. For example, 0x0E0B0314 shows as "14
-                    // Uhr, 20.03.20011", because the year gets the same "200" prefix.
+                    // Uhr, 20.03.2011", because 2000 is added to the year.
                     return ((value1 >> 24) & 0xFF).ToString() + " Uhr, " +
                             (value1 & 0xFF).ToString("d2") + "." +
-                            ((value1 >> 8) & 0xFF).ToString("d2") + ".200" +
-                            ((value1 >> 16) & 0xFF).ToString();
+                            ((value1 >> 8) & 0xFF).ToString("d2") + "." +
+                            (2000 + ((value1 >> 16) & 0xFF)).ToString();
                 case TextUnits.PWMFrequency:
                     switch (value)
                     {
@@ -870,9 +869,9 @@ namespace ServiceTool.Util
             {
                 return Localization.GetAppLocalString(23) + " " + (value & 0x07).ToString() + "/6";// "Fehlermeldung";
             }
-            // This tests bit 6 again, so it is never reached after the check above. Values without
-            // bits 7 and 6 set fall to "none".
-            if ((1 == ((value >> 6) & 0x1)))
+            // Bit 5 marks a single-occurrence error. Values without bits 7, 6 and 5 set fall to
+            // "none".
+            if ((1 == ((value >> 5) & 0x1)))
             {
                 return Localization.GetAppLocalString(160);  // "einmaliger Fehler";
             }
