@@ -42,6 +42,7 @@ public class SaveLogTests : IDisposable
     private readonly string path = Environment.GetEnvironmentVariable("PATH");
     private ServiceToolForm form;
     private Stick stick;
+    private string place = "Hall 2";
 
     public SaveLogTests()
     {
@@ -75,6 +76,16 @@ public class SaveLogTests : IDisposable
             Assert.Contains("Phase voltage;230 V", lines);
             Assert.Contains("P1;45 W", lines);
         }
+        Assert.Empty(messages);
+    }
+
+    [Fact]
+    public void SaveWritesAPlaceWithASlashIntoTheFileNameAsADash()
+    {
+        place = "Hall 2/3";
+        Connect(Pump);
+        Save("OK");
+        Assert.Contains(Directory.GetFiles(Folder, "*.csv"), f => Path.GetFileName(f).Contains("_Hall 2-3_"));
         Assert.Empty(messages);
     }
 
@@ -192,7 +203,7 @@ public class SaveLogTests : IDisposable
         {
             var box = Field<GroupBox>(f, "groupBox1");
             box.Controls["tbName"].Text = "Anna";
-            box.Controls["tbPlace"].Text = "Hall 2";
+            box.Controls["tbPlace"].Text = place;
             box.Controls["tbDescription"].Text = "Loop";
             box.Controls["tbOrderNumber"].Text = "A-77";
             f.Controls.OfType<Button>().Single(b => b.Text == maskButton).PerformClick();
