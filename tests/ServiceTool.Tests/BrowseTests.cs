@@ -125,6 +125,29 @@ public class BrowseTests
     }
 
     [Fact]
+    public void SummaryScreenShowsTheSameMaximumPowerInHorsepowerAtEveryRefresh()
+    {
+        var units = Globals.ProgramUnits;
+        using (var s = new Session(Fast))
+        try
+        {
+            Globals.ProgramUnits = Globals.ConversionUnits.American;
+            var list = (ListView)Session.Get(Session.Get(s.Explorer, "summaryScreen"), "lvMeasuredValues");
+            Func<string> maxPower = () =>
+            {
+                s.Explorer.InitializeSummaryScreen();
+                return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).Single(v => v.EndsWith(" hp)"));
+            };
+            string first = maxPower();
+            Assert.Equal(first, maxPower());
+        }
+        finally
+        {
+            Globals.ProgramUnits = units;
+        }
+    }
+
+    [Fact]
     public void TreeClicksStillSwitchTheViewAfterTheSettingsDialog()
     {
         using (var s = new Session(Fast))
