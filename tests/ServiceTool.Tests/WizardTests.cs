@@ -61,6 +61,23 @@ public class WizardTests
     }
 
     [Fact]
+    public void WizardLetsTheCanAddressOfACanModuleBeChanged()
+    {
+        using (new Stick(Stick.Table(Table.Replace("\"2076/0\": 0", "\"2076/0\": 2, \"2400/0\": 17"))))
+        using (var form = AsUser.Connected())
+        {
+            AsUser.Modal(() => AsUser.Call(form, "BtnWizardClick", null, EventArgs.Empty), wizard =>
+            {
+                var can = AsUser.Get<NumericUpDown>(wizard, "nupCAN");
+                Assert.True(can.Enabled);
+                Assert.Equal(17, can.Value);
+                wizard.Close();
+            });
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void SavedSettingsFileOpensBackAndOneOfAnotherPumpTypeIsRefused()
     {
         string folder = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid());
