@@ -1763,7 +1763,7 @@ namespace ServiceTool.Core
         /// </summary>
         public string GetPumpName(byte Pumpenadresse, bool Ping)
         {
-            string loveTLSerial = string.Empty;
+            string pumpName = string.Empty;
             int num = 0;
             byte[] errorString = new byte[0x40];
             uint errorvalueIR = 0;
@@ -1772,12 +1772,12 @@ namespace ServiceTool.Core
             switch (communicationInterface)
             {
                 case CommunicationInterface.IrLow:
-                    num = this.irSlow.ReadPumpenString(Pumpenadresse, ref errorString, ref errorvalueIR, ref loveTLSerial);
+                    num = this.irSlow.ReadPumpenString(Pumpenadresse, ref errorString, ref errorvalueIR, ref pumpName);
                     if (num >= 0)
                     {
                         break;
                     }
-                    loveTLSerial = string.Empty;
+                    pumpName = string.Empty;
                     if (!Ping && Globals.DebugUiMode)
                     {
                         MessageBox.Show(ErrorDecoding.GetCommunicationErrors(num, (int)errorvalueIR) + " bei dem Parameter: Pumpenname.", "Pump-Control");
@@ -1785,7 +1785,7 @@ namespace ServiceTool.Core
                     break;
 
                 case CommunicationInterface.IrFast:
-                    num = this.irFast.ReadPumpenString(Pumpenadresse, ref errorString, ref num3, ref loveTLSerial);
+                    num = this.irFast.ReadPumpenString(Pumpenadresse, ref errorString, ref num3, ref pumpName);
                     if (num < 0)
                     {
                         int pumpType = this.GetPumpType("Pumpentyp", (int)Pumpenadresse);
@@ -1795,11 +1795,11 @@ namespace ServiceTool.Core
                         // an empty string.
                         if (Utils.GetByteHigh(this.corePump.CanPumpType) == num5 || Utils.GetByteHigh((ushort)pumpType) == num5 || pumpType == 0x13)
                         {
-                            loveTLSerial = "SC-Panel";
+                            pumpName = "SC-Panel";
                         }
                         else
                         {
-                            loveTLSerial = string.Empty;
+                            pumpName = string.Empty;
                             if (!Ping && Globals.DebugUiMode)
                             {
                                 MessageBox.Show(ErrorDecoding.GetReadError(num, (int)num3) + " bei dem Parameter: Pumpenname.", "Pump-Control");
@@ -1808,7 +1808,7 @@ namespace ServiceTool.Core
                     }
                     break;
             }
-            return loveTLSerial;
+            return pumpName;
         }
 
         /// <summary>
@@ -1817,20 +1817,20 @@ namespace ServiceTool.Core
         /// </summary>
         public string GetPumpString(byte[] message, bool ping)
         {
-            string loveTLSerial = string.Empty;
+            string pumpName = string.Empty;
             int num = 0;
             byte[] errorString = new byte[0x40];
             uint errorvalue = 0;
-            num = this.irFast.ReadPumpenString(message, ref errorString, ref errorvalue, ref loveTLSerial);
+            num = this.irFast.ReadPumpenString(message, ref errorString, ref errorvalue, ref pumpName);
             if (num < 0)
             {
-                loveTLSerial = string.Empty;
+                pumpName = string.Empty;
                 if (!ping && Globals.DebugUiMode)
                 {
                     MessageBox.Show(ErrorDecoding.GetReadError(num, (int)errorvalue) + " bei dem Parameter: Pumpenstring.", "Pump-Control");
                 }
             }
-            return loveTLSerial;
+            return pumpName;
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using ServiceTool.UI.Forms;
 using Xunit;
 
 /// <summary>
-/// Browsing and writing pump data once connected (issue 6): the tree nodes fill the list from the
+/// Browsing and writing pump data once connected: the tree nodes fill the list from the
 /// pump, the row menus and the summary screen write to it, cycle scan and the pump test. Pump 0
 /// of the sample table is a fast pump, pump 2 a slow one.
 /// </summary>

@@ -413,7 +413,6 @@ namespace ServiceTool.UI.Forms
                             {
                                 // Cyclic scanning is stopped before the view changes.
                                 ServiceToolForm.StopCycleScan();
-                                string nodename = e.Node.Text;
                                 SwitchNode((Utils.TreeNodeData)e.Node.Tag, e.Node.Text);
                             }
                         }

@@ -834,7 +834,8 @@ namespace ServiceTool.UI.Controls.ConnectControl
 
       SetProgressBarValue(60);
 
-      // For Stratos, any auto-night result other than 0 aborts the slow-interface read.
+      // For Stratos, a failed auto-night read (a result other than 0) aborts the slow-interface
+      // read.
       if (_corePump.PumpenFamilie == PumpEnums.PumpenFamilie.Stratos && _dataManager.GetPumpAutoNightMode() != 0) return false;
 
       SetProgressBarValue(70);
@@ -1127,7 +1128,8 @@ namespace ServiceTool.UI.Controls.ConnectControl
       // Read the pump error code
       if (!_dataManager.GetPumpErrorValue()) return false;
 
-      // For Stratos, only auto-night values 0 and 1 are accepted.
+      // For Stratos, only auto-night read results 0 and 1 are accepted (the result is the
+      // read's status, not the auto-night mode).
       if (_corePump.PumpenFamilie == PumpEnums.PumpenFamilie.Stratos)
       {
         var retVal2 = _dataManager.GetPumpAutoNightMode();

@@ -1089,7 +1089,7 @@ namespace ServiceTool.UI.Controls.SummaryScreen
             if (Globals.ProgramUnits == Globals.ConversionUnits.American)
             {
                 // Set before headValue is formatted, so the head reading gets the " ft" suffix.
-                // The number itself is not converted here.
+                // The number is not converted here: GetData already reads the head in feet.
                 curHead = " ft";
             }
 
