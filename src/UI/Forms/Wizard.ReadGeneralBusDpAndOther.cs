@@ -530,7 +530,6 @@ namespace ServiceTool.UI.Forms
                         return false;
                     }
                 }
-
                 // This check is chained to the CAN check above. As a result, its else branch
                 // disables nupCAN only when the module is neither CAN, BaCnet nor Modbus.
                 else if (this.corePump.InterfaceModule == PumpEnums.InterfaceModule.BaCnet ||
