@@ -1137,23 +1137,23 @@ namespace ServiceTool.Core
         /// </summary>
         public int GetStickSoftwareVersion()
         {
-            byte[] errorString = new byte[0x12];
+            byte[] receivedData = new byte[0x12];
             uint errorvalue = 0;
             int num2 = 0;
             CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
                 case CommunicationInterface.IrLow:
-                    num2 = this.irSlow.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue, this.corePump.IrLowControlMode);
+                    num2 = this.irSlow.ReadValue(new byte[] { 0xc1, 0xef }, ref receivedData, ref errorvalue, this.corePump.IrLowControlMode);
                     break;
 
                 case CommunicationInterface.IrFast:
-                    num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue);
+                    num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref receivedData, ref errorvalue);
                     break;
 
                 // With no interface chosen yet, the fast driver is used for the stick query.
                 case CommunicationInterface.None:
-                    num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref errorString, ref errorvalue);
+                    num2 = this.irFast.ReadValue(new byte[] { 0xc1, 0xef }, ref receivedData, ref errorvalue);
                     break;
             }
             Globals.StickSoftwareVersion = (int)errorvalue;
@@ -1765,14 +1765,14 @@ namespace ServiceTool.Core
         {
             string pumpName = string.Empty;
             int num = 0;
-            byte[] errorString = new byte[0x40];
+            byte[] receivedData = new byte[0x40];
             uint errorvalueIR = 0;
             uint num3 = 0;
             CommunicationInterface communicationInterface = this.corePump.CommunicationInterface;
             switch (communicationInterface)
             {
                 case CommunicationInterface.IrLow:
-                    num = this.irSlow.ReadPumpenString(Pumpenadresse, ref errorString, ref errorvalueIR, ref pumpName);
+                    num = this.irSlow.ReadPumpenString(Pumpenadresse, ref receivedData, ref errorvalueIR, ref pumpName);
                     if (num >= 0)
                     {
                         break;
@@ -1785,7 +1785,7 @@ namespace ServiceTool.Core
                     break;
 
                 case CommunicationInterface.IrFast:
-                    num = this.irFast.ReadPumpenString(Pumpenadresse, ref errorString, ref num3, ref pumpName);
+                    num = this.irFast.ReadPumpenString(Pumpenadresse, ref receivedData, ref num3, ref pumpName);
                     if (num < 0)
                     {
                         int pumpType = this.GetPumpType("Pumpentyp", (int)Pumpenadresse);
@@ -1819,9 +1819,9 @@ namespace ServiceTool.Core
         {
             string pumpName = string.Empty;
             int num = 0;
-            byte[] errorString = new byte[0x40];
+            byte[] receivedData = new byte[0x40];
             uint errorvalue = 0;
-            num = this.irFast.ReadPumpenString(message, ref errorString, ref errorvalue, ref pumpName);
+            num = this.irFast.ReadPumpenString(message, ref receivedData, ref errorvalue, ref pumpName);
             if (num < 0)
             {
                 pumpName = string.Empty;
@@ -3316,24 +3316,22 @@ namespace ServiceTool.Core
         public string[] GetPumpErrorHistoryValues(bool MasterValues)
         {
             string[] strArray = new string[0x10];
-            byte[] errorString = new byte[0x24];
+            byte[] receivedData = new byte[0x24];
             byte[] bufferLength = new byte[0x10];
             uint errorvalue = 0;
             int num2 = 0;
             int index = 0;
             if (MasterValues)
             {
-                SlowIRSerial irSlow = this.irSlow;
                 byte[] message = new byte[] { 0xe1, 0, 0x76, 0, 0xef };
                 message[1] = this.GetPumpAddressByte(true);
-                num2 = irSlow.ReadErrorHistory(message, ref errorString, ref errorvalue, ref bufferLength);
+                num2 = this.irSlow.ReadErrorHistory(message, ref receivedData, ref errorvalue, ref bufferLength);
             }
             else
             {
-                SlowIRSerial serial2 = this.irSlow;
-                byte[] buffer3 = new byte[] { 0xe1, 0, 0x77, 0, 0xef };
-                buffer3[1] = this.GetPumpAddressByte(true);
-                num2 = serial2.ReadErrorHistory(buffer3, ref errorString, ref errorvalue, ref bufferLength);
+                byte[] message = new byte[] { 0xe1, 0, 0x77, 0, 0xef };
+                message[1] = this.GetPumpAddressByte(true);
+                num2 = this.irSlow.ReadErrorHistory(message, ref receivedData, ref errorvalue, ref bufferLength);
             }
             if ((num2 <= 6) || (num2 == -1))
             {
@@ -3344,7 +3342,7 @@ namespace ServiceTool.Core
             {
                 for (index = 0; index < (num2 - 6); index++)
                 {
-                    strArray[index] = errorString[index + 4].ToString();
+                    strArray[index] = receivedData[index + 4].ToString();
                 }
             }
             return strArray;

@@ -502,11 +502,11 @@ namespace ServiceTool.UI.Forms
 
             #endregion
 
-            DataSets DoLoadTreeview = DoCreateDataSetObject(); //DataSets Datenbank initialisieren
+            DataSets dataSets = DoCreateDataSetObject(); //DataSets Datenbank initialisieren
 
-            DoLoadDataSet(DoLoadTreeview, false, Nodeid.DataBaseShowId, false); //Datensatz in ein DataTable laden
+            DoLoadDataSet(dataSets, false, Nodeid.DataBaseShowId, false); //Datensatz in ein DataTable laden
 
-            Parameter[] _parameter = DoLoadTreeview.GetTableParameter(Nodeid.NodeId, 0, 0); //Parameterwerte aus der Datenbank lesen
+            Parameter[] _parameter = dataSets.GetTableParameter(Nodeid.NodeId, 0, 0); //Parameterwerte aus der Datenbank lesen
 
             Localization.SetDescription(ref _parameter); //Description der Parameter aus der Sprachdatei lesen und ersetzen
 
@@ -530,7 +530,7 @@ namespace ServiceTool.UI.Forms
             dataManager.GetNodeData(_parameter, lvNodeData, prb); //Parameterwerte aus der Pumpe lesen
 
             // The DataSets object is created per call and disposed here after the read.
-            DoLoadTreeview.Dispose(); //DataTable freigeben
+            dataSets.Dispose(); //DataTable freigeben
 
             InitializeDisplayError(); //Fehleranzeige initialisieren
 
@@ -560,11 +560,11 @@ namespace ServiceTool.UI.Forms
                 return _parameter;
             }
 
-            DataSets DoLoadTreeview = DoCreateDataSetObject(); //DataSets Datenbank initialisieren
-            DoLoadDataSet(DoLoadTreeview, false, 2, true);
-            _parameter = DoLoadTreeview.GetContextTableParameter(50, ContextMenuParameter, CanSubindex, CanBitset); //Parameter aus einen extra DataTable lesen      
+            DataSets dataSets = DoCreateDataSetObject(); //DataSets Datenbank initialisieren
+            DoLoadDataSet(dataSets, false, 2, true);
+            _parameter = dataSets.GetContextTableParameter(50, ContextMenuParameter, CanSubindex, CanBitset); //Parameter aus einen extra DataTable lesen      
 
-            DoLoadTreeview.Dispose(); //DataTable freigeben
+            dataSets.Dispose(); //DataTable freigeben
 
             return _parameter;
         }
@@ -593,18 +593,18 @@ namespace ServiceTool.UI.Forms
         /// </summary>
         private DataSets DoCreateDataSetObject()
         {
-            DataSets DoLoadTreeview = new DataSets();
+            DataSets dataSets = new DataSets();
 
-            DoLoadTreeview.Pumpentyp = corePump.Pumpentype;
-            DoLoadTreeview.Regelart = corePump.IrLowControlMode;
-            DoLoadTreeview.InterfaceModule = corePump.InterfaceModule;
-            DoLoadTreeview.InfraRedServiceRight = false;
-            DoLoadTreeview.CommInterface = corePump.CommunicationInterface;
-            DoLoadTreeview.CANPumptype = corePump.CANPumptype;
-            DoLoadTreeview.CANRegelart = corePump.CANRegelart;
-            DoLoadTreeview.corePump = corePump;
+            dataSets.Pumpentyp = corePump.Pumpentype;
+            dataSets.Regelart = corePump.IrLowControlMode;
+            dataSets.InterfaceModule = corePump.InterfaceModule;
+            dataSets.InfraRedServiceRight = false;
+            dataSets.CommInterface = corePump.CommunicationInterface;
+            dataSets.CANPumptype = corePump.CANPumptype;
+            dataSets.CANRegelart = corePump.CANRegelart;
+            dataSets.corePump = corePump;
 
-            return DoLoadTreeview;
+            return dataSets;
         }
 
         public void StopRefreshTimer()
