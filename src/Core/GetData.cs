@@ -1079,12 +1079,12 @@ namespace ServiceTool.Core
             {
                 // Log lines are taken from the list rows, and row i is paired with parameters[i]
                 // for the NumberParameter check. Expanded rows such as history entries change this
-                // pairing.
+                // pairing, and rows past the last parameter are paired with the last one.
                 for (num23 = 0; num23 < listview.Items.Count; num23++)
                 {
-                    if (parameters[num23] != null)
+                    if (parameters[Math.Min(num23, parameters.Length - 1)] != null)
                     {
-                        if (parameters[num23].NumberParameter == 1)
+                        if (parameters[Math.Min(num23, parameters.Length - 1)].NumberParameter == 1)
                         {
                             // A numeric cell like "12,5 m" is split at the first space into a
                             // "[m]" label suffix and the value "12.5". Commas become dots so the

@@ -170,6 +170,25 @@ public class SaveLogTests : IDisposable
         Assert.StartsWith("Export date;Setpoint H [m];", Rows()[0]);
     }
 
+    [Fact]
+    public void LogOfTheSlowPumpsErrorHistoryWritesEveryError()
+    {
+        // The history node is one table entry that lists a row per error of the history.
+        string table = File.ReadAllText(Stick.SampleTable);
+        Assert.Contains("\"76\": 0,", table);
+        using (var s = new Session(2, Stick.Table(table.Replace("\"76\": 0,", "\"76\": {\"bytes\": \"05 07 0A\"},"))))
+        {
+            Directory.CreateDirectory(Folder);
+            foreach (var f in Directory.GetFiles(Folder)) File.Delete(f);
+            s.Show(15);
+            Assert.True(s.List.Items.Count > 1);
+            Call(s.Form, "BtnStartLogClick", null, EventArgs.Empty);
+            Assert.True(Machine.Until(() => Rows().Length >= 2, 60000));
+            Call(s.Form, "BtnStartLogClick", null, EventArgs.Empty);
+            Assert.Equal(s.List.Items.Count + 1, Rows()[0].Split(';').Length - 1);
+        }
+    }
+
     /// <summary>Header and rows of the newest log file: the lines after the pump's name.</summary>
     private static string[] Rows()
     {
