@@ -3384,7 +3384,7 @@ namespace ServiceTool.Core
                         if (this.corePump.CANPumptype != PumpEnums.CANPumptype.SinglePumpe)
                         {
                             // Fails only if both reads failed. When both codes are set, only the
-                            // master code is stored.
+                            // master code is stored, and a code whose read failed is not stored.
                             if ((buffer == -255.0) && (num2 == -255.0))
                             {
                                 return false;
@@ -3396,12 +3396,12 @@ namespace ServiceTool.Core
                                 this.corePump.HasErrorSlave = false;
                                 this.corePump.ErrorCodeSlave = 0;
                             }
-                            else if (buffer != 0.0)
+                            else if ((buffer != 0.0) && (buffer != -255.0))
                             {
                                 this.corePump.HasError = true;
                                 this.corePump.ErrorCode = (int)buffer;
                             }
-                            else if (num2 != 0.0)
+                            else if ((num2 != 0.0) && (num2 != -255.0))
                             {
                                 this.corePump.HasErrorSlave = true;
                                 this.corePump.ErrorCodeSlave = (int)num2;

@@ -72,6 +72,20 @@ public class ConnectTests : IDisposable
     }
 
     [Fact]
+    public void TwinPumpWhoseMasterErrorIsNotReadShowsNoError()
+    {
+        string json = File.ReadAllText(Path.Combine(Stick.Root, "stubs", "irstick", "settings.json"));
+        Assert.Contains("\"20C2/1\": 0, ", json);
+        using (new Stick(Stick.Table(json.Replace("\"20C2/1\": 0, ", ""))))
+        using (var form = MainWindow())
+        {
+            var summary = Connect(form, Scan(form, "tsMiIr455"), 1);
+            Assert.Equal(Localization.GetAppLocalString(238), Status(summary, 16));
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void NoPumpInFrontOfTheStickListsNoneAndSaysSo()
     {
         using (new Stick(Stick.Table("{\"stick\": {\"serial\": \"IRSTUB01\", \"description\": \"LORROBEX IR-Stick\", \"version\": \"0x0123\"}, \"pumps\": []}")))
