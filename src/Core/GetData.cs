@@ -2039,9 +2039,8 @@ namespace ServiceTool.Core
                         buffer2[4] = 0xef;
                         double num10 = this.GetPumpValue(buffer2, (double)num9, "Sollwert", ref Err, (int)num8, ref ZeilenZaeler, 4);
                         // The reply is already converted to feet in US mode, so it is turned back
-                        // to metres before it is stored. A failed read (-255) is converted too, so
-                        // in US mode the -255 check that follows compares the converted value.
-                        if ((Globals.ProgramUnits == Globals.ConversionUnits.American) && (this.corePump.IrLowControlMode != PumpEnums.ControlMode.Steller))
+                        // to metres before it is stored. A failed read (-255) stays as it is.
+                        if ((Globals.ProgramUnits == Globals.ConversionUnits.American) && (this.corePump.IrLowControlMode != PumpEnums.ControlMode.Steller) && (num10 != -255.0))
                         {
                             num10 = UnitConversion.Feet2Meter(num10);
                         }
@@ -2224,7 +2223,7 @@ namespace ServiceTool.Core
         /// <summary>
         /// Returns the packed 0x6d word (upper 16 bits max, lower 16 bits min) or -255.
         /// GetPumpValue puts the raw word into ZeilenZaeler for 0x6d, so ZeilenZaeler is returned
-        /// whenever the decoded value differs from it.
+        /// whenever the decoded value differs from it, unless the read failed.
         /// </summary>
         public int GetPumpMinMaxValue()
         {
@@ -2234,7 +2233,7 @@ namespace ServiceTool.Core
             byte[] message = new byte[] { 0xe1, pumpAddressByte, 0x6d, 0, 0xef };
             message[1] = pumpAddressByte;
             double num2 = this.GetPumpValue(message, 1.0, "Datenfeld", ref Err, 0x6d, ref ZeilenZaeler, 9);
-            if (num2 != ZeilenZaeler)
+            if ((num2 != -255.0) && (num2 != ZeilenZaeler))
             {
                 return ZeilenZaeler;
             }
@@ -2249,7 +2248,7 @@ namespace ServiceTool.Core
             byte[] message = new byte[] { 0xe1, pumpAddressByte, 0x6d, 0, 0xef };
             message[1] = pumpAddressByte;
             double num2 = this.GetPumpValue2(message, 1.0, "Datenfeld", ref Err, 0x6d, ref ZeilenZaeler, 9, irLowRegelart);
-            if (num2 != ZeilenZaeler)
+            if ((num2 != -255.0) && (num2 != ZeilenZaeler))
             {
                 return ZeilenZaeler;
             }

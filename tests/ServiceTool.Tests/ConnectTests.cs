@@ -72,6 +72,21 @@ public class ConnectTests : IDisposable
     }
 
     [Fact]
+    public void SlowPumpWhoseSetValueRangeIsNotReadStaysUnconnected()
+    {
+        using (new Stick(Sample("\"6D\": {\"value\": \"0x003C000A\", \"size\": 4}, ", "")))
+        using (var form = MainWindow())
+        {
+            var list = Scan(form, "tsMiIr33");
+            list.Items[0].Focused = true;
+            Raise(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, list.Items[0].Bounds.X + 4, list.Items[0].Bounds.Y + 4, 0));
+            Assert.NotNull(Find<ConnectControl>(form));
+            Assert.Equal(Localization.GetAppLocalString(263), Find<StatusStrip>(form, "sStripCommunikation").Items["lblHint"].Text);
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void TwinPumpWhoseMasterErrorIsNotReadShowsNoError()
     {
         string json = File.ReadAllText(Path.Combine(Stick.Root, "stubs", "irstick", "settings.json"));
