@@ -320,9 +320,9 @@ namespace ServiceTool.Core
 
         private static void CreateCell(int row, int cell, HSSFSheet sheet, HSSFCellStyle style, string value)
         {
-            // CreateRow replaces any row already at that index, so writing a second cell into the
-            // same row this way drops the first.
-            var cell1 = sheet.CreateRow(row).CreateCell(cell);
+            // CreateRow replaces any row already at that index and drops its other cells, so a
+            // row that exists is taken as it is.
+            var cell1 = (sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(cell);
             cell1.CellStyle = style;
             cell1.SetCellValue(value);
         }
@@ -342,23 +342,23 @@ namespace ServiceTool.Core
             sheet1.CreateRow(3).CreateCell(0).SetCellValue(GlobalHelper.Land + " " + GlobalHelper.Plz + " " + GlobalHelper.Ort);
             sheet1.CreateRow(4).CreateCell(0).SetCellValue(GlobalHelper.Web);
 
-            // Each second CreateRow on the same index recreates the row, so only column 1 survives
-            // in rows 6-10.
+            // Each label's row is created once: a second CreateRow on the same row would drop the
+            // label and leave only the value.
             sheet1.CreateRow(6).CreateCell(0).SetCellValue(Localization.GetAppLocalString(65));
-            sheet1.CreateRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
+            sheet1.GetRow(6).CreateCell(1).SetCellValue(Globals.EquipmentNumber);
 
             sheet1.CreateRow(7).CreateCell(0).SetCellValue(Localization.GetAppLocalString(447));
-            sheet1.CreateRow(7).CreateCell(1).SetCellValue(Globals.OrderNumber);
+            sheet1.GetRow(7).CreateCell(1).SetCellValue(Globals.OrderNumber);
 
             sheet1.CreateRow(8).CreateCell(0).SetCellValue(Localization.GetAppLocalString(64));
-            sheet1.CreateRow(8).CreateCell(1).SetCellValue(Globals.Name);
+            sheet1.GetRow(8).CreateCell(1).SetCellValue(Globals.Name);
 
 
             sheet1.CreateRow(9).CreateCell(0).SetCellValue(Localization.GetAppLocalString(66));
-            sheet1.CreateRow(9).CreateCell(1).SetCellValue(Globals.Place);
+            sheet1.GetRow(9).CreateCell(1).SetCellValue(Globals.Place);
 
             sheet1.CreateRow(10).CreateCell(0).SetCellValue(Localization.GetAppLocalString(12));
-            sheet1.CreateRow(10).CreateCell(1).SetCellValue(Globals.Description);
+            sheet1.GetRow(10).CreateCell(1).SetCellValue(Globals.Description);
 
 
 
