@@ -1005,6 +1005,10 @@ namespace ServiceTool.UI.Forms
 
                 // Pumpenkennlinie Min.
                 dymin = fCoefficientAMin * Math.Pow(dX, 2) + fCoefficeientBMin * dX + fCoefficientCMin;
+                if (Globals.ProgramUnits == Globals.ConversionUnits.American)
+                {
+                    dymin = UnitConversion.Meter2Feet(dymin);
+                }
                 if (dymin > 0)
                 {
                     pplXminPumpe.Add(g_Gmax, dymin);
