@@ -125,6 +125,26 @@ public class BrowseTests
     }
 
     [Fact]
+    public void SlowSetValueReadThatFailsUnderUsUnitsFailsAndKeepsTheSetValue()
+    {
+        var units = Globals.ProgramUnits;
+        string table = Stick.Table(System.IO.File.ReadAllText(Stick.SampleTable));
+        using (var s = new Session(Slow, table))
+        try
+        {
+            Globals.ProgramUnits = Globals.ConversionUnits.American;
+            System.IO.File.WriteAllText(table, System.IO.File.ReadAllText(table).Replace("\"10\": {\"value\": 45, \"size\": 2},", ""));
+            s.Reload();
+            Assert.True(Machine.Until(() => !s.Data.GetPumpSollwertValue()));
+            Assert.Equal(4.5, s.Pump.SetValue, 2);
+        }
+        finally
+        {
+            Globals.ProgramUnits = units;
+        }
+    }
+
+    [Fact]
     public void SummaryScreenShowsTheSameMaximumPowerInHorsepowerAtEveryRefresh()
     {
         var units = Globals.ProgramUnits;
