@@ -1082,9 +1082,10 @@ namespace ServiceTool.Core
                 // pairing, and rows past the last parameter are paired with the last one.
                 for (num23 = 0; num23 < listview.Items.Count; num23++)
                 {
-                    if (parameters[Math.Min(num23, parameters.Length - 1)] != null)
+                    Parameter rowParameter = parameters[Math.Min(num23, parameters.Length - 1)];
+                    if (rowParameter != null)
                     {
-                        if (parameters[Math.Min(num23, parameters.Length - 1)].NumberParameter == 1)
+                        if (rowParameter.NumberParameter == 1)
                         {
                             // A numeric cell like "12,5 m" is split at the first space into a
                             // "[m]" label suffix and the value "12.5". Commas become dots so the
